@@ -6,7 +6,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using GalsaNo.Helpers;
-using GalsaNo.Koneksi;
 using Npgsql;
 using MaterialSkin.Controls;
 using NpgsqlTypes;

@@ -8,8 +8,6 @@ using System.Drawing.Drawing2D;
 using System.Globalization;
 using MaterialSkin.Controls;
 using GalsaNo.Helpers;
-using AppColors = GalsaNo.Helpers.ThemeManager.AppColors;
-using lib = GalsaNo.Helpers.LanguageManager;
 
 namespace GalsaNo
 {

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using MaterialSkin.Controls;
 using Npgsql;
 using GalsaNo.Helpers;
-using GalsaNo.Perpustakaan;
-using GalsaNo.Cetakan;
 using GalsaNo.Properties;
 
 namespace GalsaNo
