@@ -4,7 +4,7 @@ using System.Linq;
 namespace GalsaNo {
     public partial class Frm_Penjualan : MaterialSkin.Controls.MaterialForm {
         // ==================== LOGIKA TUTUP KASIR ====================
-        public bool CekDanProsesTutupKasir() {
+        public static bool CekDanProsesTutupKasir() {
             double tunaiUnposted = 0; double nonTunaiUnposted = 0; double dpPiutangUnposted = 0; double returUnposted = 0;
             try {
                 // If any of these queries fails, the exception is swallowed and that total stays
