@@ -143,16 +143,19 @@ namespace GalsaNo
 
             flpMenu.SuspendLayout();
             flpMenu.Controls.Clear();
+            // Lebar tombol mengikuti lebar menu (yang sudah diskalakan), menyisakan tempat scrollbar.
+            int lebar = flpMenu.ClientSize.Width - SystemInformation.VerticalScrollBarWidth - 2;
             foreach (var grup in daftar.GroupBy(d => d.Grup))
             {
                 Button btnGrup = new Button
                 {
                     Text = grup.Key,
-                    Width = 230,
+                    UseMnemonic = false,
+                    Width = lebar,
                     Height = 40,
                     Margin = new Padding(0, 2, 0, 0),
                     FlatStyle = FlatStyle.Flat,
-                    Font = new Font("Segoe UI", 10F, FontStyle.Bold),
+                    Font = new Font("Segoe UI", 9F, FontStyle.Bold),
                     ForeColor = Color.White,
                     BackColor = Color.FromArgb(31, 41, 55),
                     TextAlign = ContentAlignment.MiddleLeft,
@@ -167,7 +170,8 @@ namespace GalsaNo
                     Button btnModul = new Button
                     {
                         Text = "      " + item.Teks,
-                        Width = 230,
+                        UseMnemonic = false,
+                        Width = lebar,
                         Height = 32,
                         Margin = new Padding(0),
                         FlatStyle = FlatStyle.Flat,
@@ -224,6 +228,7 @@ namespace GalsaNo
             // Modul lama dibuang (bukan disembunyikan), sama seperti tombol KEMBALI di Frm_Menu_Kasir.
             foreach (Form lama in pnlMain.Controls.OfType<Form>().ToList())
             {
+                pnlMain.Controls.Remove(lama);
                 lama.Dispose();
             }
             btnHome.Visible = false;
@@ -325,7 +330,7 @@ namespace GalsaNo
             pnlSideMenu.Dock = DockStyle.Left;
             pnlSideMenu.Name = "pnlSideMenu";
             pnlSideMenu.Padding = new Padding(5);
-            pnlSideMenu.Size = new Size(260, 698);
+            pnlSideMenu.Size = new Size(280, 698);
             // 
             // flpMenu
             // 
@@ -346,7 +351,7 @@ namespace GalsaNo
             btnLogout.MouseState = MaterialSkin.MouseState.HOVER;
             btnLogout.Name = "btnLogout";
             btnLogout.NoAccentTextColor = Color.Empty;
-            btnLogout.Size = new Size(250, 45);
+            btnLogout.Size = new Size(270, 45);
             btnLogout.Text = "🚪 LOGOUT";
             btnLogout.Type = MaterialButton.MaterialButtonType.Contained;
             btnLogout.UseAccentColor = true;

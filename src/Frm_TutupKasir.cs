@@ -63,7 +63,10 @@ namespace GalsaNo
         /// </summary>
         public bool ProsesTutupKasir()
         {
-            if (AmbilShiftTerbuka().Rows.Count == 0)
+            DataTable dt;
+            try { dt = AmbilShiftTerbuka(); }
+            catch (Exception ex) { MessageBox.Show("Gagal membaca data shift: " + ex.Message, "Error Database", MessageBoxButtons.OK, MessageBoxIcon.Error); return false; }
+            if (dt.Rows.Count == 0)
             {
                 MessageBox.Show("Tidak ada shift kasir yang sedang terbuka.", "Tutup Kasir", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 TampilkanShift();
@@ -72,9 +75,17 @@ namespace GalsaNo
 
             if (!Frm_Penjualan.CekDanProsesTutupKasir()) return false;
 
-            DatabaseHelper.ExecuteNonQuery("UPDATE ShiftKasir SET Status = 'CLOSED', WaktuTutup = CURRENT_TIMESTAMP WHERE UserID = @uid AND Status = 'OPEN'",
-                new NpgsqlParameter("@uid", CurrentUid));
-            DatabaseHelper.CatatLog("EDIT", "SHIFT KASIR", "Tutup shift kasir");
+            try
+            {
+                DatabaseHelper.ExecuteNonQuery("UPDATE ShiftKasir SET Status = 'CLOSED', WaktuTutup = CURRENT_TIMESTAMP WHERE UserID = @uid AND Status = 'OPEN'",
+                    new NpgsqlParameter("@uid", CurrentUid));
+                DatabaseHelper.CatatLog("EDIT", "SHIFT KASIR", "Tutup shift kasir");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Gagal menutup shift: " + ex.Message, "Error Database", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
 
             TampilkanShift();
             lblStatus.Text = "✅ Shift ditutup pukul " + DateTime.Now.ToString("HH:mm") + ". Silakan LOGOUT.";
@@ -151,7 +162,7 @@ namespace GalsaNo
             btnTutupShift.Name = "btnTutupShift";
             btnTutupShift.NoAccentTextColor = Color.Empty;
             btnTutupShift.Size = new Size(440, 50);
-            btnTutupShift.Text = "🔒 REKAP LACI & TUTUP SHIFT";
+            btnTutupShift.Text = "🔒 TUTUP SHIFT SEKARANG";
             btnTutupShift.Type = MaterialButton.MaterialButtonType.Contained;
             btnTutupShift.UseAccentColor = false;
             // 
