@@ -351,14 +351,20 @@ namespace GalsaNo
         /// Only edits that change price inputs recalculate the row; other columns are ignored. Row
         /// index -1 is the header.
         /// </summary>
+        // Mono raises CellValueChanged even when a cell gets the value it already holds, so the
+        // write-backs of KalkulasiBarisHargaSistem would call it without end.
+        private bool sedangKalkulasiBaris;
+
         private void DgvCart_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex >= 0)
+            if (e.RowIndex >= 0 && !sedangKalkulasiBaris)
             {
                 string cName = dgvCart.Columns[e.ColumnIndex].Name;
                 if (cName == "QTY" || cName == "DISKON" || cName == "HARGA_DASAR" || cName == "IS_PPN" || cName == "SATUAN")
                 {
-                    KalkulasiBarisHargaSistem(dgvCart.Rows[e.RowIndex], cName);
+                    sedangKalkulasiBaris = true;
+                    try { KalkulasiBarisHargaSistem(dgvCart.Rows[e.RowIndex], cName); }
+                    finally { sedangKalkulasiBaris = false; }
                     HitungTotal();
                 }
             }
