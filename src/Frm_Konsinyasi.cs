@@ -853,7 +853,8 @@ namespace GalsaNo
 
         private void DgvKeranjang_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex < 0) return;
+            // Netto is written below; Mono raises this event again even for an unchanged value.
+            if (e.RowIndex < 0 || e.ColumnIndex == dgvKeranjang.Columns["Netto"].Index) return;
             DataGridViewRow row = dgvKeranjang.Rows[e.RowIndex];
 
             if (e.ColumnIndex == dgvKeranjang.Columns["SatuanBeli"].Index)

@@ -230,12 +230,12 @@ namespace GalsaNo
 
         /// <summary>
         /// Recomputes one row's Netto whenever any of its cells change, then refreshes the invoice
-        /// totals. Writing Harga or Netto below raises this event again for that row, and the
-        /// recursion ends because Netto is not an input to the calculation.
+        /// totals. Writing Harga or Netto below raises this event again for that row; Mono raises
+        /// it even for an unchanged value, so a Netto change returns at once to end the recursion.
         /// </summary>
         private void DgvKeranjang_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex < 0) return;
+            if (e.RowIndex < 0 || e.ColumnIndex == dgvKeranjang.Columns["Netto"].Index) return;
             DataGridViewRow row = dgvKeranjang.Rows[e.RowIndex];
 
             // Switching the purchase unit rederives the price from HargaAcuanBeli, so any price
