@@ -637,7 +637,7 @@ namespace GalsaNo
 
                 using (HttpClient client = new HttpClient())
                 {
-                    string url = "https://dashboard-sync.example/wp-json/apotek/v1/sync-dashboard";
+                    string url = System.Configuration.ConfigurationManager.AppSettings["DashboardSyncUrl"] ?? "https://dashboard-sync.example/wp-json/apotek/v1/sync-dashboard";
                     StringContent content = new StringContent(payload, Encoding.UTF8, "application/json");
                     // The response is not read, so a rejected upload looks the same as a
                     // successful one.

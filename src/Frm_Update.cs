@@ -27,7 +27,7 @@ namespace GalsaNo
         private MaterialButton btnUpdate;
         private MaterialButton btnCek;
 
-        private string urlVersionCheck = "https://update-server.example/file-update/update.xml";
+        private string urlVersionCheck = System.Configuration.ConfigurationManager.AppSettings["UpdateXmlUrl"] ?? "https://update-server.example/file-update/update.xml";
         private string onlineVersion = "";
         private string downloadUrl = "";
         private string updateFileName = "GalsaNo_Update.zip";
