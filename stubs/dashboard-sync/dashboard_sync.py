@@ -44,6 +44,7 @@ def main():
             try:
                 body = json.loads(raw.decode("utf-8"))
             except (UnicodeDecodeError, ValueError) as e:
+                self.log_message("refused, not JSON: %s; body starts %r", e, raw[:200])
                 self.reply(400, {"status": "error", "message": "body is not JSON: %s" % e})
                 return
             record = {
