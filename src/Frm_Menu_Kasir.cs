@@ -579,7 +579,7 @@ namespace GalsaNo
                     DateTime dt = Convert.ToDateTime(dr["Tgl"]);
                     // Each entry ends with a comma. The trailing one is trimmed when the payload
                     // is built.
-                    dailySb.Append($"{{\"tgl\":\"{dt:yyyy-MM-dd}\", \"omzet\":{dr["Omzet"]}, \"trx\":{dr["Trx"]}, \"laba\":{dr["Laba"]}}},");
+                    dailySb.Append(FormattableString.Invariant($"{{\"tgl\":\"{dt:yyyy-MM-dd}\", \"omzet\":{dr["Omzet"]}, \"trx\":{dr["Trx"]}, \"laba\":{dr["Laba"]}}},"));
                 }
 
                 // 2. Metode Bayar (current month)
@@ -595,7 +595,7 @@ namespace GalsaNo
                 StringBuilder top10Sb = new StringBuilder();
                 foreach (DataRow dr in dtTop10.Rows)
                 {
-                    top10Sb.Append($"{{\"produk\":\"{dr["Produk"]}\", \"terjual\":{dr["Terjual"]}}},");
+                    top10Sb.Append(FormattableString.Invariant($"{{\"produk\":\"{dr["Produk"]}\", \"terjual\":{dr["Terjual"]}}},"));
                 }
 
                 // 4. Stok Kritis
@@ -603,7 +603,7 @@ namespace GalsaNo
                 StringBuilder stokSb = new StringBuilder();
                 foreach (DataRow dr in dtStok.Rows)
                 {
-                    stokSb.Append($"{{\"produk\":\"{dr["Produk"]}\", \"sisa\":{dr["Sisa"]}}},");
+                    stokSb.Append(FormattableString.Invariant($"{{\"produk\":\"{dr["Produk"]}\", \"sisa\":{dr["Sisa"]}}},"));
                 }
 
                 // 5. Piutang Pelanggan
@@ -611,7 +611,7 @@ namespace GalsaNo
                 StringBuilder piutangSb = new StringBuilder();
                 foreach (DataRow dr in dtPiutang.Rows)
                 {
-                    piutangSb.Append($"{{\"pelanggan\":\"{dr["Pelanggan"]}\", \"tagihan\":{dr["Tagihan"]}}},");
+                    piutangSb.Append(FormattableString.Invariant($"{{\"pelanggan\":\"{dr["Pelanggan"]}\", \"tagihan\":{dr["Tagihan"]}}},"));
                 }
 
                 // 6. Expired Watch
@@ -619,7 +619,7 @@ namespace GalsaNo
                 StringBuilder expSb = new StringBuilder();
                 foreach (DataRow dr in dtExp.Rows)
                 {
-                    expSb.Append($"{{\"produk\":\"{dr["Produk"]}\", \"exp_date\":\"{dr["Exp_Date"]}\", \"sisa\":{dr["Sisa"]}}},");
+                    expSb.Append(FormattableString.Invariant($"{{\"produk\":\"{dr["Produk"]}\", \"exp_date\":\"{dr["Exp_Date"]}\", \"sisa\":{dr["Sisa"]}}},"));
                 }
 
                 // TrimEnd removes the last comma. An empty section becomes an empty JSON array.
