@@ -1163,7 +1163,7 @@ namespace GalsaNo
             // Four cases: debit on DEBET adds, credit on KREDIT adds, debit on KREDIT subtracts,
             // credit on DEBET subtracts. The operator is spliced into the SQL text, but it can
             // only ever be "+" or "-".
-            string operatorMatematika = (isDebit && saldoNormal == "DEBET") || (!isDebit && saldoNormal == "KREDIT") ? "+" : "-";
+            string operatorMatematika = (isDebit && saldoNormal.StartsWith("D")) || (!isDebit && saldoNormal.StartsWith("K")) ? "+" : "-";
             string qUpdate = "UPDATE COA SET Saldo_Current = Saldo_Current " + operatorMatematika + " @nom WHERE Kode_Akun = @kode";
 
             using (NpgsqlCommand cmdUpdate = new NpgsqlCommand(qUpdate, conn, trans))

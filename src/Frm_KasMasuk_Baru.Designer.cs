@@ -988,7 +988,7 @@ namespace GalsaNo
                 if (result != null) saldoNormal = result.ToString()!.ToUpper();
             }
             
-            string operand = (isDebit && saldoNormal == "DEBET") || (!isDebit && saldoNormal == "KREDIT") ? "+" : "-";
+            string operand = (isDebit && saldoNormal.StartsWith("D")) || (!isDebit && saldoNormal.StartsWith("K")) ? "+" : "-";
             string query = $"UPDATE COA SET Saldo_Current = Saldo_Current {operand} @nom WHERE Kode_Akun = @kode";
             using (var cmd = new Npgsql.NpgsqlCommand(query, conn, trans))
             {
