@@ -1139,7 +1139,7 @@ namespace GalsaNo
                                     // debit. If no COA row is found, the account is treated as
                                     // debit-normal.
                                     Action<string, double, double, string> tulisJurnal = (kodeAkun, debit, kredit, ket) => {
-                                        using (NpgsqlCommand cmdLog = new NpgsqlCommand("INSERT INTO BukuBesar (Tanggal, NoBukti, Kode_Akun, Debit, Kredit, Keterangan) VALUES (@tgl, @no, @ak, @deb, @kre, @ket)", conn, tr))
+                                        using (NpgsqlCommand cmdLog = new NpgsqlCommand("INSERT INTO BukuBesar (Tanggal, NoBukti, Kode_Akun, Debit, Kredit, Keterangan) VALUES (@tgl, @no, @ak, @deb, @kre, @ket) ON CONFLICT (NoBukti, Kode_Akun) DO UPDATE SET Debit = BukuBesar.Debit + @deb, Kredit = BukuBesar.Kredit + @kre", conn, tr))
                                         {
                                             cmdLog.Parameters.AddWithValue("@tgl", NpgsqlTypes.NpgsqlDbType.Timestamp, dtpTanggal.Value);
                                             cmdLog.Parameters.AddWithValue("@no", noJurnal);
