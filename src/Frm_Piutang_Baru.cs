@@ -315,8 +315,9 @@ namespace GalsaNo
             if (pnlPopupBayar != null)
             {
                 // This runs after the handler was attached, so the forced size also goes through
-                // Resize and rebuilds the rounded region for 410×500.
-                pnlPopupBayar.Size = new Size(410, 500);
+                // Resize and rebuilds the rounded region for 550×520, the size its fields are laid
+                // out for.
+                pnlPopupBayar.Size = new Size(550, 520);
             }
         }
 
