@@ -30,6 +30,8 @@ namespace GalsaNo.Tests
                  ('3101','MODAL PEMILIK','Modal / Ekuitas','Kr','NRC'), ('4101','PENDAPATAN PENJUALAN','Pendapatan','Kr','LR'),
                  ('5101','HARGA POKOK PENJUALAN','Harga Pokok Penjualan','Db','LR'), ('6101','BIAYA LISTRIK','Beban Operasional','Db','LR'),
                  ('6102','BEBAN SELISIH STOK','Beban Lain-lain','Db','LR') ON CONFLICT (Kode_Akun) DO NOTHING;
+                INSERT INTO Kategori (Nama_Kategori) VALUES ('OBAT BEBAS'), ('OBAT KERAS');
+                INSERT INTO Golongan (Nama_Golongan) VALUES ('BEBAS'), ('KERAS');
                 INSERT INTO Customers (Kode_Pelanggan, Nama_Pelanggan) VALUES ('C01', 'BUDI');
                 INSERT INTO Suppliers (Kode_Supplier, Nama_Supplier) VALUES ('S01', 'PBF SEHAT');
                 INSERT INTO Items (Kode_Barang, Nama_Barang, Kategori, Golongan_Obat, Kemasan_Beli, Kemasan_Jual, Konversi, Stok_Total, Harga_Modal_Average, Harga_Jual_Ecer) VALUES
