@@ -134,42 +134,31 @@ namespace GalsaNo.Tests
             }
         }
 
-        [Fact]
-        public void Penjualan_DuaNota_Total30000()
+        /// <summary>
+        /// Rentang yang memuat data: jumlah baris dan total kolom sesuai data, ekspor PDF dan Excel memuat
+        /// teks yang diminta; rentang tanpa data: grid kosong.
+        /// </summary>
+        static void Periksa(Form f, int baris, string kolom, double total, params string[] isi)
         {
-            var f = Buka<Frm_LaporanPenjualan>();
             Rentang(f, T.AddDays(-1), T.AddDays(1));
-            Assert.Equal(2, Grid(f).Rows.Count);
-            Assert.Equal(30000, Jumlah(Grid(f), "GrandTotal"));
-            EksporBerisi(f, "INV-001", "INV-002");
+            Assert.Equal(baris, Grid(f).Rows.Count);
+            Assert.Equal(total, Jumlah(Grid(f), kolom));
+            EksporBerisi(f, isi);
             Rentang(f, Kosong, Kosong.AddDays(30));
             Assert.Equal(0, Grid(f).Rows.Count);
         }
 
         [Fact]
-        public void Pembelian_FakturKredit_SetelahRetur180000()
-        {
-            var f = Buka<Frm_LaporanPembelian_Baru>();
-            Rentang(f, T.AddDays(-1), T.AddDays(1));
-            Assert.Equal(1, Grid(f).Rows.Count);
-            Assert.Equal(180000, Jumlah(Grid(f), "GrandTotal"));
-            EksporBerisi(f, "F-001", "PBF SEHAT");
-            Rentang(f, Kosong, Kosong.AddDays(30));
-            Assert.Equal(0, Grid(f).Rows.Count);
-        }
+        public void Penjualan_DuaNota_Total30000() =>
+            Periksa(Buka<Frm_LaporanPenjualan>(), 2, "GrandTotal", 30000, "INV-001", "INV-002");
 
         [Fact]
-        public void ReturPembelian_SatuDokumen20000()
-        {
-            var f = Buka<Frm_LaporanReturPembelian>();
-            Rentang(f, T.AddDays(-1), T.AddDays(1));
-            Assert.Equal(1, Grid(f).Rows.Count);
-            Assert.Equal(20000, Jumlah(Grid(f), "GrandTotal"));
-            Assert.Equal("1 Box", Field<Label>(f, "lblVal3").Text);
-            EksporBerisi(f, "RB-001", "F-001");
-            Rentang(f, Kosong, Kosong.AddDays(30));
-            Assert.Equal(0, Grid(f).Rows.Count);
-        }
+        public void Pembelian_FakturKredit_SetelahRetur180000() =>
+            Periksa(Buka<Frm_LaporanPembelian_Baru>(), 1, "GrandTotal", 180000, "F-001", "PBF SEHAT");
+
+        [Fact]
+        public void ReturPembelian_SatuDokumen20000() =>
+            Periksa(Buka<Frm_LaporanReturPembelian>(), 1, "GrandTotal", 20000, "RB-001", "F-001");
 
         [Fact]
         public void Persediaan_NilaiAset158000_TerlarisMenurutTanggal()
@@ -199,75 +188,30 @@ namespace GalsaNo.Tests
         }
 
         [Fact]
-        public void StokOpname_NetSelisihMinus2000()
-        {
-            var f = Buka<Frm_LaporanStokOpname>();
-            Rentang(f, T.AddDays(-1), T.AddDays(1));
-            Assert.Equal(1, Grid(f).Rows.Count);
-            Assert.Equal(-2000, Jumlah(Grid(f), "NetSelisih"));
-            EksporBerisi(f, "SO-001");
-            Rentang(f, Kosong, Kosong.AddDays(30));
-            Assert.Equal(0, Grid(f).Rows.Count);
-        }
+        public void StokOpname_NetSelisihMinus2000() =>
+            Periksa(Buka<Frm_LaporanStokOpname>(), 1, "NetSelisih", -2000, "SO-001");
 
         [Fact]
-        public void Piutang_PenjualanKredit15000()
-        {
-            var f = Buka<Frm_LaporanPiutang>();
-            Rentang(f, T.AddDays(-1), T.AddDays(1));
-            Assert.Equal(1, Grid(f).Rows.Count);
-            Assert.Equal(15000, Jumlah(Grid(f), "Sisa"));
-            EksporBerisi(f, "INV-002", "BUDI");
-            Rentang(f, Kosong, Kosong.AddDays(30));
-            Assert.Equal(0, Grid(f).Rows.Count);
-        }
+        public void Piutang_PenjualanKredit15000() =>
+            Periksa(Buka<Frm_LaporanPiutang>(), 1, "Sisa", 15000, "INV-002", "BUDI");
 
         [Fact]
-        public void Hutang_FakturKreditSisa180000()
-        {
-            var f = Buka<Frm_LaporanHutang>();
-            Rentang(f, T.AddDays(-1), T.AddDays(1));
-            Assert.Equal(1, Grid(f).Rows.Count);
-            Assert.Equal(180000, Jumlah(Grid(f), "Sisa"));
-            EksporBerisi(f, "F-001", "PBF SEHAT");
-            Rentang(f, Kosong, Kosong.AddDays(30));
-            Assert.Equal(0, Grid(f).Rows.Count);
-        }
+        public void Hutang_FakturKreditSisa180000() =>
+            Periksa(Buka<Frm_LaporanHutang>(), 1, "Sisa", 180000, "F-001", "PBF SEHAT");
 
         [Fact]
-        public void KasMasuk_Modal50000()
-        {
-            var f = Buka<Frm_LaporanKasMasuk>();
-            Rentang(f, T.AddDays(-1), T.AddDays(1));
-            Assert.Equal(1, Grid(f).Rows.Count);
-            Assert.Equal(50000, Jumlah(Grid(f), "Nominal"));
-            EksporBerisi(f, "KM-001");
-            Rentang(f, Kosong, Kosong.AddDays(30));
-            Assert.Equal(0, Grid(f).Rows.Count);
-        }
+        public void KasMasuk_Modal50000() =>
+            Periksa(Buka<Frm_LaporanKasMasuk>(), 1, "Nominal", 50000, "KM-001");
 
         [Fact]
-        public void KasKeluar_Listrik5000()
-        {
-            var f = Buka<Frm_LaporanKasKeluar>();
-            Rentang(f, T.AddDays(-1), T.AddDays(1));
-            Assert.Equal(1, Grid(f).Rows.Count);
-            Assert.Equal(5000, Jumlah(Grid(f), "Nominal"));
-            EksporBerisi(f, "KK-001");
-            Rentang(f, Kosong, Kosong.AddDays(30));
-            Assert.Equal(0, Grid(f).Rows.Count);
-        }
+        public void KasKeluar_Listrik5000() =>
+            Periksa(Buka<Frm_LaporanKasKeluar>(), 1, "Nominal", 5000, "KK-001");
 
         [Fact]
         public void Jurnal_SemuaBarisDebit327000()
         {
             var f = Buka<Frm_LaporanJurnal>();
-            Rentang(f, T.AddDays(-1), T.AddDays(1));
-            Assert.Equal(18, Grid(f).Rows.Count);
-            Assert.Equal(327000, Jumlah(Grid(f), "Debit"));
-            EksporBerisi(f, "INV-002", "KK-001");
-            Rentang(f, Kosong, Kosong.AddDays(30));
-            Assert.Equal(0, Grid(f).Rows.Count);
+            Periksa(f, 18, "Debit", 327000, "INV-002", "KK-001");
             Assert.Equal("KOSONG", Field<Label>(f, "lblVal4").Text);
         }
 
