@@ -267,11 +267,13 @@ namespace GalsaNo.Tests
             var pasiva = Grid(neraca, "dgvPasiva").Rows.Cast<DataGridViewRow>();
             Assert.Equal(Field<double>(lr, "nominalLabaBersih"), Convert.ToDouble(pasiva.Single(r => r.Cells["Nama"].Value.ToString() == "LABA/RUGI BERJALAN").Cells["Saldo"].Value));
             var bb = new Frm_LaporanBukuBesar(); bb.Show(); Rentang(bb, T, T);
-            foreach (DataGridViewRow r in Grid(neraca, "dgvAktiva").Rows)
-            {
-                Field<ComboBox>(bb, "cmbAkun").SelectedValue = r.Cells["Kode"].Value;
-                Assert.Equal(Convert.ToDouble(r.Cells["Saldo"].Value), Convert.ToDouble(Grid(bb).Rows[Grid(bb).Rows.Count - 1].Cells["Saldo"].Value));
-            }
+            foreach (var (grid, tanda) in new[] { ("dgvAktiva", 1), ("dgvPasiva", -1) })
+                foreach (DataGridViewRow r in Grid(neraca, grid).Rows)
+                {
+                    if (r.Cells["Kode"].Value.ToString() == "-") continue;
+                    Field<ComboBox>(bb, "cmbAkun").SelectedValue = r.Cells["Kode"].Value;
+                    Assert.Equal(tanda * Convert.ToDouble(r.Cells["Saldo"].Value), Convert.ToDouble(Grid(bb).Rows[Grid(bb).Rows.Count - 1].Cells["Saldo"].Value));
+                }
             // Satu baris jurnal tanpa lawan: jurnal dan neraca sama-sama tidak seimbang.
             Q("INSERT INTO BukuBesar (Tanggal, NoBukti, Kode_Akun, Debit, Kredit) VALUES (@p0, 'X-1', '1101', 1000, 0)", T);
             Rentang(jurnal, T, T.AddDays(1));
