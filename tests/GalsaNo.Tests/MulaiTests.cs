@@ -45,7 +45,7 @@ namespace GalsaNo.Tests
                 serial.Text = hwid.Text;
                 Panggil(frm, "BtnAktivasi_Click", null, EventArgs.Empty);
                 Assert.Contains("KODE TERTUKAR", Layar.SemuaPesan);
-                serial.Text = "ABCD-1234-XYZ";
+                serial.Text = "00112233-44556677-8899AABB-CCDDEEFF";
                 Panggil(frm, "BtnAktivasi_Click", null, EventArgs.Empty);
                 Assert.Contains("Aktivasi Gagal", Layar.SemuaPesan);
 
