@@ -122,6 +122,7 @@ namespace GalsaNo
         {
             string kode = txtKodeBarcode.Text.Trim();
             if (string.IsNullOrEmpty(kode)) return;
+            if (txtKodeBarcode.Enabled) TarikDataBarang(kode); // kode diketik: nama & harga dari data barang
 
             try
             {

@@ -1,0 +1,86 @@
+using System;
+using System.Windows.Forms;
+using Xunit;
+using static GalsaNo.Tests.AlatBantu;
+
+namespace GalsaNo.Tests
+{
+    /// <summary>Job 36-38: rumus harga, PPN, kartu member.</summary>
+    public class PengaturanTests : Basis
+    {
+        [Fact]
+        public void SettingHarga_RumusGolongan_DipakaiHargaJualBarang()
+        {
+            Q("INSERT INTO Golongan (Nama_Golongan) VALUES ('Obat Bebas')");
+            var frm = Buka(() => new Frm_SettingHarga());
+            var dgv = Field<DataGridView>(frm, "dgvData");
+            Func<string, TextBox> t = n => Field<TextBox>(frm, n);
+            Klik(frm, "BtnTambahRumus_Click");
+            Field<ComboBox>(frm, "cmbGolongan").SelectedItem = "Obat Bebas";
+            t("txtMarginEcer").Text = "20";
+            t("txtMarginResep").Text = "25";
+            Klik(frm, "BtnSimpan_Click");
+            Tunggu(() => dgv.Rows.Count == 1);
+            Assert.Equal("20 %", dgv.Rows[0].Cells[1].Value);
+
+            Klik(frm, "BtnTambahRumus_Click");                      // golongan kembar ditolak
+            Field<ComboBox>(frm, "cmbGolongan").SelectedItem = "Obat Bebas";
+            Klik(frm, "BtnSimpan_Click");
+            Tunggu(() => Layar.SemuaPesan.Contains("sudah ada"));
+            Assert.Equal(1L, Nilai<long>("SELECT COUNT(*) FROM Setting_Harga"));
+
+            // Harga jual barang dihitung dari rumus: modal 20.000 per box isi 10.
+            var mb = Buka(() => new Frm_MasterBarang());
+            Klik(mb, "BtnTambahBarang_Click");
+            Field<TextBox>(mb, "txtKonversi").Text = "10";
+            Field<TextBox>(mb, "txtHargaModal").Text = "20000";
+            Field<ComboBox>(mb, "cmbGolongan").SelectedItem = "Obat Bebas";
+            Assert.Equal("2,400", Field<TextBox>(mb, "txtEcer").Text);
+            Assert.Equal("2,500", Field<TextBox>(mb, "txtHargaResep").Text);
+            Assert.Equal("24,000", Field<TextBox>(mb, "txtHargaBesar").Text);
+        }
+
+        [Fact]
+        public void SettingPajak_TarifDisimpan_DipakaiKasir_TarifSalahDitolak()
+        {
+            var frm = Buka(() => new Frm_SettingPajak());
+            var persen = Field<TextBox>(frm, "txtPersentase");
+            Assert.Equal("PPN Standar", Field<TextBox>(frm, "txtNamaPajak").Text);
+            Assert.Equal("11", persen.Text);
+
+            persen.Text = "12,5";
+            Klik(frm, "BtnSimpan_Click");
+            Assert.Equal(12.5m, Nilai<decimal>("SELECT Persentase FROM SettingPajak WHERE Is_Active = 1"));
+            Assert.Equal(1L, Nilai<long>("SELECT COUNT(*) FROM SystemLogs WHERE Modul = 'SETTING PPN'"));
+            foreach (string salah in new[] { "150", "-1", "abc" })
+            {
+                persen.Text = salah;
+                Klik(frm, "BtnSimpan_Click");
+            }
+            Assert.Equal(12.5m, Nilai<decimal>("SELECT Persentase FROM SettingPajak WHERE Is_Active = 1"));
+
+            var pos = Buka(() => new Frm_Penjualan());
+            Assert.Equal(12.5, Field<double>(pos, "currentPPNRate"));
+        }
+
+        [Fact]
+        public void SettingKartuMember_TataLetakDisimpan_DimuatLagi()
+        {
+            var frm = Buka(() => new Frm_SettingKartuMember());
+            Assert.Equal(11L, Nilai<long>("SELECT COUNT(*) FROM Card_Settings"));   // bawaan pertama kali
+            frm.txtTokoX.Text = "77";
+            frm.chkNama.Checked = false;
+            frm.txtContentA.Text = "Berlaku 1 tahun";
+            Klik(frm, "BtnSimpan_Click");
+            Assert.Equal(77, Nilai<int>("SELECT ValX FROM Card_Settings WHERE SettingKey = 'TOKO'"));
+            Assert.Equal(0, Nilai<int>("SELECT IsActive FROM Card_Settings WHERE SettingKey = 'NAMA'"));
+            Assert.Equal(11L, Nilai<long>("SELECT COUNT(*) FROM Card_Settings"));
+            frm.Dispose();
+
+            var lagi = Buka(() => new Frm_SettingKartuMember());
+            Assert.Equal("77", lagi.txtTokoX.Text);
+            Assert.False(lagi.chkNama.Checked);
+            Assert.Equal("Berlaku 1 tahun", lagi.txtContentA.Text);
+        }
+    }
+}
