@@ -22,7 +22,7 @@ namespace GalsaNo.Tests
         private const string Barang = "INSERT INTO Items (Kode_Barang, Barcode_SKU, Nama_Barang, Harga_Jual_Ecer, Stok_Total, Is_Active) VALUES ('BRG001', '', 'Paracetamol', 15000, 50, 1), ('BRG002', '899123', 'Amoxicillin', 8000, 50, 1)";
 
         [Fact]
-        public void BarcodeGenerator_KodeDiketik_LabelDariDataBarang_DisimpanPng()
+        public void BarcodeGenerator_KodeDiketikAtauDariFormLain_LabelDibuat_DisimpanPng()
         {
             Q(Barang);
             var frm = Buka(() => new Frm_BarcodeGenerator("", "", ""));
@@ -39,17 +39,12 @@ namespace GalsaNo.Tests
             Klik(frm, "BtnSimpan_Click");
             using (var b = new Bitmap(png)) Assert.Equal("BRG001", Baca(b));
             File.Delete(png);
-        }
 
-        [Fact]
-        public void BarcodeGenerator_DariFormLain_NilaiPemanggilDipakai()
-        {
-            Q(Barang);
-            var frm = Buka(() => new Frm_BarcodeGenerator("BRG001", "Nama Baru", "16.000"));
-            Tunggu(() => Field<PictureBox>(frm, "picBarcode").Image != null);
-            Assert.False(Field<TextBox>(frm, "txtKodeBarcode").Enabled);
-            Assert.Equal("Nama Baru", Field<string>(frm, "namaBarang"));
-            Assert.Equal("Rp 16.000", Field<string>(frm, "hargaBarang"));
+            // Dibuka dari Master Barang / Transfer Barang: kode terkunci, nama & harga pemanggil dipakai.
+            var dari = Buka(() => new Frm_BarcodeGenerator("BRG001", "Nama Baru", "16.000"));
+            Tunggu(() => Field<PictureBox>(dari, "picBarcode").Image != null);
+            Assert.False(Field<TextBox>(dari, "txtKodeBarcode").Enabled);
+            Assert.Equal("Nama Baru|Rp 16.000", Field<string>(dari, "namaBarang") + "|" + Field<string>(dari, "hargaBarang"));
         }
 
         [Fact]
@@ -253,12 +248,8 @@ namespace GalsaNo.Tests
             Q("INSERT INTO App_License (Serial_Key, Max_Devices, App_Expired, Maintenance_Until, Jenis_Lisensi, Nama_Toko, Nama_Owner, No_HP) VALUES ('ABCDE-1234-5678-9XYZ', 3, '2099-12-31', NOW() + INTERVAL '40 days', 'PRO', 'Apotek Sehat', 'Budi', '0812')");
             var frm = Buka(() => new Frm_InfoLisensi());
             Func<string, string> t = n => Field<TextBox>(frm, n).Text;
-            Assert.Equal("Apotek Sehat", t("txtNamaBisnis"));
-            Assert.Equal("Budi", t("txtNamaOwner"));
-            Assert.Equal("0812", t("txtNoHP"));
-            Assert.Equal("3 Komputer (PC)", t("txtKuotaLisensi"));
-            Assert.Equal("ABCDE••••-••••-••••-9XYZ", t("txtSerialAktif"));
-            Assert.Equal("FULL VERSION (PRO)", t("txtStatusSistem"));
+            string[] kotak = { "txtNamaBisnis", "txtNamaOwner", "txtNoHP", "txtKuotaLisensi", "txtSerialAktif", "txtStatusSistem" };
+            Assert.Equal(new[] { "Apotek Sehat", "Budi", "0812", "3 Komputer (PC)", "ABCDE••••-••••-••••-9XYZ", "FULL VERSION (PRO)" }, kotak.Select(t));
             Assert.StartsWith("Aktif s/d ", t("txtMasaMaintenance"));
             Assert.Matches("^[0-9A-F]{8}(-[0-9A-F]{1,8})+$", t("txtKodePerangkat"));
 
