@@ -199,7 +199,7 @@ namespace GalsaNo
                     // nothing to cap.
                     if (rCount > sLimit) { rCount = sLimit; dgv.Rows[e.RowIndex].Cells["RETUR"].Value = rCount; }
                     double harga = CleanToDouble(dgv.Rows[e.RowIndex].Cells["HRG"].Value.ToString());
-                    double ppnPCS = CleanToDouble(dgv.Rows[e.RowIndex].Cells["PPN_PCS"].Value.ToString());
+                    double ppnPCS = Convert.ToDouble(dgv.Rows[e.RowIndex].Cells["PPN_PCS"].Value);
                     // The refund per piece is the net price plus its share of tax, so SUB already
                     // includes PPN.
                     double fullRefundPcs = harga + ppnPCS;
@@ -247,7 +247,7 @@ namespace GalsaNo
                                 if (qRet > 0) {
                                     int itemID = Convert.ToInt32(r.Cells["IID"].Value);
                                     double hargaRet = CleanToDouble(r.Cells["HRG"].Value.ToString());
-                                    double ppnPcs = CleanToDouble(r.Cells["PPN_PCS"].Value.ToString()) * qRet; 
+                                    double ppnPcs = Convert.ToDouble(r.Cells["PPN_PCS"].Value) * qRet; 
                                     double subTotalNet = hargaRet * qRet;
                                     double subTotalRefund = subTotalNet + ppnPcs;
 
