@@ -2,6 +2,7 @@ using System;
 using System.Configuration;
 using System.Data;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Npgsql;
 
@@ -57,6 +58,15 @@ namespace GalsaNo.Helpers
                     using (NpgsqlDataAdapter da = new NpgsqlDataAdapter(cmd))
                     {
                         da.Fill(dt);
+                    }
+                    // PostgreSQL mengembalikan nama kolom tanpa kutip dalam huruf kecil, sedangkan
+                    // DataGridView.Columns["Nama"] di Mono membedakan huruf besar/kecil: pakai
+                    // penulisan nama kolom seperti di teks query.
+                    foreach (DataColumn c in dt.Columns)
+                    {
+                        Match m = Regex.Match(query, @"\bAS\s+(" + Regex.Escape(c.ColumnName) + @")\b", RegexOptions.IgnoreCase);
+                        if (!m.Success) m = Regex.Match(query, @"(\b" + Regex.Escape(c.ColumnName) + @"\b)", RegexOptions.IgnoreCase);
+                        if (m.Success) c.ColumnName = m.Groups[1].Value;
                     }
                 }
                 catch (NpgsqlException ex) when (!(ex is PostgresException))
