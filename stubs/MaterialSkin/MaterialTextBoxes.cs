@@ -2,20 +2,25 @@
 // the material text boxes are ordinary WinForms TextBoxes with a few extra properties.
 using System;
 using System.Drawing;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace MaterialSkin.Controls
 {
-    /// <summary>Shared base: a TextBox that shows its Hint as a cue banner where the OS supports it.</summary>
+    /// <summary>Shared base: a TextBox that shows its Hint in grey while it holds no text.</summary>
     public abstract class MaterialTextBoxBase : TextBox
     {
-        private string _hint = "";
+        private readonly Label _hintLabel = new Label { ForeColor = Color.Gray, BackColor = SystemColors.Window, Location = new Point(2, 2), AutoSize = true, Visible = false };
+
+        protected MaterialTextBoxBase()
+        {
+            _hintLabel.Click += (s, e) => Focus();
+            Controls.Add(_hintLabel);
+        }
 
         public string Hint
         {
-            get => _hint;
-            set { _hint = value ?? ""; ApplyCueBanner(); }
+            get => _hintLabel.Text;
+            set { _hintLabel.Text = value ?? ""; TampilkanHint(); }
         }
 
         public int Depth { get; set; }
@@ -23,27 +28,15 @@ namespace MaterialSkin.Controls
         /// <summary>Kept for callers; read-only boxes are shown the plain TextBox way.</summary>
         public bool AnimateReadOnly { get; set; }
 
-        protected override void OnHandleCreated(EventArgs e)
-        {
-            base.OnHandleCreated(e);
-            ApplyCueBanner();
-        }
-
+        protected override void OnTextChanged(EventArgs e) { TampilkanHint(); base.OnTextChanged(e); }
         protected override void OnMouseEnter(EventArgs e) { MouseState = MouseState.HOVER; base.OnMouseEnter(e); }
         protected override void OnMouseLeave(EventArgs e) { MouseState = MouseState.OUT; base.OnMouseLeave(e); }
 
-        private static readonly bool NativeWin32 =
-            Environment.OSVersion.Platform == PlatformID.Win32NT && Type.GetType("Mono.Runtime") == null;
-
-        [DllImport("user32.dll", CharSet = CharSet.Unicode)]
-        private static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, string lParam);
-
-        private void ApplyCueBanner()
+        private void TampilkanHint()
         {
-            const int EM_SETCUEBANNER = 0x1501;
-            if (!NativeWin32 || !IsHandleCreated || Multiline) return;
-            try { SendMessage(Handle, EM_SETCUEBANNER, (IntPtr)1, _hint); }
-            catch (Exception) { /* cue banner is cosmetic */ }
+            _hintLabel.Font = Font;
+            _hintLabel.BackColor = BackColor;
+            _hintLabel.Visible = Text.Length == 0 && _hintLabel.Text.Length > 0;
         }
     }
 
