@@ -599,8 +599,7 @@ namespace GalsaNo
                 if (e.RowIndex < 0) return;
 
                 // 2. PROSES KHUSUS UNTUK KOLOM GRAND TOTAL (Rp di Kiri & Angka di Kanan)
-                // Mono finds columns by exact name, and PostgreSQL names this one grand_total.
-                if (e.ColumnIndex == dgvRiwayat.Columns["Grand_Total"]?.Index && e.Value != null)
+                if (e.ColumnIndex == dgvRiwayat.Columns["Grand_Total"].Index && e.Value != null)
                 {
                     e.PaintBackground(e.CellBounds, true);
 
