@@ -72,6 +72,9 @@ namespace GalsaNo
             // typing.
             searchTimer.Tick += (s, e) => { searchTimer.Stop(); LoadGridData(txtCari.Text); };
             txtCari.TextChanged += (s, e) => { searchTimer.Stop(); searchTimer.Start(); };
+            // The watermark rewrites txtCari while the form is torn down; the timer must not then
+            // reload a disposed grid.
+            this.Disposed += (s, e) => searchTimer.Dispose();
             dgvData.CellContentClick += DgvData_CellContentClick;
             this.Load += Frm_Hutang_Konsinyasi_Load;
 

@@ -75,6 +75,9 @@ namespace GalsaNo
             // only after typing pauses.
             searchTimer = new Timer { Interval = 300 };
             searchTimer.Tick += SearchTimer_Tick;
+            // The watermark rewrites txtCari while the form is torn down; the timer must not then
+            // reload a disposed grid.
+            this.Disposed += (s, e) => searchTimer.Dispose();
 
             txtCari.TextChanged += (s, e) =>
             {
