@@ -119,15 +119,27 @@ namespace GalsaNo.Tests
         public void PembelianTerakhir_MenampilkanFakturTerakhir()
         {
             Barang(); Akun(); Beli("KREDIT");
-            using (var frm = new Frm_PembelianTerakhir())
+            using (var menu = new Frm_Menu_Baru())
             {
-                frm.Show();
+                menu.Show();
+                var frm = new Frm_PembelianTerakhir();
+                menu.BukaFormDiPanel(frm);
                 var baris = Field<DataGridView>(frm, "dgvData").Rows[0];
                 Assert.Equal("AMOXICILLIN", baris.Cells["Nama"].Value);
                 Assert.Equal("5.000", baris.Cells["Harga"].Value);
                 Assert.Equal("PBF MAJU", baris.Cells["Supplier"].Value);
                 Assert.Equal(DateTime.Today.ToString("dd MMM yyyy"), baris.Cells["Tanggal"].Value);
+
+                // Pindah modul: form yang dibuang tidak lagi memuat ulang gridnya (dulu galat).
+                Jeda(0.6); menu.BukaFormDiPanel(new Frm_SuratPesanan()); Jeda(0.6);
+                Assert.DoesNotContain("Gagal", Layar.SemuaPesan);
             }
+        }
+
+        internal static void Jeda(double detik)
+        {
+            var t0 = DateTime.Now;
+            Tunggu(() => DateTime.Now - t0 > TimeSpan.FromSeconds(detik));
         }
 
         /// <summary>Klik BAYAR pada baris pertama, isi nominal (null = sisa penuh), proses bayar.</summary>
