@@ -301,11 +301,10 @@ namespace GalsaNo
                             double diskItemP = CleanToDouble(row.Cells["Disc"].Value?.ToString());
                             bool isPPN = Convert.ToBoolean(row.Cells["PPN"].Value);
                             bool isFOC = Convert.ToBoolean(row.Cells["FOC"].Value);
-                            // Unlike the header pass, netto here is read from the grid's Netto
-                            // cell rather than recomputed from qty, price and discount, so the
-                            // detail rows and landed cost depend on that cell matching the
-                            // header's controlDPP figures.
-                            double nettoItem = CleanToDouble(row.Cells["Netto"].Value?.ToString());
+                            // Netto before PPN, as in the header pass: the grid's Netto cell
+                            // already holds the PPN that is added below.
+                            double brutoItem = isFOC ? 0 : (qtyBox * hargaBox);
+                            double nettoItem = brutoItem - (brutoItem * (diskItemP / 100));
                             double ppnNom = isPPN ? (nettoItem * (currentPPNRate / 100)) : 0;
 
                             double hpp_landed = 0;

@@ -25,7 +25,7 @@ namespace GalsaNo.Tests
         }
 
         /// <summary>Faktur lewat form Pembelian: 2 BOX @50.000, batch B001, ED 2027-01-31.</summary>
-        private static void Beli(string metode)
+        private static void Beli(string metode, bool ppn = false)
         {
             Layar.Jawaban = DialogResult.No;   // tidak menarik PO; popup harga diabaikan
             Layar.TutupForm.Add("Form");
@@ -42,6 +42,8 @@ namespace GalsaNo.Tests
                 baris.Cells["ED"].Value = "2027-01-31";
                 baris.Cells["Qty"].Value = 2.0;
                 baris.Cells["Harga"].Value = 50000.0;
+                baris.Cells["PPN"].Value = ppn;
+                Field<TextBox>(frm, "txtNoPajak").Text = ppn ? "010.000-26.00000001" : "";
                 Field<Button>(frm, "btnPostingFaktur").PerformClick();
                 Application.DoEvents();   // riwayat faktur digambar tanpa galat
                 Assert.False(frm.IsDisposed);
@@ -67,6 +69,16 @@ namespace GalsaNo.Tests
             Assert.Equal("BELUM", p["Status_Lunas"]);
             Assert.Equal(0m, p["Sudah_Dibayar"]);
             Assert.Equal(100000m, p["Grand_Total"]);
+        }
+
+        [Fact]
+        public void Pembelian_DenganPPN_PajakSekaliDalamHPP()
+        {
+            Barang(); Akun();
+            Beli("KREDIT", ppn: true);
+            var det = Q("SELECT * FROM PurchaseDetails").Rows[0];
+            Assert.Equal(11000m, Convert.ToDecimal(det["PPN_Nominal"]));
+            Assert.Equal(55500m, Convert.ToDecimal(det["HPP_Landed_Cost"]));
         }
 
         /// <summary>Memompa pesan UI sampai handler async selesai.</summary>
