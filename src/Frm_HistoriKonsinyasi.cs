@@ -704,7 +704,7 @@ namespace GalsaNo
             // The sign follows the account's normal side. A debit to a DEBET account or a credit
             // to a KREDIT account adds. The other two cases subtract. For example, isDebit=false
             // on a DEBET account gives "Saldo_Current - @nom".
-            string op = (isDebit && normalType == "DEBET") || (!isDebit && normalType == "KREDIT") ? "+" : "-";
+            string op = (isDebit && normalType.StartsWith("D")) || (!isDebit && normalType.StartsWith("K")) ? "+" : "-";
             // Only the operator character is concatenated into the SQL. It can only be "+" or "-".
             // The amount and code go in as parameters.
             using (NpgsqlCommand cmd = new NpgsqlCommand("UPDATE COA SET Saldo_Current = Saldo_Current " + op + " @nom WHERE Kode_Akun = @kode", conn, trans))

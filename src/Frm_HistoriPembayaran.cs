@@ -858,7 +858,7 @@ namespace GalsaNo
             // The sign follows the account's normal balance: a debit raises a DEBET-normal account
             // and lowers a KREDIT-normal one, and a credit does the reverse. With Saldo_Normal
             // "KREDIT" and isDebit false, 50,000 is added to Saldo_Current.
-            string opCOA = (isDebit && saldoMode == "DEBET") || (!isDebit && saldoMode == "KREDIT") ? "+" : "-";
+            string opCOA = (isDebit && saldoMode.StartsWith("D")) || (!isDebit && saldoMode.StartsWith("K")) ? "+" : "-";
             using (var cmdCoa = new NpgsqlCommand($"UPDATE COA SET Saldo_Current = Saldo_Current {opCOA} @nom WHERE Kode_Akun = @kode", conn, trans))
             {
                 cmdCoa.Parameters.AddWithValue("@nom", nominal); cmdCoa.Parameters.AddWithValue("@kode", kodeAkun); cmdCoa.ExecuteNonQuery();

@@ -703,7 +703,7 @@ namespace GalsaNo
             // payment, a DEBET-normal cash account credited here (isDebit false) gets "-", and a
             // KREDIT-normal payable account debited here (isDebit true) also gets "-", so both
             // balances fall by 500,000.
-            string operasi = (isDebit && saldoNormal == "DEBET") || (!isDebit && saldoNormal == "KREDIT") ? "+" : "-";
+            string operasi = (isDebit && saldoNormal.StartsWith("D")) || (!isDebit && saldoNormal.StartsWith("K")) ? "+" : "-";
             sqlSaldo = $"UPDATE COA SET Saldo_Current = Saldo_Current {operasi} @nom WHERE Kode_Akun = @kode";
             using (NpgsqlCommand cmdSaldo = new NpgsqlCommand(sqlSaldo, conn, trans)) { cmdSaldo.Parameters.AddWithValue("@nom", nominal); cmdSaldo.Parameters.AddWithValue("@kode", kodeAkun); cmdSaldo.ExecuteNonQuery(); }
         }

@@ -850,7 +850,7 @@ namespace GalsaNo
             // The balance grows when the posting side matches the account's normal side and
             // shrinks otherwise. Example: a debit of 500000 to a KREDIT-normal payable account
             // subtracts 500000.
-            string operatorTanda = (isDebit && normalAngka == "DEBET") || (!isDebit && normalAngka == "KREDIT") ? "+" : "-";
+            string operatorTanda = (isDebit && normalAngka.StartsWith("D")) || (!isDebit && normalAngka.StartsWith("K")) ? "+" : "-";
             using (NpgsqlCommand cmd = new NpgsqlCommand("UPDATE COA SET Saldo_Current = Saldo_Current " + operatorTanda + " @nom WHERE Kode_Akun = @kode", conn, trans))
             {
                 cmd.Parameters.AddWithValue("@nom", nominal); cmd.Parameters.AddWithValue("@kode", kodeAkun); cmd.ExecuteNonQuery();

@@ -304,10 +304,9 @@ namespace GalsaNo {
                                         object res = cmd.ExecuteScalar(); if (res != null) normSaldo = res.ToString().ToUpper();
                                     }
                                     // The balance grows when the posting side matches the
-                                    // account's normal side and shrinks otherwise. Only the exact
-                                    // uppercase text DEBET or KREDIT counts as a match. A missing
-                                    // COA row is treated as DEBET.
-                                    string op = (isDeb && normSaldo == "DEBET") || (!isDeb && normSaldo == "KREDIT") ? "+" : "-";
+                                    // account's normal side (Db/DEBET or Kr/KREDIT) and shrinks
+                                    // otherwise. A missing COA row is treated as DEBET.
+                                    string op = (isDeb && normSaldo.StartsWith("D")) || (!isDeb && normSaldo.StartsWith("K")) ? "+" : "-";
                                     using (Npgsql.NpgsqlCommand cmd = new Npgsql.NpgsqlCommand($"UPDATE COA SET Saldo_Current = Saldo_Current {op} @n WHERE Kode_Akun = @k", conn, tr)) {
                                         cmd.Parameters.AddWithValue("@n", nom); cmd.Parameters.AddWithValue("@k", kode); cmd.ExecuteNonQuery();
                                     }

@@ -438,7 +438,7 @@ namespace GalsaNo
                             // The balance moves by debit minus credit for debit-normal accounts
                             // and the reverse otherwise. An account missing from COA is treated as
                             // debit-normal.
-                            double mutSaldo = pos == "DEBET" ? (debit - kredit) : (kredit - debit);
+                            double mutSaldo = pos.StartsWith("D") ? (debit - kredit) : (kredit - debit);
                             NpgsqlCommand cmdSaldo = new NpgsqlCommand("UPDATE COA SET Saldo_Current = Saldo_Current + @mut WHERE Kode_Akun = @akun", conn, tr);
                             cmdSaldo.Parameters.AddWithValue("@mut", mutSaldo);
                             cmdSaldo.Parameters.AddWithValue("@akun", kodeAkunTarget);

@@ -128,6 +128,7 @@ namespace GalsaNo.Tests
             Assert.Equal(20000m, Nilai<decimal>("SELECT Kredit FROM BukuBesar WHERE NoBukti = @p0 AND Kode_Akun = '4110'", inv));
             Assert.Equal(12000m, Nilai<decimal>("SELECT Debit FROM BukuBesar WHERE NoBukti = @p0 AND Kode_Akun = '5110'", inv));
             Assert.Equal(12000m, Nilai<decimal>("SELECT Kredit FROM BukuBesar WHERE NoBukti = @p0 AND Kode_Akun = '1140'", inv));
+            Assert.Equal(20000m, Nilai<decimal>("SELECT Saldo_Current FROM COA WHERE Kode_Akun = '1110'"));   // Db: debit menambah
             Assert.Equal(0m, PiutangKasTests.Selisih(inv));
         }
     }
