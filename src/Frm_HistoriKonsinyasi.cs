@@ -46,6 +46,7 @@ namespace GalsaNo
             btnKembali.Click += (s, e) => { searchTimer.Stop(); if (this.ParentForm is Frm_Menu_Baru mainMenu) { mainMenu.BukaFormDiPanel(new Frm_Hutang_Konsinyasi()); } };
 
             searchTimer = new Timer { Interval = 300 };
+            this.Disposed += delegate { searchTimer.Dispose(); }; // Mono: the search box rewritten as the form closes must not start a search on a disposed grid.
             searchTimer.Tick += new EventHandler(delegate
             {
                 searchTimer.Stop();

@@ -111,6 +111,7 @@ namespace GalsaNo
 
             // 2. ENGINE PENCARIAN
             searchTimer = new System.Windows.Forms.Timer { Interval = 300 };
+            this.Disposed += delegate { searchTimer.Dispose(); }; // Mono: the search box rewritten as the form closes must not start a search on a disposed grid.
             searchTimer.Tick += (s, e) =>
             {
                 searchTimer.Stop();

@@ -38,6 +38,7 @@ namespace GalsaNo
             // The 300 ms timer debounces typing. Each keystroke restarts it, so the query runs
             // once typing pauses and not once per character.
             searchTimer = new Timer { Interval = 300 };
+            this.Disposed += delegate { searchTimer.Dispose(); }; // Mono: the search box rewritten as the form closes must not start a search on a disposed grid.
             searchTimer.Tick += (s, e) => {
                 searchTimer.Stop();
                 LoadDataHistori();

@@ -747,6 +747,7 @@ namespace GalsaNo
             // A 300 ms debounce: each keystroke restarts the timer, so only a pause triggers a
             // query.
             searchTimer = new System.Windows.Forms.Timer(); searchTimer.Interval = 300; searchTimer.Tick += SearchTimer_Tick;
+            this.Disposed += delegate { searchTimer.Dispose(); }; // Mono: the search box rewritten as the form closes must not start a search on a disposed grid.
 
             txtCari.Text = "🔍 Cari Kode, Nama Obat...";
             txtCari.ForeColor = Color.Gray;

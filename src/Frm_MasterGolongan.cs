@@ -154,6 +154,7 @@ namespace GalsaNo
             this.Load += Frm_MasterGolongan_Load;
             searchTimer = new Timer { Interval = 300 };
 
+            this.Disposed += delegate { searchTimer.Dispose(); }; // Mono: the search box rewritten as the form closes must not start a search on a disposed grid.
             this.searchTimer.Tick += SearchTimer_Tick;
             
             this.txtCari.Text = "🔍 Cari Nama Golongan...";

@@ -93,6 +93,7 @@ namespace GalsaNo
             this.Load += Frm_MasterKategori_Baru_Load;
             this.searchTimer = new System.Windows.Forms.Timer();
             this.searchTimer.Interval = 300;
+            this.Disposed += delegate { searchTimer.Dispose(); }; // Mono: the search box rewritten as the form closes must not start a search on a disposed grid.
             this.searchTimer.Tick += this.SearchTimer_Tick;
 
             this.dgvData.CellContentClick += dgvData_CellContentClick;

@@ -143,6 +143,7 @@ namespace GalsaNo
             // 300 ms debounce. Each keystroke restarts the timer, so the search runs only after
             // typing pauses.
             searchTimer = new System.Windows.Forms.Timer(); searchTimer.Interval = 300; searchTimer.Tick += SearchTimer_Tick;
+            this.Disposed += delegate { searchTimer.Dispose(); }; // Mono: the search box rewritten as the form closes must not start a search on a disposed grid.
             
             // The placeholder is set before the TextChanged handler is attached, so showing it
             // triggers no search.

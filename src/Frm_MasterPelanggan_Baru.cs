@@ -121,6 +121,7 @@ namespace GalsaNo
             this.Load += Frm_MasterPelanggan_Baru_Load;
             searchTimer = new Timer();
             searchTimer.Interval = 300;
+            this.Disposed += delegate { searchTimer.Dispose(); }; // Mono: the search box rewritten as the form closes must not start a search on a disposed grid.
             searchTimer.Tick += SearchTimer_Tick;
             // Each keystroke restarts the 300 ms timer, so the query runs only after typing
             // pauses.

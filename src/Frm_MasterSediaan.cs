@@ -174,6 +174,7 @@ namespace GalsaNo
             // Setup Timer Pencarian SaaS
             searchTimer = new Timer();
             searchTimer.Interval = 300;
+            this.Disposed += delegate { searchTimer.Dispose(); }; // Mono: the search box rewritten as the form closes must not start a search on a disposed grid.
             searchTimer.Tick += SearchTimer_Tick;
 
             // Placeholder Pencarian Modern

@@ -202,6 +202,7 @@ namespace GalsaNo
             this.Load += Frm_MasterSupplier_Baru_Load;
 
             searchTimer = new System.Windows.Forms.Timer { Interval = 300 };
+            this.Disposed += delegate { searchTimer.Dispose(); }; // Mono: the search box rewritten as the form closes must not start a search on a disposed grid.
             searchTimer.Tick += SearchTimer_Tick;
             txtCari.Text = "🔍 Cari Kode / Nama PBF / Kontak...";
             txtCari.ForeColor = Color.Gray;

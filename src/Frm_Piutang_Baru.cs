@@ -208,6 +208,7 @@ namespace GalsaNo
             searchTimer = new Timer { Interval = 300 };
             // Stop first so a single pause triggers exactly one reload. The timer would otherwise
             // keep firing every 300 ms.
+            this.Disposed += delegate { searchTimer.Dispose(); }; // Mono: the search box rewritten as the form closes must not start a search on a disposed grid.
             searchTimer.Tick += (s, ev) => { searchTimer.Stop(); LoadGridData(); };
 
             this.txtCari.TextChanged += (s, e) => {
@@ -235,6 +236,7 @@ namespace GalsaNo
             // This is a separate timer for the SOA history search, so typing in one box never
             // cancels or fires the other grid's pending reload.
             searchSOATimer = new Timer { Interval = 300 };
+            this.Disposed += delegate { searchSOATimer.Dispose(); }; // Mono: the search box rewritten as the form closes must not start a search on a disposed grid.
             searchSOATimer.Tick += (s, ev) => { searchSOATimer.Stop(); LoadGridSOAHistory(); };
 
             this.txtCariHistorySOA.TextChanged += (s, e) => {

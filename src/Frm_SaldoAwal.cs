@@ -78,6 +78,7 @@ namespace GalsaNo
             };
 
             this.searchTimer = new System.Windows.Forms.Timer { Interval = 300 };
+            this.Disposed += delegate { searchTimer.Dispose(); }; // Mono: the search box rewritten as the form closes must not start a search on a disposed grid.
             this.searchTimer.Tick += SearchTimer_Tick;
             this.txtCari.Text = "🔍 Cari Nomor Bukti / Tanggal...";
             this.txtCari.ForeColor = Color.Gray;

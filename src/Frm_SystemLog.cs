@@ -129,6 +129,8 @@ namespace GalsaNo
             searchTimer = new Timer();
             searchTimer.Interval = 300; // Jeda 300ms setelah pengetikan terakhir
             searchTimer.Tick += SearchTimer_Tick;
+            // A timer still running when the menu swaps the module must not reload a disposed grid.
+            this.Disposed += (s, e) => searchTimer.Dispose();
 
             // Initialize placeholder
             txtCari.Text = "🔍 Cari User / Aksi / Modul / Keterangan...";

@@ -102,6 +102,7 @@ namespace GalsaNo
             // typing.
             searchTimer.Interval = 300;
             searchTimer.Tick += new EventHandler(SearchTimer_Tick);
+            this.Disposed += delegate { searchTimer.Dispose(); }; // Mono: the search box rewritten as the form closes must not start a search on a disposed grid.
 
             // The search box shows placeholder text. Every handler below compares against this
             // exact string to tell it apart from a real search, so all copies must stay identical.

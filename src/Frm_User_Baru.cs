@@ -72,6 +72,8 @@ namespace GalsaNo
             searchTimer = new Timer();
             searchTimer.Interval = 300;
             searchTimer.Tick += new System.EventHandler(this.SearchTimer_Tick);
+            // A timer still running when the menu swaps the module must not reload a disposed grid.
+            this.Disposed += (s, e) => searchTimer.Dispose();
 
             this.txtCari.Text = "🔍 Cari Nama atau Username...";
             this.txtCari.ForeColor = Color.Gray;

@@ -31,7 +31,9 @@ namespace GalsaNo.Tests
 
         public virtual void Dispose()
         {
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+            // Dialog buatan kode yang sudah ditutup juga dibuang di sini: di Mono finalizer-nya
+            // bisa menjatuhkan runner di akhir.
+            foreach (Form f in Application.OpenForms.Cast<Form>().Concat(Layar.Terlihat()).Distinct().ToList()) f.Dispose();
         }
 
         /// <summary>Menghapus database uji; InitializeDatabase membuatnya lagi dari schema.sql.</summary>
@@ -130,6 +132,10 @@ namespace GalsaNo.Tests
             if (timer == null) timer = new System.Threading.Timer(_ => Periksa(), null, 100, 100);
         }
 
+        private static readonly HashSet<Form> terlihat = new HashSet<Form>();
+
+        public static List<Form> Terlihat() { lock (Pesan) { var l = terlihat.ToList(); terlihat.Clear(); return l; } }
+
         public static string SemuaPesan { get { lock (Pesan) return string.Join("\n", Pesan); } }
 
         private static readonly HashSet<Form> sudah = new HashSet<Form>();
@@ -143,6 +149,7 @@ namespace GalsaNo.Tests
                 if (!f.IsHandleCreated || f.IsDisposed || !f.Visible) continue;
                 lock (Pesan)
                 {
+                    terlihat.Add(f);
                     if (sudah.Contains(f)) continue;
                     bool pesan = f.GetType().Name == "MessageBoxForm";
                     if (!FormMuncul.Contains(f.GetType().Name)) FormMuncul.Add(f.GetType().Name);
