@@ -18,6 +18,9 @@ namespace GalsaNo.Tests
             main.Invoke(null, null);
 
             Assert.Contains("Frm_Aktivasi", Layar.FormMuncul);
+            string skema = System.IO.File.ReadAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database", "schema.sql"));
+            Assert.Equal(System.Text.RegularExpressions.Regex.Matches(skema, "CREATE TABLE IF NOT EXISTS").Count,
+                Nilai<int>("SELECT COUNT(*) FROM information_schema.tables WHERE table_schema = 'public'"));
             Assert.Equal(0L, Nilai<long>("SELECT COUNT(*) FROM App_License"));
             Assert.Equal(1L, Nilai<long>("SELECT COUNT(*) FROM Users WHERE Role = 'ADMIN'"));
         }
