@@ -10,18 +10,6 @@ namespace GalsaNo.Tests
     /// <summary>Job 24-26: master akun (COA), saldo awal akun, pemetaan akun (linked accounts) dipakai penjualan.</summary>
     public class AkuntansiTests : Basis
     {
-        /// <summary>Memompa antrean pesan (lanjutan await di handler) sampai syarat terpenuhi.</summary>
-        private static void Tunggu(Func<bool> syarat)
-        {
-            var sw = Stopwatch.StartNew();
-            while (!syarat())
-            {
-                Assert.True(sw.ElapsedMilliseconds < 8000, "Waktu habis. Pesan: " + Layar.SemuaPesan);
-                Application.DoEvents();
-                Thread.Sleep(15);
-            }
-        }
-
         private static void Pilih(ComboBox cmb, string kode) => cmb.SelectedIndex = cmb.FindString("[" + kode + "]");
 
         private static void IsiAkun(Frm_MasterAkunKas frm, string kode, string nama, string tipe)

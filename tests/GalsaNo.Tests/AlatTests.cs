@@ -266,51 +266,12 @@ namespace GalsaNo.Tests
     /// <summary>Bantuan bersama PengaturanTests dan AlatTests.</summary>
     internal static class AlatBantu
     {
-        /// <summary>Form ditampilkan (Load jalan); lanjutan "await" diproses lewat antrean pesan.</summary>
-        public static T Buka<T>(Func<T> buat) where T : Form
-        {
-            if (!(SynchronizationContext.Current is WindowsFormsSynchronizationContext))
-                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            T f = buat();
-            f.Show();
-            Application.DoEvents();
-            return f;
-        }
-
-        public static void Tunggu(Func<bool> syarat, int ms = 8000)
-        {
-            var sw = Stopwatch.StartNew();
-            while (!syarat())
-            {
-                Assert.True(sw.ElapsedMilliseconds < ms, "Waktu habis. Pesan: " + Layar.SemuaPesan);
-                Application.DoEvents();
-                Thread.Sleep(15);
-            }
-        }
-
         public static void Klik(Form f, string handler)
         {
             var m = f.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
             try { m.Invoke(f, new object[] { null, EventArgs.Empty }); }
             catch (TargetInvocationException e) { throw e.InnerException; }
             Application.DoEvents();
-        }
-
-        /// <summary>Dialog file Mono (DialogForm) berikutnya diisi dengan path lalu di-OK.</summary>
-        public static void JawabDialogFile(string path)
-        {
-            var t = new System.Windows.Forms.Timer { Interval = 100 };
-            t.Tick += (s, e) =>
-            {
-                Form d = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible);
-                if (d == null) return;
-                t.Stop();
-                object fd = d.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(d);
-                var bf = BindingFlags.Instance | BindingFlags.NonPublic;
-                ((ComboBox)fd.GetType().BaseType.GetField("fileNameComboBox", bf).GetValue(fd)).Text = path;
-                ((Button)fd.GetType().BaseType.GetField("openSaveButton", bf).GetValue(fd)).PerformClick();
-            };
-            t.Start();
         }
 
         public static int Jalankan(string exe, string args, string pgPassword = null)
@@ -344,7 +305,7 @@ namespace GalsaNo.Tests
             var s = new Stand { Proses = p };
             try
             {
-                Tunggu(() =>
+                Basis.Tunggu(() =>
                 {
                     Assert.False(p.HasExited, "stand-in berhenti: " + skrip);
                     try { using (new TcpClient("127.0.0.1", port)) return true; } catch (SocketException) { return false; }

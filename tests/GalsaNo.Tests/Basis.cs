@@ -99,6 +99,47 @@ namespace GalsaNo.Tests
             throw new MissingFieldException(obj.GetType().Name, nama);
         }
 
+        /// <summary>Form ditampilkan (Load jalan); lanjutan "await" di handler diproses lewat antrean pesan.</summary>
+        internal static T Buka<T>(Func<T> buat) where T : Form
+        {
+            if (!(System.Threading.SynchronizationContext.Current is WindowsFormsSynchronizationContext))
+                System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            T f = buat();
+            f.Show();
+            Application.DoEvents();
+            return f;
+        }
+
+        protected static T Buka<T>() where T : Form, new() => Buka(() => new T());
+
+        /// <summary>Memompa antrean pesan (timer, lanjutan await) sampai syarat terpenuhi.</summary>
+        internal static void Tunggu(Func<bool> syarat, int ms = 10000)
+        {
+            var sw = System.Diagnostics.Stopwatch.StartNew();
+            while (!syarat())
+            {
+                Assert.True(sw.ElapsedMilliseconds < ms, "Waktu habis. Pesan: " + Layar.SemuaPesan);
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(15);
+            }
+        }
+
+        /// <summary>Dialog file Mono (DialogForm) berikutnya: ketik path lalu tekan Simpan/Buka.</summary>
+        protected static void JawabDialogFile(string path)
+        {
+            var t = new Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                Form d = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible);
+                if (d == null) return;
+                t.Stop();
+                object fd = d.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(d);
+                Field<ComboBox>(fd, "fileNameComboBox").Text = path;
+                Field<Button>(fd, "openSaveButton").PerformClick();
+            };
+            t.Start();
+        }
+
         /// <summary>Kontrol pertama di dalam form yang memenuhi syarat.</summary>
         protected static T Cari<T>(Control induk, Func<T, bool> cocok = null) where T : Control
         {

@@ -67,7 +67,7 @@ namespace GalsaNo.Tests
                 Layar.Jawaban = DialogResult.Yes;
                 Field<DataGridView>(frm, "dgvRetur").Rows[0].Cells["QTY_RETUR"].Value = 10.0;
                 Panggil(frm, "ProsesSimpanRetur");
-                PembelianTests.Tunggu(() => Layar.SemuaPesan.Contains("Retur Konsinyasi Berhasil"));
+                Tunggu(() => Layar.SemuaPesan.Contains("Retur Konsinyasi Berhasil"));
             }
             Assert.Equal(20m, Nilai<decimal>("SELECT Stok_Total FROM Items"));
             Assert.Equal(10m, Nilai<decimal>("SELECT Qty_Keluar FROM KartuStok WHERE Tipe_Mutasi = 'RETUR KONSINYASI'"));

@@ -75,7 +75,7 @@ namespace GalsaNo.Tests
                 Q("INSERT INTO BukuBesar (Tanggal, NoBukti, Kode_Akun, Debit, Kredit, Keterangan) VALUES (@p0, @p1, @p2, @p3, @p4, @p1)", T.AddHours(14), no, akun, d, k);
         }
 
-        static F Buka<F>() where F : Form, new()
+        static new F Buka<F>() where F : Form, new()
         {
             IsiData();
             var f = new F();

@@ -17,29 +17,6 @@ namespace GalsaNo.Tests
     {
         // ---------- bantuan ----------
 
-        /// <summary>Form ditampilkan (Load jalan); lanjutan "await" di handler diproses lewat antrean pesan.</summary>
-        private static T Buka<T>() where T : Form, new()
-        {
-            if (!(SynchronizationContext.Current is WindowsFormsSynchronizationContext))
-                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            var f = new T();
-            f.Show();
-            Application.DoEvents();
-            return f;
-        }
-
-        /// <summary>Memompa pesan (timer pencarian, lanjutan await) sampai syarat terpenuhi.</summary>
-        private static void Tunggu(Func<bool> syarat, int ms = 8000)
-        {
-            var sw = Stopwatch.StartNew();
-            while (!syarat())
-            {
-                Assert.True(sw.ElapsedMilliseconds < ms, "Waktu habis. Pesan: " + Layar.SemuaPesan);
-                Application.DoEvents();
-                Thread.Sleep(15);
-            }
-        }
-
         private static void Klik(Form f, string handler) => Panggil(f, handler, null, EventArgs.Empty);
         private static void Tekan(Control tombol) => Panggil(tombol, "OnClick", EventArgs.Empty);
 
@@ -55,22 +32,6 @@ namespace GalsaNo.Tests
 
         private static string Log(string modul) =>
             Nilai<string>("SELECT COALESCE(string_agg(Aksi, ',' ORDER BY LogID), '') FROM SystemLogs WHERE Modul = @p0", modul);
-
-        /// <summary>Dialog file Mono (DialogForm): ketik path lalu tekan Simpan/Buka.</summary>
-        private static void JawabDialogFile(string path)
-        {
-            var t = new System.Windows.Forms.Timer { Interval = 100 };
-            t.Tick += (s, e) =>
-            {
-                Form d = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible);
-                if (d == null) return;
-                t.Stop();
-                object fd = d.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(d);
-                Field<ComboBox>(fd, "fileNameComboBox").Text = path;
-                Field<Button>(fd, "openSaveButton").PerformClick();
-            };
-            t.Start();
-        }
 
         /// <summary>Golongan, Kategori, Kemasan, Sediaan: satu kolom nama, pola form yang sama.</summary>
         private void MasterNama<T>(string x) where T : Form, new()

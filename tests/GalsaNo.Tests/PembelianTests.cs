@@ -81,13 +81,6 @@ namespace GalsaNo.Tests
             Assert.Equal(55500m, Convert.ToDecimal(det["HPP_Landed_Cost"]));
         }
 
-        /// <summary>Memompa pesan UI sampai handler async selesai.</summary>
-        internal static void Tunggu(Func<bool> selesai)
-        {
-            for (int i = 0; i < 200 && !selesai(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
-            Assert.True(selesai());
-        }
-
         /// <summary>Retur 5 STRIP dari faktur F-001 lewat form Retur Pembelian.</summary>
         private static void Retur()
         {
