@@ -33,8 +33,8 @@ namespace GalsaNo
             this.Load += Frm_Load;
 
             searchTimer = new Timer { Interval = 300 };
-            // Stops first so one pause produces exactly one reload, not one every 300 ms.
             this.Disposed += delegate { searchTimer.Dispose(); }; // Mono: the search box rewritten as the form closes must not start a search on a disposed grid.
+            // Stops first so one pause produces exactly one reload, not one every 300 ms.
             searchTimer.Tick += (s, e) => { searchTimer.Stop(); LoadGridData(); };
 
             txtCari.Text = "🔍 Cari Bank / Rekening...";

@@ -206,9 +206,9 @@ namespace GalsaNo
 
             // Timer pencarian
             searchTimer = new Timer { Interval = 300 };
+            this.Disposed += delegate { searchTimer.Dispose(); }; // Mono: the search box rewritten as the form closes must not start a search on a disposed grid.
             // Stop first so a single pause triggers exactly one reload. The timer would otherwise
             // keep firing every 300 ms.
-            this.Disposed += delegate { searchTimer.Dispose(); }; // Mono: the search box rewritten as the form closes must not start a search on a disposed grid.
             searchTimer.Tick += (s, ev) => { searchTimer.Stop(); LoadGridData(); };
 
             this.txtCari.TextChanged += (s, e) => {
