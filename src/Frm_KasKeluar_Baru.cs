@@ -579,7 +579,7 @@ namespace GalsaNo
 
             // The cell is painted by hand only when it parses. Otherwise the default painting is
             // used.
-            if (e.ColumnIndex == dgvData.Columns["Nominal"].Index && e.Value != null)
+            if (e.ColumnIndex == dgvData.Columns["NOMINAL"].Index && e.Value != null)
             {
                 e.PaintBackground(e.CellBounds, true);
                 // Removes both ',' and '.' so that the id-ID text "1.500.000" parses as 1500000.

@@ -507,7 +507,7 @@ namespace GalsaNo
 
             if (e.RowIndex < 0) return;
 
-            if (e.ColumnIndex == dgvData.Columns["Nominal"].Index && e.Value != null)
+            if (e.ColumnIndex == dgvData.Columns["NOMINAL"].Index && e.Value != null)
             {
                 e.PaintBackground(e.CellBounds, true);
                 if (double.TryParse(e.Value.ToString()!.Replace(",", "").Replace(".", ""), out double val))

@@ -85,6 +85,13 @@ namespace GalsaNo.Tests
             Panggil(frm, "BtnSimpan_Click", null, EventArgs.Empty);
         }
 
+        /// <summary>Melukis grid daftar yang sudah berisi baris, seperti saat tampil di layar.</summary>
+        private static void Lukis(Form frm)
+        {
+            var grid = Field<DataGridView>(frm, "dgvData");
+            using (var bmp = new System.Drawing.Bitmap(grid.Width, grid.Height)) grid.DrawToBitmap(bmp, grid.ClientRectangle);
+        }
+
         [Fact]
         public void KasMasuk_TercatatDiCashBookDanJurnal()
         {
@@ -101,6 +108,7 @@ namespace GalsaNo.Tests
             Assert.Equal(2000000m, Nilai<decimal>("SELECT Saldo_Current FROM COA WHERE Kode_Akun = '1101'"));
             Assert.Equal(2000000m, Nilai<decimal>("SELECT Saldo_Current FROM COA WHERE Kode_Akun = '3101'"));
             Assert.Equal("KM-0001", Field<DataGridView>(frm, "dgvData").Rows[0].Cells["NOBUKTI"].Value);
+            Lukis(frm);
         }
 
         [Fact]
@@ -120,6 +128,7 @@ namespace GalsaNo.Tests
             Assert.Equal(650000m, Nilai<decimal>("SELECT Saldo_Current FROM COA WHERE Kode_Akun = '1101'"));
             Assert.Equal(350000m, Nilai<decimal>("SELECT Saldo_Current FROM COA WHERE Kode_Akun = '6101'"));
             Assert.Equal("KK-0001", Field<DataGridView>(frm, "dgvData").Rows[0].Cells["NOBUKTI"].Value);
+            Lukis(frm);
         }
 }
 }
