@@ -511,14 +511,15 @@ namespace GalsaNo
         
         /// <summary>
         /// An item already in the cart is not added twice; focus moves to its Qty cell instead. A
-        /// new row starts with qty 1, and with the item's average cost as both HPP and subtotal.
+        /// new row starts with qty 1, and with the item's average cost in whole rupiah (the cells are
+        /// read back by CleanToDouble, which keeps digits only) as both HPP and subtotal.
         /// </summary>
         private void MasukkanKeGrid(DataRow r) {
             string id = r["ItemID"].ToString();
             foreach (DataGridViewRow row in dgvDetail.Rows) { 
                 if (row.Cells["ITEMID"].Value?.ToString() == id) { dgvDetail.CurrentCell = row.Cells["QTY"]; dgvDetail.Focus(); return; } 
             }
-            double hpp = r["Harga_Modal_Average"] != DBNull.Value ? Convert.ToDouble(r["Harga_Modal_Average"]) : 0;
+            double hpp = r["Harga_Modal_Average"] != DBNull.Value ? Math.Round(Convert.ToDouble(r["Harga_Modal_Average"])) : 0;
             dgvDetail.Rows.Add(id, r["Kode_Barang"], r["Nama_Barang"], r["Kemasan_Jual"], "", "", 1, hpp, hpp); 
             HitungUlangTotal();
         }

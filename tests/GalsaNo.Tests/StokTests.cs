@@ -97,11 +97,12 @@ namespace GalsaNo.Tests
         public void SaldoAwal_DisimpanDanDiposting()
         {
             IsiAkun();
-            long id = Barang("PCT", 0, 0);
+            long id = Barang("PCT", 0, 7000m / 3);  // Box isi 3 dibeli 7.000
             var frm = new Frm_SaldoAwal();
             frm.Show();
             Panggil(frm, "BtnTambahDoc_Click", null, EventArgs.Empty);
             Panggil(frm, "CariObat", "PCT");
+            Assert.Equal("Total Aset: Rp 2,333", Field<Label>(frm, "lblGrandTotal").Text);
             DataGridViewRow row = Field<DataGridView>(frm, "dgvDetail").Rows[0];
             row.Cells["BATCH"].Value = "B01";
             row.Cells["QTY"].Value = 12d;
