@@ -652,3 +652,20 @@ WHERE NOT EXISTS (SELECT 1 FROM Users);
 INSERT INTO Setting_Kasir_Pref (PrefID, AutoPPN, AutoPembulatan, ModeResep, NilaiPembulatan)
 VALUES (1, 1, 1, 0, 100)
 ON CONFLICT (PrefID) DO NOTHING;
+
+-- Katalog referensi obat umum yang disalin Frm_TransferBarang ke Items, hanya
+-- selama tabel Item_Referensi masih kosong.
+INSERT INTO Item_Referensi (Kode_Barang, Nama_Barang, Jenis, Golongan, Satuan, Harga_Beli)
+SELECT * FROM (VALUES
+    ('REF-001', 'AMOXICILLIN 500 MG', 'ANTIBIOTIK', 'KERAS', 'Strip', 8000),
+    ('REF-002', 'AMLODIPINE 5 MG', 'ANTIHIPERTENSI', 'KERAS', 'Strip', 4500),
+    ('REF-003', 'CETIRIZINE 10 MG', 'ANTIHISTAMIN', 'BEBAS TERBATAS', 'Strip', 3000),
+    ('REF-004', 'CIPROFLOXACIN 500 MG', 'ANTIBIOTIK', 'KERAS', 'Strip', 7000),
+    ('REF-005', 'IBUPROFEN 400 MG', 'ANALGESIK', 'BEBAS TERBATAS', 'Strip', 3500),
+    ('REF-006', 'METFORMIN 500 MG', 'ANTIDIABETES', 'KERAS', 'Strip', 4000),
+    ('REF-007', 'OBH SIRUP 100 ML', 'OBAT BATUK', 'BEBAS TERBATAS', 'Botol', 9000),
+    ('REF-008', 'OMEPRAZOLE 20 MG', 'SALURAN CERNA', 'KERAS', 'Strip', 6000),
+    ('REF-009', 'PARACETAMOL 500 MG', 'ANALGESIK', 'BEBAS', 'Strip', 2000),
+    ('REF-010', 'VITAMIN C 500 MG', 'VITAMIN', 'BEBAS', 'Strip', 2500)
+) AS v
+WHERE NOT EXISTS (SELECT 1 FROM Item_Referensi);

@@ -125,16 +125,17 @@ namespace GalsaNo.Tests
         public void TransferBarang_DariReferensiKeMasterDenganStokAwal()
         {
             IsiAkun();
-            Q("INSERT INTO Item_Referensi (Kode_Barang, Nama_Barang, Jenis, Golongan, Satuan, Harga_Beli) VALUES ('REF-01', 'AMOXICILLIN 500', 'ANTIBIOTIK', 'KERAS', 'Strip', 8000)");
-            var frm = new Frm_TransferBarang();
+            var frm = new Frm_TransferBarang();  // katalog referensi bawaan schema.sql
             frm.Show();
+            var jenis = Field<ComboBox>(frm, "cmbFilterJenis");
+            jenis.SelectedIndex = jenis.FindStringExact("ANTIBIOTIK");
 
             Panggil(frm, "BukaPopupTransfer", 0);
             Field<TextBox>(frm, "txtStokAwal").Text = "5";
             Panggil(frm, "BtnSimpan_Click", null, EventArgs.Empty);
 
-            long id = Nilai<long>("SELECT ItemID FROM Items WHERE Kode_Barang = 'REF-01'");
-            Assert.Equal("AMOXICILLIN 500", Nilai<string>("SELECT Nama_Barang FROM Items WHERE ItemID = @p0", id));
+            long id = Nilai<long>("SELECT ItemID FROM Items WHERE Kode_Barang = 'REF-001'");
+            Assert.Equal("AMOXICILLIN 500 MG", Nilai<string>("SELECT Nama_Barang FROM Items WHERE ItemID = @p0", id));
             Assert.Equal(5m, Stok(id));
             Assert.Equal(9600m, Nilai<decimal>("SELECT Harga_Jual_Ecer FROM Items WHERE ItemID = @p0", id));
             Assert.Equal(5m, Nilai<decimal>("SELECT Qty_Masuk FROM KartuStok WHERE ItemID = @p0 AND Tipe_Mutasi = 'AWAL'", id));
