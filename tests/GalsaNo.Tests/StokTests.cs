@@ -97,11 +97,12 @@ namespace GalsaNo.Tests
         public void SaldoAwal_DisimpanDanDiposting()
         {
             IsiAkun();
-            long id = Barang("PCT", 0, 0);
+            long id = Barang("PCT", 0, 7000m / 3);  // Box isi 3 dibeli 7.000
             var frm = new Frm_SaldoAwal();
             frm.Show();
             Panggil(frm, "BtnTambahDoc_Click", null, EventArgs.Empty);
             Panggil(frm, "CariObat", "PCT");
+            Assert.Equal("Total Aset: Rp 2,333", Field<Label>(frm, "lblGrandTotal").Text);
             DataGridViewRow row = Field<DataGridView>(frm, "dgvDetail").Rows[0];
             row.Cells["BATCH"].Value = "B01";
             row.Cells["QTY"].Value = 12d;
@@ -124,16 +125,17 @@ namespace GalsaNo.Tests
         public void TransferBarang_DariReferensiKeMasterDenganStokAwal()
         {
             IsiAkun();
-            Q("INSERT INTO Item_Referensi (Kode_Barang, Nama_Barang, Jenis, Golongan, Satuan, Harga_Beli) VALUES ('REF-01', 'AMOXICILLIN 500', 'ANTIBIOTIK', 'KERAS', 'Strip', 8000)");
-            var frm = new Frm_TransferBarang();
+            var frm = new Frm_TransferBarang();  // katalog referensi bawaan schema.sql
             frm.Show();
+            var jenis = Field<ComboBox>(frm, "cmbFilterJenis");
+            jenis.SelectedIndex = jenis.FindStringExact("ANTIBIOTIK");
 
             Panggil(frm, "BukaPopupTransfer", 0);
             Field<TextBox>(frm, "txtStokAwal").Text = "5";
             Panggil(frm, "BtnSimpan_Click", null, EventArgs.Empty);
 
-            long id = Nilai<long>("SELECT ItemID FROM Items WHERE Kode_Barang = 'REF-01'");
-            Assert.Equal("AMOXICILLIN 500", Nilai<string>("SELECT Nama_Barang FROM Items WHERE ItemID = @p0", id));
+            long id = Nilai<long>("SELECT ItemID FROM Items WHERE Kode_Barang = 'REF-001'");
+            Assert.Equal("AMOXICILLIN 500 MG", Nilai<string>("SELECT Nama_Barang FROM Items WHERE ItemID = @p0", id));
             Assert.Equal(5m, Stok(id));
             Assert.Equal(9600m, Nilai<decimal>("SELECT Harga_Jual_Ecer FROM Items WHERE ItemID = @p0", id));
             Assert.Equal(5m, Nilai<decimal>("SELECT Qty_Masuk FROM KartuStok WHERE ItemID = @p0 AND Tipe_Mutasi = 'AWAL'", id));
