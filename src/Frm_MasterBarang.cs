@@ -314,7 +314,7 @@ namespace GalsaNo
                                     // 0, so the re-imported sheet always has numeric cells.
                                     ws.Cell(row, 13).Value = r["Konversi"] != DBNull.Value ? Convert.ToDouble(r["Konversi"]) : 1;
                                     ws.Cell(row, 14).Value = r["Stok_Minimal"] != DBNull.Value ? Convert.ToDouble(r["Stok_Minimal"]) : 0;
-                                    ws.Cell(row, 15).Value = r["Harga_Modal_Average"] != DBNull.Value ? Convert.ToDouble(r["Harga_Modal_Average"]) : 0;
+                                    ws.Cell(row, 15).Value = r["Harga_Modal_Average"] != DBNull.Value ? Convert.ToDouble(r["Harga_Modal_Average"]) * ws.Cell(row, 13).GetDouble() : 0;
                                     ws.Cell(row, 16).Value = r["Harga_Jual_Ecer"] != DBNull.Value ? Convert.ToDouble(r["Harga_Jual_Ecer"]) : 0;
                                     ws.Cell(row, 17).Value = r["Harga_Jual_Besar"] != DBNull.Value ? Convert.ToDouble(r["Harga_Jual_Besar"]) : 0;
                                     ws.Cell(row, 18).Value = r["Harga_Jual_Resep"] != DBNull.Value ? Convert.ToDouble(r["Harga_Jual_Resep"]) : 0;
@@ -501,7 +501,7 @@ namespace GalsaNo
                                                             cmd.Parameters.AddWithValue("@dosis", dosis); cmd.Parameters.AddWithValue("@sediaan", sediaan);
                                                             cmd.Parameters.AddWithValue("@beli", beli); cmd.Parameters.AddWithValue("@jual", jual); 
                                                             cmd.Parameters.AddWithValue("@konv", konv); cmd.Parameters.AddWithValue("@stokmin", stokMin);
-                                                            cmd.Parameters.AddWithValue("@hpp", hpp); cmd.Parameters.AddWithValue("@ecer", ecer); 
+                                                            cmd.Parameters.AddWithValue("@hpp", hpp / konv); cmd.Parameters.AddWithValue("@ecer", ecer); 
                                                             cmd.Parameters.AddWithValue("@hbesar", hargaBesar); cmd.Parameters.AddWithValue("@resep", resep); 
                                                             cmd.Parameters.AddWithValue("@konsinyasi", isKonsinyasi); 
                                                             cmd.ExecuteNonQuery(); totalImport++;

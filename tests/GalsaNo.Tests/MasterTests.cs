@@ -152,6 +152,7 @@ namespace GalsaNo.Tests
                 var ws = wb.Worksheet(1);
                 Assert.Equal(kode, ws.Cell(2, 1).GetString());
                 Assert.Equal("Paracetamol 500", ws.Cell(2, 3).GetString());
+                Assert.Equal(20000, ws.Cell(2, 15).GetDouble());            // harga beli per box
                 object[] baru = { "IMP-001", "", "Amoxicillin", "", "Obat Keras", "", "", "", "", "", "Box", "Strip", 10, 0, 5000, 6000, 0, 0, 0, 30, 5000, "", "2030-01-31" };
                 for (int i = 0; i < baru.Length; i++) ws.Cell(3, i + 1).Value = XLCellValue.FromObject(baru[i]);
                 wb.Save();
@@ -162,6 +163,8 @@ namespace GalsaNo.Tests
             Assert.Contains("Berhasil mengimpor 2 data barang", Layar.SemuaPesan);
             var imp = Q("SELECT * FROM Items WHERE Kode_Barang = 'IMP-001'").Rows[0];
             Assert.Equal(30m, Convert.ToDecimal(imp["stok_total"]));
+            Assert.Equal(500m, Convert.ToDecimal(imp["harga_modal_average"]));    // 5000 per box isi 10
+            Assert.Equal(2000m, Nilai<decimal>("SELECT Harga_Modal_Average FROM Items WHERE Kode_Barang = @p0", kode));
             Assert.Equal(new DateTime(2030, 1, 31), Nilai<DateTime>("SELECT Tanggal_Expired FROM Item_Batches WHERE ItemID = @p0", imp["itemid"]));
             Assert.Equal(1L, Nilai<long>("SELECT COUNT(*) FROM Golongan WHERE Nama_Golongan = 'Obat Keras'"));
             File.Delete(xlsx);
