@@ -598,9 +598,9 @@ namespace GalsaNo
 
                                                         // Update Master COA Debit & Kredit
                                                         using (NpgsqlCommand cmdUpdateCOADebit = new NpgsqlCommand("UPDATE COA SET Saldo_Current = Saldo_Current + @nom WHERE Kode_Akun = @akun", conn, trx)) { cmdUpdateCOADebit.Parameters.AddWithValue("@nom", totalAsetImport); cmdUpdateCOADebit.Parameters.AddWithValue("@akun", akunPersediaan); cmdUpdateCOADebit.ExecuteNonQuery(); }
-                                                        // The capital account's Saldo_Current is moved by
-                                                        // the negative total.
-                                                        using (NpgsqlCommand cmdUpdateCOAKredit = new NpgsqlCommand("UPDATE COA SET Saldo_Current = Saldo_Current + @nom WHERE Kode_Akun = @akun", conn, trx)) { cmdUpdateCOAKredit.Parameters.AddWithValue("@nom", totalAsetImport * -1); cmdUpdateCOAKredit.Parameters.AddWithValue("@akun", akunModal); cmdUpdateCOAKredit.ExecuteNonQuery(); }
+                                                        // The capital account's Saldo_Current is raised by
+                                                        // the total, as the item form does.
+                                                        using (NpgsqlCommand cmdUpdateCOAKredit = new NpgsqlCommand("UPDATE COA SET Saldo_Current = Saldo_Current + @nom WHERE Kode_Akun = @akun", conn, trx)) { cmdUpdateCOAKredit.Parameters.AddWithValue("@nom", totalAsetImport); cmdUpdateCOAKredit.Parameters.AddWithValue("@akun", akunModal); cmdUpdateCOAKredit.ExecuteNonQuery(); }
                                                     }
 
                                                     // Commit only after the ledger, so stock and journal

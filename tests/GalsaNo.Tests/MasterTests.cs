@@ -91,7 +91,7 @@ namespace GalsaNo.Tests
         [Fact]
         public void Barang_TambahDenganSaldoAwal_KodeKembarDitolak_EditCari_EksporImpor_Hapus()
         {
-            DatabaseHelper.ExecuteNonQuery("INSERT INTO Golongan (Nama_Golongan) VALUES ('Obat Bebas'); INSERT INTO Kemasan (Nama_Kemasan) VALUES ('Box'), ('Strip')");
+            DatabaseHelper.ExecuteNonQuery("INSERT INTO Golongan (Nama_Golongan) VALUES ('Obat Bebas'); INSERT INTO Kemasan (Nama_Kemasan) VALUES ('Box'), ('Strip'); INSERT INTO COA (Kode_Akun, Nama_Akun) VALUES ('3101', 'Modal')");
             var frm = Buka<Frm_MasterBarang>();
             var dgv = Field<DataGridView>(frm, "dgvData");
             var grid = Field<Control>(frm, "pnlGridContainer");
@@ -165,6 +165,7 @@ namespace GalsaNo.Tests
             Assert.Equal(30m, Convert.ToDecimal(imp["stok_total"]));
             Assert.Equal(500m, Convert.ToDecimal(imp["harga_modal_average"]));    // 5000 per box isi 10
             Assert.Equal(2000m, Nilai<decimal>("SELECT Harga_Modal_Average FROM Items WHERE Kode_Barang = @p0", kode));
+            Assert.Equal(350000m, Nilai<decimal>("SELECT Saldo_Current FROM COA WHERE Kode_Akun = '3101'"));   // 200.000 + 30 x 5.000
             Assert.Equal(new DateTime(2030, 1, 31), Nilai<DateTime>("SELECT Tanggal_Expired FROM Item_Batches WHERE ItemID = @p0", imp["itemid"]));
             Assert.Equal(1L, Nilai<long>("SELECT COUNT(*) FROM Golongan WHERE Nama_Golongan = 'Obat Keras'"));
             File.Delete(xlsx);
