@@ -993,8 +993,8 @@ namespace GalsaNo
                         // ValX of the TEMA row picks the theme. Any other value keeps MODERN
                         // RETAIL. The same row also supplies color1 and the template path.
                         if (vX == 0) tema = "MODERN RETAIL";
-                        else if (vX == 1) tema = "CLEAN MINIMALIST";
-                        else if (vX == 2) tema = "DARK";
+                        else if (vX == 1) tema = "VIP";
+                        else if (vX == 2) tema = "ELEGAN";
                         else if (vX == 3) tema = "CUSTOM";
                         color1 = vCol; templatePathBg = vStr;
                         break;

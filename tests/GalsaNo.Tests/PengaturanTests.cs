@@ -81,6 +81,20 @@ namespace GalsaNo.Tests
             Assert.Equal("77", lagi.txtTokoX.Text);
             Assert.False(lagi.chkNama.Checked);
             Assert.Equal("Berlaku 1 tahun", lagi.txtContentA.Text);
+
+            // Kartu dari Pelanggan › Kartu digambar seperti pratinjau tema VIP.
+            Q("INSERT INTO Customers (Kode_Pelanggan, Nama_Pelanggan, Is_Member) VALUES ('PLG-0001', 'Budi', 1)");
+            Field<ComboBox>(lagi, "cmbTema").SelectedIndex = 1;
+            Klik(lagi, "BtnSimpan_Click");
+            var pratinjau = (System.Drawing.Bitmap)Field<PictureBox>(lagi, "picLivePreview").Image;
+            var plg = Buka(() => new Frm_MasterPelanggan_Baru());
+            var dgv = Field<DataGridView>(plg, "dgvData");
+            Func<System.Drawing.Color> kartu = () =>
+            {
+                Panggil(plg, "dgvData_CellContentClick", dgv, new DataGridViewCellEventArgs(dgv.Columns["KARTU"].Index, 0));
+                return ((System.Drawing.Bitmap)Field<PictureBox>(plg, "picPreviewKartu").Image).GetPixel(1000, 600);
+            };
+            Assert.Equal(pratinjau.GetPixel(1000, 600), kartu());
         }
     }
 }
