@@ -507,6 +507,7 @@ namespace GalsaNo
                     // file at the fixed path.
                     if (File.Exists(customBgPath)) File.Delete(customBgPath);
                     File.Copy(ofd.FileName, customBgPath, true);
+                    templatePathBg = customBgPath;
                     // Selecting the custom theme fires SelectedIndexChanged, which redraws the
                     // preview with the new image.
                     cmbTema.SelectedItem = "CUSTOM (Gambar Sendiri)";

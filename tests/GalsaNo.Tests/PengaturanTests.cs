@@ -95,6 +95,19 @@ namespace GalsaNo.Tests
                 return ((System.Drawing.Bitmap)Field<PictureBox>(plg, "picPreviewKartu").Image).GetPixel(1000, 600);
             };
             Assert.Equal(pratinjau.GetPixel(1000, 600), kartu());
+
+            // Gambar latar sendiri sampai ke kartu.
+            string png = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "latar_" + Guid.NewGuid().ToString("N") + ".png");
+            using (var bg = new System.Drawing.Bitmap(1011, 638))
+            {
+                using (var g = System.Drawing.Graphics.FromImage(bg)) g.Clear(System.Drawing.Color.Red);
+                bg.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            JawabDialogFile(png);
+            Klik(lagi, "BtnBrowseBg_Click");
+            Klik(lagi, "BtnSimpan_Click");
+            Assert.Equal(System.Drawing.Color.Red.ToArgb(), kartu().ToArgb());
+            foreach (string f in new[] { png, Field<string>(lagi, "customBgPath"), Field<string>(plg, "currPreviewCardPath") }) System.IO.File.Delete(f);
         }
     }
 }
