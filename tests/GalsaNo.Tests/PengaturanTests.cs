@@ -81,6 +81,33 @@ namespace GalsaNo.Tests
             Assert.Equal("77", lagi.txtTokoX.Text);
             Assert.False(lagi.chkNama.Checked);
             Assert.Equal("Berlaku 1 tahun", lagi.txtContentA.Text);
+
+            // Kartu dari Pelanggan › Kartu digambar seperti pratinjau tema VIP.
+            Q("INSERT INTO Customers (Kode_Pelanggan, Nama_Pelanggan, Is_Member) VALUES ('PLG-0001', 'Budi', 1)");
+            Field<ComboBox>(lagi, "cmbTema").SelectedIndex = 1;
+            Klik(lagi, "BtnSimpan_Click");
+            var pratinjau = (System.Drawing.Bitmap)Field<PictureBox>(lagi, "picLivePreview").Image;
+            var plg = Buka(() => new Frm_MasterPelanggan_Baru());
+            var dgv = Field<DataGridView>(plg, "dgvData");
+            Func<System.Drawing.Color> kartu = () =>
+            {
+                Panggil(plg, "dgvData_CellContentClick", dgv, new DataGridViewCellEventArgs(dgv.Columns["KARTU"].Index, 0));
+                return ((System.Drawing.Bitmap)Field<PictureBox>(plg, "picPreviewKartu").Image).GetPixel(1000, 600);
+            };
+            Assert.Equal(pratinjau.GetPixel(1000, 600), kartu());
+
+            // Gambar latar sendiri sampai ke kartu.
+            string png = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "latar_" + Guid.NewGuid().ToString("N") + ".png");
+            using (var bg = new System.Drawing.Bitmap(1011, 638))
+            {
+                using (var g = System.Drawing.Graphics.FromImage(bg)) g.Clear(System.Drawing.Color.Red);
+                bg.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            JawabDialogFile(png);
+            Klik(lagi, "BtnBrowseBg_Click");
+            Klik(lagi, "BtnSimpan_Click");
+            Assert.Equal(System.Drawing.Color.Red.ToArgb(), kartu().ToArgb());
+            foreach (string f in new[] { png, Field<string>(lagi, "customBgPath"), Field<string>(plg, "currPreviewCardPath") }) System.IO.File.Delete(f);
         }
     }
 }
