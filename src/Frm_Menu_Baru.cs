@@ -191,7 +191,7 @@ namespace GalsaNo
                 }
 
                 // Grup dengan satu modul (Penjualan) langsung membuka modulnya.
-                if (anak.Count == 1) btnGrup.Click += (s, e) => anak[0].PerformClick();
+                if (anak.Count == 1) btnGrup.Click += (s, e) => BukaFormDiPanel(grup.First().Buat());
                 else btnGrup.Click += (s, e) => { bool buka = !anak[0].Visible; foreach (Button b in anak) b.Visible = buka; };
             }
             flpMenu.ResumeLayout();

@@ -71,6 +71,10 @@ namespace GalsaNo.Tests
 
             Field<MaterialButton>(menu, "btnHome").PerformClick();
             Assert.Empty(panel.Controls.OfType<Form>());
+
+            // Grup satu modul langsung membuka Kasir.
+            Cari<Button>(flp, b => b.Text.EndsWith("PENJUALAN")).PerformClick();
+            Assert.IsType<Frm_Penjualan>(panel.Controls.OfType<Form>().Single());
         }
 
         [Fact]
