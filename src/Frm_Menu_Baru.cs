@@ -328,7 +328,7 @@ namespace GalsaNo
             pnlSideMenu.Controls.Add(flpMenu);
             pnlSideMenu.Controls.Add(btnLogout);
             pnlSideMenu.Dock = DockStyle.Left;
-            pnlSideMenu.Name = "pnlSideMenu";
+            pnlSideMenu.Name = "pnlSidebar";
             pnlSideMenu.Padding = new Padding(5);
             pnlSideMenu.Size = new Size(280, 698);
             // 

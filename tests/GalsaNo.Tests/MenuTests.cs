@@ -72,9 +72,13 @@ namespace GalsaNo.Tests
             Field<MaterialButton>(menu, "btnHome").PerformClick();
             Assert.Empty(panel.Controls.OfType<Form>());
 
-            // Grup satu modul langsung membuka Kasir.
+            // Grup satu modul langsung membuka Kasir; entri Retur Konsinyasi menyembunyikan menu samping.
             Cari<Button>(flp, b => b.Text.EndsWith("PENJUALAN")).PerformClick();
             Assert.IsType<Frm_Penjualan>(panel.Controls.OfType<Form>().Single());
+            Cari<Button>(flp, b => b.Text.EndsWith("KONSINYASI")).PerformClick();
+            Cari<Button>(flp, b => b.Text.Trim() == "Retur Konsinyasi").PerformClick();
+            Field<MaterialButton>(panel.Controls.OfType<Form>().Single(), "btnTambahRetur").PerformClick();
+            Assert.False(Field<Panel>(menu, "pnlSideMenu").Visible);
         }
 
         [Fact]
