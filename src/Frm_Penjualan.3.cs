@@ -222,7 +222,7 @@ namespace GalsaNo {
                                     using (Npgsql.NpgsqlCommand cmd = new Npgsql.NpgsqlCommand($@"
                                         SELECT 
                                             COALESCE(SUM(d.PPN_Nominal), 0) AS TotalPPN,
-                                            COALESCE(SUM(t.Pembulatan), 0) AS TotalPembulatan,
+                                            COALESCE((SELECT SUM(tp.Pembulatan) FROM Transactions tp WHERE tp.Status = 'COMPLETED' AND tp.Metode_Bayar {metodeSql} AND COALESCE(tp.Is_Posted_Kas, 0) = 0), 0) AS TotalPembulatan,
                                             COALESCE(SUM(CASE WHEN COALESCE(i.Is_Konsinyasi, 0) = 1 THEN d.Modal_HPP_Satuan * d.Qty_Pcs ELSE 0 END), 0) AS ModalKonsinyasi,
                                             COALESCE(SUM(CASE WHEN COALESCE(i.Is_Konsinyasi, 0) = 1 THEN (d.Subtotal - d.PPN_Nominal) - (d.Modal_HPP_Satuan * d.Qty_Pcs) ELSE 0 END), 0) AS KomisiKonsinyasi
                                         FROM TransactionDetails d JOIN Transactions t ON d.TransactionID = t.TransactionID JOIN Items i ON d.ItemID = i.ItemID

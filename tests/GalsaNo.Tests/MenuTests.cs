@@ -98,7 +98,8 @@ namespace GalsaNo.Tests
             Assert.False(Terbuka<Frm_New_Login>());
 
             // Penjualan tunai yang belum disetor masuk ke rekap laci saat tutup kasir.
-            Q("INSERT INTO Transactions (InvoiceNo, UserID, Total_Belanja, Metode_Bayar, Status, Is_Posted_Kas) VALUES ('INV-1', @p0, 20000, 'TUNAI', 'COMPLETED', 0)", UserSession.UserID);
+            Q("INSERT INTO Transactions (InvoiceNo, UserID, Total_Belanja, Pembulatan, Metode_Bayar, Status, Is_Posted_Kas) VALUES ('INV-1', @p0, 20000, 55, 'TUNAI', 'COMPLETED', 0)", UserSession.UserID);
+            Q("INSERT INTO Items (Kode_Barang, Nama_Barang) VALUES ('BRG001', 'Paracetamol'); INSERT INTO TransactionDetails (TransactionID, ItemID, Subtotal) VALUES (1, 1, 9945), (1, 1, 10000)");
             var tutup = new Frm_TutupKasir();
             tutup.Show();
             SaatDialog("MASUKKAN UANG FISIK", f =>
@@ -111,6 +112,7 @@ namespace GalsaNo.Tests
             Assert.Equal(1L, Nilai<long>("SELECT COUNT(*) FROM ShiftKasir WHERE WaktuTutup IS NOT NULL"));
             Assert.Equal(1, Nilai<int>("SELECT Is_Posted_Kas FROM Transactions"));
             Assert.Equal(20000m, Nilai<decimal>("SELECT SUM(Nominal) FROM CashBook"));
+            Assert.Equal(55m, Nilai<decimal>("SELECT Nominal FROM CashBook WHERE NomorBukti LIKE '%-T-PBL'"));   // sekali per transaksi, bukan per baris
 
             Field<MaterialButton>(menu, "btnLogout").PerformClick();
             Assert.True(Terbuka<Frm_New_Login>());
