@@ -62,11 +62,12 @@ namespace GalsaNo
 
         private void TarikDataBarang(string kode)
         {
+            namaBarang = "NAMA BARANG"; hargaBarang = "Rp 0";
             try
             {
                 // Looks an item up by code or SKU and fills namaBarang and hargaBarang. Any
-                // exception is swallowed, so on failure or no match both fields keep their
-                // previous values. A null code is sent as an empty string.
+                // exception is swallowed, so on failure or no match both fields keep the
+                // form's defaults set above. A null code is sent as an empty string.
                 System.Data.DataTable dt = Helpers.DatabaseHelper.ExecuteQuery("SELECT Nama_Barang, Harga_Jual_Ecer FROM Items WHERE Kode_Barang = @kode OR Barcode_SKU = @kode LIMIT 1", new NpgsqlParameter[] { new NpgsqlParameter("@kode", kode ?? string.Empty) });
                 if (dt.Rows.Count > 0)
                 {

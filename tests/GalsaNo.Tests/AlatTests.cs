@@ -39,6 +39,9 @@ namespace GalsaNo.Tests
             Klik(frm, "BtnSimpan_Click");
             using (var b = new Bitmap(png)) Assert.Equal("BRG001", Baca(b));
             File.Delete(png);
+            Field<TextBox>(frm, "txtKodeBarcode").Text = "TIDAKADA-01";   // tak ada barangnya: label kembali ke bawaan
+            Klik(frm, "BtnGenerate_Click");
+            Assert.Equal("NAMA BARANG|Rp 0", Field<string>(frm, "namaBarang") + "|" + Field<string>(frm, "hargaBarang"));
 
             // Dibuka dari Master Barang / Transfer Barang: kode terkunci, nama & harga pemanggil dipakai.
             var dari = Buka(() => new Frm_BarcodeGenerator("BRG001", "Nama Baru", "16.000"));
