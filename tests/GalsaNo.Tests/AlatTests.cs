@@ -180,6 +180,7 @@ namespace GalsaNo.Tests
             {
                 var cek = (CekUpdate)domain.CreateInstanceAndUnwrap(typeof(CekUpdate).Assembly.FullName, typeof(CekUpdate).FullName);
                 string kini = cek.Jalankan(0)[0];
+                Assert.Equal("1.0.0", kini);   // versi build, seperti di designer Frm_Update
                 Version v = new Version(kini);
                 string baru = new Version(v.Major, v.Minor, v.Build + 1, 0).ToString();
                 foreach (var (versi, pesan, aktif) in new[] { (baru, "Pembaruan tersedia! Silakan klik Download & Install.", "True"), (kini, "Anda sudah menggunakan versi terbaru.", "False") })
