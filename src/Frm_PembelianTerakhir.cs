@@ -297,7 +297,7 @@ namespace GalsaNo
         private void LoadData(string keyword)
         {
             string query = @"
-                SELECT i.ItemID, i.Kode_Barang, i.Nama_Barang, i.Kemasan_Beli, i.Harga_Modal_Average,
+                SELECT i.ItemID, i.Kode_Barang, i.Nama_Barang, i.Kemasan_Jual, i.Harga_Modal_Average,
                        p.Tanggal_Faktur, p.Supplier_Nama
                 FROM Items i
                 LEFT JOIN LATERAL (
@@ -334,7 +334,7 @@ namespace GalsaNo
                     row.Cells["Pilih"].Value = false;
                     row.Cells["Kode"].Value = r["Kode_Barang"].ToString();
                     row.Cells["Nama"].Value = r["Nama_Barang"].ToString();
-                    row.Cells["Satuan"].Value = r["Kemasan_Beli"].ToString();
+                    row.Cells["Satuan"].Value = r["Kemasan_Jual"].ToString();
 
                     // A null or non-positive Harga_Modal_Average takes the "Belum Pernah Beli"
                     // branch, even when a posted purchase exists.

@@ -132,6 +132,7 @@ namespace GalsaNo.Tests
                 var baris = Field<DataGridView>(frm, "dgvData").Rows[0];
                 Assert.Equal("AMOXICILLIN", baris.Cells["Nama"].Value);
                 Assert.Equal("5.000", baris.Cells["Harga"].Value);
+                Assert.Equal("STRIP", baris.Cells["Satuan"].Value);   // harga modal per satuan kecil
                 Assert.Equal("PBF MAJU", baris.Cells["Supplier"].Value);
                 Assert.Equal(DateTime.Today.ToString("dd MMM yyyy"), baris.Cells["Tanggal"].Value);
 
