@@ -378,7 +378,7 @@ namespace GalsaNo
             string qDetail = $@"
                 SELECT 
                     i.Nama_Barang AS ""Nama Obat"", 
-                    i.Kemasan_Beli AS ""Kemasan"", 
+                    COALESCE(pd.Satuan_Retur, i.Kemasan_Beli) AS ""Kemasan"", 
                     pd.Qty_Retur_Box AS ""Qty Retur"", 
                     pd.Harga_Box AS ""Harga Box"", 
                     pd.Subtotal_Retur AS ""Subtotal"", 
@@ -422,7 +422,7 @@ namespace GalsaNo
                     pr.Total_Nilai_Retur AS ""Total_Nilai_Retur"", 
                     pr.Alasan AS ""Catatan_Global"",
                     i.Nama_Barang AS ""Nama_Barang"", 
-                    i.Kemasan_Beli AS ""Kemasan_Beli"", 
+                    COALESCE(pd.Satuan_Retur, i.Kemasan_Beli) AS ""Kemasan_Beli"", 
                     pd.Qty_Retur_Box AS ""Qty_Retur_Box"", 
                     pd.Harga_Box AS ""Harga_Box"", 
                     pd.Subtotal_Retur AS ""Subtotal_Retur"", 

@@ -157,8 +157,28 @@ namespace GalsaNo.Tests
             Periksa(Buka<Frm_LaporanPembelian_Baru>(), 1, "GrandTotal", 180000, "F-001", "PBF SEHAT");
 
         [Fact]
-        public void ReturPembelian_SatuDokumen20000() =>
-            Periksa(Buka<Frm_LaporanReturPembelian>(), 1, "GrandTotal", 20000, "RB-001", "F-001");
+        public void ReturPembelian_SatuDokumen20000()
+        {
+            var f = Buka<Frm_LaporanReturPembelian>();
+            // Retur yang sama dicatat dalam satuan kecil: detail dan ekspor memakai satuan tersimpan.
+            Q("UPDATE PurchaseReturnDetails SET Satuan_Retur = 'STRIP', Konversi = 1, Qty_Retur_Box = 10, Harga_Box = 2000");
+            Rentang(f, T.AddDays(-1), T.AddDays(1));
+            string satuan = null;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form pop = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Text.EndsWith("RB-001"));
+                if (pop == null) return;
+                timer.Stop();
+                satuan = Cari<DataGridView>(pop).Rows[0].Cells["Kemasan"].Value.ToString();
+                pop.Close();
+            };
+            timer.Start();
+            Panggil(f, "DgvLaporan_CellContentClick", null, new DataGridViewCellEventArgs(Grid(f).Columns["Lihat"].Index, 0));
+            timer.Dispose();
+            Assert.Equal("STRIP", satuan);
+            Periksa(f, 1, "GrandTotal", 20000, "RB-001", "F-001", "STRIP");
+        }
 
         [Fact]
         public void Persediaan_NilaiAset158000_TerlarisMenurutTanggal()
