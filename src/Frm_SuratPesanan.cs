@@ -1070,14 +1070,7 @@ namespace GalsaNo
         /// </summary>
         private static DataTable AmbilDataAman(string sql, params NpgsqlParameter[] parameter)
         {
-            DataTable dt = new DataTable();
-            using (NpgsqlConnection conn = DatabaseHelper.CreateConnection())
-            using (NpgsqlCommand cmd = new NpgsqlCommand(sql, conn))
-            {
-                cmd.Parameters.AddRange(parameter);
-                using (NpgsqlDataReader rd = cmd.ExecuteReader()) { dt.Load(rd); }
-            }
-            return dt;
+            return DatabaseHelper.ExecuteQuery(sql, parameter);
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -217,6 +218,8 @@ namespace GalsaNo.Tests
                 // wa.me dibangun dari baris riwayat lalu diserahkan ke shell; Mono di sini tidak punya
                 // pembuka URL.
                 var riwayat = Field<DataGridView>(frm, "dgvRiwayat");
+                Assert.Equal("No_PO|Tanggal|Nama Supplier PBF|Estimasi Nilai PO", string.Join("|", riwayat.Columns.Cast<DataGridViewColumn>()
+                    .Where(c => c.Visible && !(c is DataGridViewButtonColumn)).Select(c => c.HeaderText)));
                 Layar.TutupForm.Add("PrintPreviewDialog");
                 Panggil(frm, "DgvRiwayat_CellContentClick", riwayat, new DataGridViewCellEventArgs(riwayat.Columns["CETAK"].Index, 0));
                 Assert.Contains("PrintPreviewDialog", Layar.FormMuncul);
