@@ -526,8 +526,8 @@ namespace GalsaNo
             }
 
             lblTotalPPN.Text = string.Format("Total PPN Item: Rp {0:N0}", totalPPN);
-            double diskonGlobal = CleanToDouble(txtDiskonGlobal.Text);
-            double lainLain = CleanToDouble(txtLainLain.Text);
+            double diskonGlobal = CleanToDouble(txtDiskonGlobal.Text.Replace(",", ""));
+            double lainLain = CleanToDouble(txtLainLain.Text.Replace(",", ""));
             // The global discount is a flat rupiah amount, not a percentage, and "lain-lain" is
             // added on top. For example, 500000 − 10000 + 5000 gives 495000.
             double grandTotal = totalAktual - diskonGlobal + lainLain;

@@ -81,8 +81,8 @@ namespace GalsaNo
 
             this.Cursor = Cursors.WaitCursor;
 
-            double gbl_discG = CleanToDouble(txtDiskonGlobal.Text);
-            double gbl_ongkir = CleanToDouble(txtLainLain.Text);
+            double gbl_discG = CleanToDouble(txtDiskonGlobal.Text.Replace(",", ""));
+            double gbl_ongkir = CleanToDouble(txtLainLain.Text.Replace(",", ""));
             // Grand total is DPP minus global discount plus PPN plus other costs; for example
             // 1,000,000 - 50,000 + 110,000 + 20,000 = 1,080,000.
             double totalGrandFaktur = controlDPP - gbl_discG + controlPPN + gbl_ongkir;

@@ -26,7 +26,7 @@ namespace GalsaNo.Tests
         }
 
         /// <summary>Faktur lewat form Pembelian: 2 BOX @50.000, batch B001, ED 2027-01-31.</summary>
-        private static void Beli(string metode, bool ppn = false)
+        private static void Beli(string metode, bool ppn = false, string diskon = "0", string ongkir = "0")
         {
             Layar.Jawaban = DialogResult.No;   // tidak menarik PO; popup harga diabaikan
             Layar.TutupForm.Add("Form");
@@ -43,6 +43,12 @@ namespace GalsaNo.Tests
                 baris.Cells["ED"].Value = "2027-01-31";
                 baris.Cells["Qty"].Value = 2.0;
                 baris.Cells["Harga"].Value = 50000.0;
+                // Diskon global dan ongkir diketik lalu kotaknya ditinggalkan (diformat ulang).
+                foreach (var (kotak, nilai) in new[] { ("txtDiskonGlobal", diskon), ("txtLainLain", ongkir) })
+                {
+                    Field<TextBox>(frm, kotak).Text = nilai;
+                    Panggil(Field<TextBox>(frm, kotak), "OnLostFocus", EventArgs.Empty);
+                }
                 baris.Cells["PPN"].Value = ppn;
                 Field<TextBox>(frm, "txtNoPajak").Text = ppn ? "010.000-26.00000001" : "";
                 Field<Button>(frm, "btnPostingFaktur").PerformClick();
@@ -76,10 +82,15 @@ namespace GalsaNo.Tests
         public void Pembelian_DenganPPN_PajakSekaliDalamHPP()
         {
             Barang(); Akun();
-            Beli("KREDIT", ppn: true);
+            Beli("KREDIT", ppn: true, diskon: "5000", ongkir: "2000");
             var det = Q("SELECT * FROM PurchaseDetails").Rows[0];
             Assert.Equal(11000m, Convert.ToDecimal(det["PPN_Nominal"]));
-            Assert.Equal(55500m, Convert.ToDecimal(det["HPP_Landed_Cost"]));
+            Assert.Equal(56500m, Convert.ToDecimal(det["HPP_Landed_Cost"]));
+            // 100.000 - diskon 5.000 + PPN 11.000 + ongkir 2.000
+            var p = Q("SELECT * FROM Purchases").Rows[0];
+            Assert.Equal(5000m, p["Diskon_Global"]);
+            Assert.Equal(108000m, p["Grand_Total"]);
+            Assert.Equal(108000m, Nilai<decimal>("SELECT Saldo_Current FROM COA WHERE Kode_Akun = '2101'"));
         }
 
         /// <summary>Retur 5 STRIP dari faktur F-001 lewat form Retur Pembelian.</summary>
