@@ -115,7 +115,7 @@ namespace GalsaNo
             try {
                 dgvKeranjang.Rows.Clear();
                 DataTable dtDetail = DatabaseHelper.ExecuteQuery($@"
-                    SELECT pd.ItemID, i.Kode_Barang, i.Nama_Barang, pd.Kemasan_Beli, 
+                    SELECT pd.ItemID, i.Kode_Barang, i.Nama_Barang, pd.Kemasan_Beli, i.Kemasan_Beli AS Kms_Pabrik, 
                            COALESCE(pd.Qty_Pesan, 0) AS Qty, 
                            COALESCE(i.Konversi, 1) AS Konversi, 
                            i.Kemasan_Jual, COALESCE(i.Harga_Modal_Average, 0) AS HPP 
@@ -134,13 +134,14 @@ namespace GalsaNo
                     string kemBeli = row["Kemasan_Beli"].ToString();
                     string kemJual = row["Kemasan_Jual"].ToString();
                     
-                    r.Cells["MasterBeli"].Value = kemBeli;
+                    r.Cells["MasterBeli"].Value = row["Kms_Pabrik"].ToString();
                     r.Cells["Konversi"].Value = row["Konversi"].ToString();
                     r.Cells["MasterJual"].Value = "➔ " + kemJual;
                     
                     // 🔥 PERBAIKAN CERDAS: Isi dropdown dinamis agar opsi satuan lengkap
                     DataGridViewComboBoxCell cbCell = (DataGridViewComboBoxCell)r.Cells["SatuanBeli"];
                     cbCell.Items.Clear();
+                    cbCell.Items.Add(row["Kms_Pabrik"].ToString());
                     if (!cbCell.Items.Contains(kemBeli)) cbCell.Items.Add(kemBeli);
                     if (kemBeli != kemJual && !string.IsNullOrEmpty(kemJual) && !cbCell.Items.Contains(kemJual)) 
                         cbCell.Items.Add(kemJual);
@@ -156,7 +157,7 @@ namespace GalsaNo
                     int conv = Convert.ToInt32(row["Konversi"]);
                     double finalHarga = (kemBeli != kemJual && conv > 1) ? (hppAcuan * conv) : hppAcuan;
                     
-                    r.Cells["HargaAcuanBeli"].Value = finalHarga;       
+                    r.Cells["HargaAcuanBeli"].Value = hppAcuan * conv;   
                     r.Cells["Qty"].Value = Convert.ToDouble(row["Qty"]); 
                     r.Cells["Harga"].Value = finalHarga;                
                     r.Cells["Disc"].Value = 0;

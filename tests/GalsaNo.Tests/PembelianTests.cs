@@ -25,8 +25,8 @@ namespace GalsaNo.Tests
                 ('AKUN_KAS_TUNAI', '1101'), ('HUTANG_KONSINYASI', '2102')");
         }
 
-        /// <summary>Faktur lewat form Pembelian: 2 BOX @50.000, batch B001, ED 2027-01-31.</summary>
-        private static void Beli(string metode, bool ppn = false, string diskon = "0", string ongkir = "0")
+        /// <summary>Faktur lewat form Pembelian: 2 BOX @50.000 (atau baris PO yang ditarik), batch B001, ED 2027-01-31.</summary>
+        private static void Beli(string metode, bool ppn = false, string diskon = "0", string ongkir = "0", long po = 0)
         {
             Layar.Jawaban = DialogResult.No;   // tidak menarik PO; popup harga diabaikan
             Layar.TutupForm.Add("Form");
@@ -37,12 +37,16 @@ namespace GalsaNo.Tests
                 Field<TextBox>(frm, "txtNoFaktur").Text = "F-001";
                 Field<ComboBox>(frm, "cmbSupplier").Text = "PBF MAJU";
                 Field<ComboBox>(frm, "cmbMetodeBayar").SelectedItem = metode;
-                Panggil(frm, "CariObatByBarcode", "BRG-01");
+                if (po > 0) Panggil(frm, "TarikPOKeKeranjang", po, "SP-1", "PBF MAJU"); else Panggil(frm, "CariObatByBarcode", "BRG-01");
                 var baris = Field<DataGridView>(frm, "dgvKeranjang").Rows[0];
                 baris.Cells["Batch"].Value = "B001";
                 baris.Cells["ED"].Value = "2027-01-31";
-                baris.Cells["Qty"].Value = 2.0;
-                baris.Cells["Harga"].Value = 50000.0;
+                if (po == 0) { baris.Cells["Qty"].Value = 2.0; baris.Cells["Harga"].Value = 50000.0; }
+                else   // baris PO dalam STRIP: Kms pabrik BOX juga ditawarkan, harga mengikuti satuan
+                {
+                    baris.Cells["SatuanBeli"].Value = "BOX"; Assert.Equal(10000.0, baris.Cells["Harga"].Value);
+                    baris.Cells["SatuanBeli"].Value = "STRIP"; Assert.Equal(1000.0, baris.Cells["Harga"].Value);
+                }
                 // Diskon global dan ongkir diketik lalu kotaknya ditinggalkan (diformat ulang).
                 foreach (var (kotak, nilai) in new[] { ("txtDiskonGlobal", diskon), ("txtLainLain", ongkir) })
                 {
@@ -214,16 +218,17 @@ namespace GalsaNo.Tests
                 Field<ComboBox>(frm, "cmbSupplier").Text = "PBF MAJU";
                 Panggil(frm, "CariObatByBarcode", "BRG-01");
                 var dgv = Field<DataGridView>(frm, "dgvKeranjang");
+                dgv.Rows[0].Cells["Satuan"].Value = "STRIP";
                 dgv.Rows[0].Cells["Qty"].Value = 3;
                 Field<Button>(frm, "btnSimpanSP").PerformClick();
                 Assert.Contains("berhasil disimpan", Layar.SemuaPesan);
                 var po = Q("SELECT * FROM PurchaseOrders").Rows[0];
                 Assert.Equal("PBF MAJU", po["Supplier_Nama"]);
-                Assert.Equal(30000m, po["Total_Item"]);
+                Assert.Equal(3000m, po["Total_Item"]);
                 var det = Q("SELECT * FROM PurchaseOrderDetails").Rows[0];
                 Assert.Equal(item, Convert.ToInt32(det["ItemID"]));
                 Assert.Equal(3m, det["Qty_Pesan"]);
-                Assert.Equal("BOX", det["Kemasan_Beli"]);
+                Assert.Equal("STRIP", det["Kemasan_Beli"]);
 
                 // Cetak: pratinjau lalu halaman PO digambar dari data tersimpan. WA: teks dan tautan
                 // wa.me dibangun dari baris riwayat lalu diserahkan ke shell; Mono di sini tidak punya
@@ -241,6 +246,9 @@ namespace GalsaNo.Tests
                 catch (System.ComponentModel.Win32Exception) { }
                 Assert.DoesNotContain("belum terinput", Layar.SemuaPesan);
             }
+            // PO 3 STRIP ditarik ke Pembelian (Kms pabrik tetap BOX) lalu diposting: stok 5 + 3 pcs.
+            Akun(); Beli("KREDIT", po: Convert.ToInt64(Q("SELECT POID FROM PurchaseOrders").Rows[0][0]));
+            Assert.Equal(8m, Nilai<decimal>("SELECT Stok_Total FROM Items"));
         }
     }
 }
