@@ -76,10 +76,5 @@ namespace MaterialSkin.Controls
             base.OnHandleCreated(e); // the scheme is usually set after InitializeComponent
             ApplyLook();
         }
-
-        protected override void OnMouseEnter(EventArgs e) { MouseState = MouseState.HOVER; base.OnMouseEnter(e); }
-        protected override void OnMouseLeave(EventArgs e) { MouseState = MouseState.OUT; base.OnMouseLeave(e); }
-        protected override void OnMouseDown(MouseEventArgs e) { MouseState = MouseState.DOWN; base.OnMouseDown(e); }
-        protected override void OnMouseUp(MouseEventArgs e) { MouseState = MouseState.HOVER; base.OnMouseUp(e); }
     }
 }

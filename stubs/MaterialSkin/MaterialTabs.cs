@@ -128,11 +128,8 @@ namespace MaterialSkin.Controls
             if (i != _hoverIndex) { _hoverIndex = i; Invalidate(); }
         }
 
-        protected override void OnMouseEnter(EventArgs e) { MouseState = MouseState.HOVER; base.OnMouseEnter(e); }
-
         protected override void OnMouseLeave(EventArgs e)
         {
-            MouseState = MouseState.OUT;
             _hoverIndex = -1;
             Invalidate();
             base.OnMouseLeave(e);

@@ -29,8 +29,6 @@ namespace MaterialSkin.Controls
         public bool AnimateReadOnly { get; set; }
 
         protected override void OnTextChanged(EventArgs e) { TampilkanHint(); base.OnTextChanged(e); }
-        protected override void OnMouseEnter(EventArgs e) { MouseState = MouseState.HOVER; base.OnMouseEnter(e); }
-        protected override void OnMouseLeave(EventArgs e) { MouseState = MouseState.OUT; base.OnMouseLeave(e); }
 
         private void TampilkanHint()
         {

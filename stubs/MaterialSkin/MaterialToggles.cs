@@ -20,10 +20,6 @@ namespace MaterialSkin.Controls
             if (ReadOnly) return;
             base.OnClick(e);
         }
-
-        protected override void OnMouseEnter(EventArgs e) { MouseState = MouseState.HOVER; base.OnMouseEnter(e); }
-        protected override void OnMouseLeave(EventArgs e) { MouseState = MouseState.OUT; MouseLocation = new Point(-1, -1); base.OnMouseLeave(e); }
-        protected override void OnMouseMove(MouseEventArgs e) { MouseLocation = e.Location; base.OnMouseMove(e); }
     }
 
     public class MaterialRadioButton : RadioButton
@@ -32,10 +28,6 @@ namespace MaterialSkin.Controls
         public int Depth { get; set; }
         public MouseState MouseState { get; set; } = MouseState.OUT;
         public Point MouseLocation { get; set; } = new Point(-1, -1);
-
-        protected override void OnMouseEnter(EventArgs e) { MouseState = MouseState.HOVER; base.OnMouseEnter(e); }
-        protected override void OnMouseLeave(EventArgs e) { MouseState = MouseState.OUT; MouseLocation = new Point(-1, -1); base.OnMouseLeave(e); }
-        protected override void OnMouseMove(MouseEventArgs e) { MouseLocation = e.Location; base.OnMouseMove(e); }
     }
 
     /// <summary>An on/off switch; behaves exactly like a CheckBox.</summary>
@@ -45,9 +37,5 @@ namespace MaterialSkin.Controls
         public int Depth { get; set; }
         public MouseState MouseState { get; set; } = MouseState.OUT;
         public Point MouseLocation { get; set; } = new Point(-1, -1);
-
-        protected override void OnMouseEnter(EventArgs e) { MouseState = MouseState.HOVER; base.OnMouseEnter(e); }
-        protected override void OnMouseLeave(EventArgs e) { MouseState = MouseState.OUT; MouseLocation = new Point(-1, -1); base.OnMouseLeave(e); }
-        protected override void OnMouseMove(MouseEventArgs e) { MouseLocation = e.Location; base.OnMouseMove(e); }
     }
 }

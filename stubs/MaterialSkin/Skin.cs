@@ -30,7 +30,6 @@ namespace MaterialSkin
     public enum MouseState
     {
         HOVER,
-        DOWN,
         OUT,
     }
 
