@@ -48,26 +48,42 @@ namespace GalsaNo.Helpers
         /// <summary>Menjalankan SELECT dan mengembalikan hasilnya. Parameter boleh null.</summary>
         public static DataTable ExecuteQuery(string query, params NpgsqlParameter[] parameters)
         {
-            DataTable dt = new DataTable();
+            return Jalankan(query, parameters, cmd =>
+            {
+                DataTable dt = new DataTable();
+                using (NpgsqlDataAdapter da = new NpgsqlDataAdapter(cmd))
+                {
+                    da.Fill(dt);
+                }
+                // PostgreSQL mengembalikan nama kolom tanpa kutip dalam huruf kecil, sedangkan
+                // DataGridView.Columns["Nama"] di Mono membedakan huruf besar/kecil: pakai
+                // penulisan nama kolom seperti di teks query.
+                foreach (DataColumn c in dt.Columns)
+                {
+                    Match m = Regex.Match(query, @"\bAS\s+(" + Regex.Escape(c.ColumnName) + @")\b", RegexOptions.IgnoreCase);
+                    if (!m.Success) m = Regex.Match(query, @"(\b" + Regex.Escape(c.ColumnName) + @"\b)", RegexOptions.IgnoreCase);
+                    if (m.Success) c.ColumnName = m.Groups[1].Value;
+                }
+                return dt;
+            });
+        }
+
+        /// <summary>Menjalankan INSERT/UPDATE/DELETE/DDL. Mengembalikan jumlah baris yang terpengaruh.</summary>
+        public static int ExecuteNonQuery(string query, params NpgsqlParameter[] parameters)
+        {
+            return Jalankan(query, parameters, cmd => cmd.ExecuteNonQuery());
+        }
+
+        /// <summary>Satu koneksi baru untuk satu perintah; dipakai ExecuteQuery dan ExecuteNonQuery.</summary>
+        private static T Jalankan<T>(string query, NpgsqlParameter[] parameters, Func<NpgsqlCommand, T> kerja)
+        {
             using (NpgsqlConnection conn = CreateConnection())
             using (NpgsqlCommand cmd = new NpgsqlCommand(query, conn))
             {
                 TambahParameter(cmd, parameters);
                 try
                 {
-                    using (NpgsqlDataAdapter da = new NpgsqlDataAdapter(cmd))
-                    {
-                        da.Fill(dt);
-                    }
-                    // PostgreSQL mengembalikan nama kolom tanpa kutip dalam huruf kecil, sedangkan
-                    // DataGridView.Columns["Nama"] di Mono membedakan huruf besar/kecil: pakai
-                    // penulisan nama kolom seperti di teks query.
-                    foreach (DataColumn c in dt.Columns)
-                    {
-                        Match m = Regex.Match(query, @"\bAS\s+(" + Regex.Escape(c.ColumnName) + @")\b", RegexOptions.IgnoreCase);
-                        if (!m.Success) m = Regex.Match(query, @"(\b" + Regex.Escape(c.ColumnName) + @"\b)", RegexOptions.IgnoreCase);
-                        if (m.Success) c.ColumnName = m.Groups[1].Value;
-                    }
+                    return kerja(cmd);
                 }
                 catch (NpgsqlException ex) when (!(ex is PostgresException))
                 {
@@ -77,30 +93,6 @@ namespace GalsaNo.Helpers
                 finally
                 {
                     // Lepas parameter dari command agar array yang sama bisa dipakai lagi.
-                    cmd.Parameters.Clear();
-                }
-            }
-            return dt;
-        }
-
-        /// <summary>Menjalankan INSERT/UPDATE/DELETE/DDL. Mengembalikan jumlah baris yang terpengaruh.</summary>
-        public static int ExecuteNonQuery(string query, params NpgsqlParameter[] parameters)
-        {
-            using (NpgsqlConnection conn = CreateConnection())
-            using (NpgsqlCommand cmd = new NpgsqlCommand(query, conn))
-            {
-                TambahParameter(cmd, parameters);
-                try
-                {
-                    return cmd.ExecuteNonQuery();
-                }
-                catch (NpgsqlException ex) when (!(ex is PostgresException))
-                {
-                    BuangKoneksiRusak(conn);
-                    throw;
-                }
-                finally
-                {
                     cmd.Parameters.Clear();
                 }
             }
