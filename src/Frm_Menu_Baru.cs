@@ -164,6 +164,14 @@ namespace GalsaNo
                 btnGrup.FlatAppearance.BorderSize = 0;
                 flpMenu.Controls.Add(btnGrup);
 
+                // Grup dengan satu modul (Penjualan) langsung membuka modulnya.
+                if (grup.Count() == 1)
+                {
+                    Func<Form> satu = grup.First().Buat;
+                    btnGrup.Click += (s, e) => BukaFormDiPanel(satu());
+                    continue;
+                }
+
                 List<Button> anak = new List<Button>();
                 foreach (var item in grup)
                 {
@@ -190,9 +198,7 @@ namespace GalsaNo
                     flpMenu.Controls.Add(btnModul);
                 }
 
-                // Grup dengan satu modul (Penjualan) langsung membuka modulnya.
-                if (anak.Count == 1) btnGrup.Click += (s, e) => BukaFormDiPanel(grup.First().Buat());
-                else btnGrup.Click += (s, e) => { bool buka = !anak[0].Visible; foreach (Button b in anak) b.Visible = buka; };
+                btnGrup.Click += (s, e) => { bool buka = !anak[0].Visible; foreach (Button b in anak) b.Visible = buka; };
             }
             flpMenu.ResumeLayout();
         }
