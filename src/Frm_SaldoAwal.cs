@@ -601,10 +601,11 @@ namespace GalsaNo
                                         if (double.TryParse(qtyStr, out double q) && double.TryParse(hppStr, out double h)) {
                                             // The code is escaped by doubling single quotes for
                                             // the DataTable.Select filter. Only Kode_Barang is
-                                            // matched; the barcode column is ignored.
+                                            // matched; the barcode column is ignored. The HPP goes
+                                            // in whole rupiah, as in MasukkanKeGrid.
                                             var rMaster = dtMaster.Select($"Kode_Barang = '{kode.Replace("'", "''")}'");
                                             if (rMaster.Length > 0) {
-                                                var r = rMaster[0];
+                                                var r = rMaster[0]; h = Math.Round(h);
                                                 dgvDetail.Rows.Add(r["ItemID"].ToString(), r["Kode_Barang"], r["Nama_Barang"], r["Kemasan_Jual"], batch, ed, q, h, q * h);
                                                 addedCount++;
                                             }
