@@ -304,10 +304,10 @@ exit /b %ERRORLEVEL%";
                         {
                             proc.WaitForExit();
 
-                            // Exit code 1 counts as success here as well as 0, so the log entry,
-                            // the message and the restart all run for either code; any other code
-                            // only shows the error and leaves the app running.
-                            if (proc.ExitCode == 0 || proc.ExitCode == 1)
+                            // Only exit code 0 counts as success, so the log entry, the message
+                            // and the restart run only for it; any other code only shows the
+                            // error and leaves the app running.
+                            if (proc.ExitCode == 0)
                             {
                                 // --- CATAT LOG SUKSES DULU (Sebelum Restart) ---
                                 DatabaseHelper.CatatLog("RESTORE", "DATABASE", "Memulihkan data dari file backup: " + Path.GetFileName(ofd.FileName));
