@@ -715,6 +715,6 @@ namespace GalsaNo
         /// <summary>
         /// Null or blank values show as "0".
         /// </summary>
-        private string FormatRibuan(object val) { if (val == null || string.IsNullOrWhiteSpace(val.ToString())) return "0"; return CleanToDouble(val.ToString()).ToString("#,##0", CultureInfo.InvariantCulture); }
+        private string FormatRibuan(object val) { if (val == null || string.IsNullOrWhiteSpace(val.ToString())) return "0"; if (val is IConvertible && !(val is string)) return Convert.ToDouble(val).ToString("#,##0", CultureInfo.InvariantCulture); return CleanToDouble(val.ToString()).ToString("#,##0", CultureInfo.InvariantCulture); }
     }
 }
