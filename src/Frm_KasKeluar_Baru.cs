@@ -493,6 +493,7 @@ namespace GalsaNo
 
         private void BtnBatal_Click(object sender, EventArgs e)
         {
+            btnSimpan.Enabled = true;
             pnlPopupContainer.Visible = false;
             pnlGridContainer.Enabled = true;
             tableLayoutPanelHeader.Enabled = true;
@@ -833,6 +834,7 @@ namespace GalsaNo
             string kodeLawanFinal = akunLawanStr.Contains(']') ? akunLawanStr.Substring(1, akunLawanStr.IndexOf(']') - 1) : "";
             string namaLawanFinal = akunLawanStr.Contains(']') ? akunLawanStr.Substring(akunLawanStr.IndexOf(']') + 1).Trim() : akunLawanStr;
 
+            btnSimpan.Enabled = false;
             // Lets pending UI messages run before the blocking database work starts.
             Application.DoEvents();
 
@@ -949,6 +951,7 @@ namespace GalsaNo
                     {
                         trans.Rollback();
                         MessageBox.Show("Gagal Simpan: " + ex.Message, "Error");
+                        btnSimpan.Enabled = true;
                         return;
                     }
                 }
