@@ -735,6 +735,7 @@ namespace GalsaNo
             string kodeAkunLawan = lawan.Contains(']') ? lawan.Substring(1, lawan.IndexOf(']') - 1) : "";
             string namaAkunLawan = lawan.Contains(']') ? lawan.Substring(lawan.IndexOf(']') + 1).Trim() : lawan;
 
+            btnSimpan.Enabled = false;
             System.Windows.Forms.Application.DoEvents();
 
             string jAksi = "";
@@ -841,7 +842,7 @@ namespace GalsaNo
                         }
                         trans.Commit();
                     }
-                    catch (System.Exception ex) { trans.Rollback(); System.Windows.Forms.MessageBox.Show("Gagal Simpan: " + ex.Message, "Error"); return; }
+                    catch (System.Exception ex) { trans.Rollback(); btnSimpan.Enabled = true; System.Windows.Forms.MessageBox.Show("Gagal Simpan: " + ex.Message, "Error"); return; }
                 }
             }
 
@@ -853,6 +854,7 @@ namespace GalsaNo
             ((System.Windows.Forms.Form)new MaterialSkin.Controls.MaterialSnackBar("Transaksi Berhasil Disimpan & Jurnal Telah Diupdate!", "OK")).Show((System.Windows.Forms.IWin32Window)this);
             btnBatal.PerformClick();
             TarikSemuaDataTabel(txtCari.Text);
+            btnSimpan.Enabled = true;
         }
 
         private void CetakBKM(string noBukti)
