@@ -19,6 +19,8 @@ namespace GalsaNo
         private long editKonsinyasiID = 0;
         private bool isViewMode = false;
         private long printKonsinyasiID;
+        private int printBarisDtl, printBarisRetur;
+        private double printSubInduk, printTotalRetur;
 
         /// <summary>
         /// Toggles every input together. isViewMode also drives the cell painting and blocks clicks
@@ -1658,7 +1660,7 @@ namespace GalsaNo
                     if (idxSup >= 0) cmbSupplier.SelectedIndex = idxSup; else cmbSupplier.Text = h["Supplier_Nama"].ToString();
 
                     dgvKeranjang.Rows.Clear();
-                    string qDtl = $@"SELECT pd.*, i.Kode_Barang, i.Nama_Barang, i.Kemasan_Jual, i.Kemasan_Beli 
+                    string qDtl = $@"SELECT pd.*, i.Kode_Barang, i.Nama_Barang, i.Kemasan_Jual, i.Kemasan_Beli, i.Konversi AS Konversi_Master 
                                     FROM KonsinyasiDetails pd 
                                     JOIN Items i ON pd.ItemID = i.ItemID 
                                     WHERE pd.KonsinyasiID = {konsinyasiID}";
@@ -1675,9 +1677,9 @@ namespace GalsaNo
                         string kmsB = dr["Kemasan_Beli"].ToString();
                         string kmsJ = dr["Kemasan_Jual"].ToString();
                         string kemasanSimpanDraft = dr["Kemasan"].ToString();
-                        // Konversi here is the stored konvFinal, which is 1 for lines saved in a
-                        // non-master unit, not the item's master conversion.
-                        double konv = CleanToDouble(dr["Konversi"].ToString());
+                        // Konversi here is the item's master conversion, not the stored konvFinal,
+                        // which is 1 for lines saved in a non-master unit.
+                        double konv = CleanToDouble(dr["Konversi_Master"].ToString());
                         double harga = Convert.ToDouble(dr["Harga_Setor_Box"]);
 
                         r.Cells["MasterBeli"].Value = kmsB;
@@ -1882,6 +1884,7 @@ namespace GalsaNo
             printKonsinyasiID = konsinyasiID;
             System.Drawing.Printing.PrintDocument pd = new System.Drawing.Printing.PrintDocument();
             pd.PrintPage += PdKonsinyasi_PrintPage;
+            pd.BeginPrint += (s, ev) => { printBarisDtl = 0; printBarisRetur = 0; printSubInduk = 0; printTotalRetur = 0; };
 
             PrintPreviewDialog ppd = new PrintPreviewDialog() { Document = pd, WindowState = FormWindowState.Maximized };
             // The preview's own print button prints straight to the default printer. It is
@@ -1914,6 +1917,7 @@ namespace GalsaNo
             int marginLeft = 50;
             int marginRight = e.PageBounds.Width - 50;
             int yPos = 50;
+            int batasBawah = e.PageBounds.Height - 50;
 
             Font fontHeader = new Font("Segoe UI", 16, FontStyle.Bold);
             Font fontTableTitle = new Font("Segoe UI", 10, FontStyle.Bold);
@@ -1977,8 +1981,10 @@ namespace GalsaNo
 
             // subInduk is summed from the printed lines rather than read from Grand_Total.
             double subInduk = 0;
-            foreach (DataRow r in dtDtl.Rows)
+            for (; printBarisDtl < dtDtl.Rows.Count; printBarisDtl++)
             {
+                if (yPos + 25 > batasBawah) { e.HasMorePages = true; return; }
+                DataRow r = dtDtl.Rows[printBarisDtl];
                 g.DrawString(r["Kode_Barang"].ToString(), fontTableValue, Brushes.Black, marginLeft + 10, yPos);
                 string namaF = r["Nama_Barang"].ToString();
                 if (namaF.Length > 30) namaF = namaF.Substring(0, 30) + "...";
@@ -1987,11 +1993,12 @@ namespace GalsaNo
                 g.DrawString(r["Qty_Box"].ToString(), fontTableValue, Brushes.Black, marginLeft + 420, yPos);
                 g.DrawString(Convert.ToDouble(r["Harga_Setor_Box"]).ToString("N0"), fontTableValue, Brushes.Black, new RectangleF(marginLeft + 470, yPos, 120, 20), sfRight);
                 double subItem = Convert.ToDouble(r["Subtotal"]);
-                subInduk += subItem;
+                printSubInduk += subItem;
                 g.DrawString(subItem.ToString("N0"), fontTableValue, Brushes.Black, new RectangleF(marginRight - 140, yPos, 130, 20), sfRight);
                 yPos += 25;
             }
 
+            subInduk = printSubInduk;
             g.DrawLine(new Pen(Color.Black, 1), marginLeft, yPos, marginRight, yPos);
             yPos += 15;
 
@@ -2024,18 +2031,24 @@ namespace GalsaNo
             // Kalau ada riwayat retur potongan, munculkan Total Awal, Detail Retur, lalu Total Titipan Bersih
             if (dtTitipanRetur.Rows.Count > 0)
             {
-                g.DrawString("TOTAL AWAL", fontReportBold, Brushes.Black, labelTotalLeft, yPos);
-                g.DrawString(subInduk.ToString("N0"), fontReportBold, Brushes.Black, new RectangleF(nilaiTotalRight, yPos, 140, 20), sfRight);
-                yPos += 30;
+                if (printBarisRetur == 0)
+                {
+                    if (yPos + 75 > batasBawah) { e.HasMorePages = true; return; }
+                    g.DrawString("TOTAL AWAL", fontReportBold, Brushes.Black, labelTotalLeft, yPos);
+                    g.DrawString(subInduk.ToString("N0"), fontReportBold, Brushes.Black, new RectangleF(nilaiTotalRight, yPos, 140, 20), sfRight);
+                    yPos += 30;
 
-                g.DrawString("--- DIKURANGI RINCIAN RETUR KEPADA PENITIP ---", fontReportBold, Brushes.DarkRed, marginLeft, yPos);
-                yPos += 25;
+                    g.DrawString("--- DIKURANGI RINCIAN RETUR KEPADA PENITIP ---", fontReportBold, Brushes.DarkRed, marginLeft, yPos);
+                    yPos += 25;
+                }
 
                 double totalPotonganRetur = 0;
 
                 // Loop cetak daftar barang retur dengan logika pengecekan pecahan satuan
-                foreach (DataRow r in dtTitipanRetur.Rows)
+                for (; printBarisRetur < dtTitipanRetur.Rows.Count; printBarisRetur++)
                 {
+                    if (yPos + 20 > batasBawah) { e.HasMorePages = true; return; }
+                    DataRow r = dtTitipanRetur.Rows[printBarisRetur];
                     string namaF = r["Nama_Barang"].ToString();
                     if (namaF.Length > 30) namaF = namaF.Substring(0, 30) + "...";
 
@@ -2056,7 +2069,7 @@ namespace GalsaNo
                     }
 
                     double subRetur = Convert.ToDouble(r["Subtotal_Retur"]);
-                    totalPotonganRetur += subRetur;
+                    printTotalRetur += subRetur;
 
                     // Cetak setiap rincian barang yang diretur
                     g.DrawString("(RETUR) " + namaF, fontTableValue, Brushes.DarkRed, marginLeft + 10, yPos);
@@ -2067,6 +2080,8 @@ namespace GalsaNo
                     yPos += 20;
                 }
 
+                totalPotonganRetur = printTotalRetur;
+                if (yPos + 265 > batasBawah) { e.HasMorePages = true; return; }
                 yPos += 10;
                 g.DrawString("TOTAL RETUR", fontReportBold, Brushes.DarkRed, labelTotalLeft, yPos);
                 g.DrawString("- " + totalPotonganRetur.ToString("N0"), fontReportBold, Brushes.DarkRed, new RectangleF(nilaiTotalRight, yPos, 140, 20), sfRight);
@@ -2080,6 +2095,7 @@ namespace GalsaNo
                 nilaiTagihanBersih = subInduk;
             }
 
+            if (yPos + 225 > batasBawah) { e.HasMorePages = true; return; }
             g.FillRectangle(new SolidBrush(Color.FromArgb(230, 240, 250)), labelTotalLeft - 10, yPos, 290, 35);
             g.DrawString("NOMINAL TITIPAN", fontReportBold, Brushes.Black, labelTotalLeft, yPos + 8);
             g.DrawString("Rp " + nilaiTagihanBersih.ToString("N0"), fontReportBold, Brushes.Black, new RectangleF(nilaiTotalRight, yPos + 8, 140, 20), sfRight);
