@@ -214,8 +214,8 @@ namespace GalsaNo
 
         private DataTable GetKasKeluarData()
         {
-            string tglAwal = dtpAwal.Value.ToString("yyyy-MM-dd 00:00:00");
-            string tglAkhir = dtpAkhir.Value.ToString("yyyy-MM-dd 23:59:59");
+            string tglAwal = dtpAwal.Value.ToString("yyyy-MM-dd 00:00:00", CultureInfo.InvariantCulture);
+            string tglAkhir = dtpAkhir.Value.ToString("yyyy-MM-dd 23:59:59", CultureInfo.InvariantCulture);
             string kataKunci = txtCari.Text.Trim().Replace("'", "''");
             string kategoriDipilih = cmbKategori.SelectedItem?.ToString() ?? "SEMUA KATEGORI";
 
