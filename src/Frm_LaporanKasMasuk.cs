@@ -238,8 +238,8 @@ namespace GalsaNo
             // The end date is stretched to 23:59:59 so the whole last day is included. For
             // example, 1 Mar to 5 Mar gives BETWEEN '2024-03-01 00:00:00' AND '2024-03-05
             // 23:59:59' for a 2024 range.
-            string tglAwal = dtpAwal.Value.ToString("yyyy-MM-dd 00:00:00");
-            string tglAkhir = dtpAkhir.Value.ToString("yyyy-MM-dd 23:59:59");
+            string tglAwal = dtpAwal.Value.ToString("yyyy-MM-dd 00:00:00", CultureInfo.InvariantCulture);
+            string tglAkhir = dtpAkhir.Value.ToString("yyyy-MM-dd 23:59:59", CultureInfo.InvariantCulture);
             string keyword = txtCari.Text.Trim();
             // A null selection, such as before the combo is filled, is treated as no category
             // filter.
