@@ -267,8 +267,8 @@ namespace GalsaNo
         {
             // The start date is taken from 00:00:00 and the end from 23:59:59, so both chosen days
             // are included in full whatever time the pickers hold.
-            string tglAwal = dtpAwal.Value.ToString("yyyy-MM-dd 00:00:00");
-            string tglAkhir = dtpAkhir.Value.ToString("yyyy-MM-dd 23:59:59");
+            string tglAwal = dtpAwal.Value.ToString("yyyy-MM-dd 00:00:00", CultureInfo.InvariantCulture);
+            string tglAkhir = dtpAkhir.Value.ToString("yyyy-MM-dd 23:59:59", CultureInfo.InvariantCulture);
 
             // An empty code means no HPP account is configured. HPP is then recognised by type or
             // name alone.
