@@ -437,7 +437,7 @@ namespace GalsaNo
                         );
                         // The gross card adds up Subtotal_DPP, which is read from the query but
                         // not shown in the grid.
-                        omzetTotal += 1; grossTotal += Convert.ToDouble(r["Subtotal_DPP"]); diskonTotal += Convert.ToDouble(r["Diskon_Global"]); ppnTotal += Convert.ToDouble(r["PPN_Nominal"]); grandTotal += Convert.ToDouble(r["Grand_Total"]);
+                        omzetTotal += 1; grossTotal += Convert.ToDouble(r["Subtotal_DPP"]); diskonTotal += Convert.ToDouble(r["Diskon_Global"]); ppnTotal += r["PPN_Nominal"] != DBNull.Value ? Convert.ToDouble(r["PPN_Nominal"]) : 0; grandTotal += Convert.ToDouble(r["Grand_Total"]);
                     }
                     lblTit1.Text = "TOTAL FAKTUR";
                 }
