@@ -408,7 +408,7 @@ namespace GalsaNo
 
                         // Here sT counts receipts. Discount, PPN and grand total are summed from
                         // the transaction header values.
-                        sT += 1; sG += Convert.ToDouble(r["Gross"]); sD += Convert.ToDouble(r["Diskon_Global"]); sP += Convert.ToDouble(r["PPN_Nominal"]); sGT += Convert.ToDouble(r["Total_Belanja"]);
+                        sT += 1; sG += Convert.ToDouble(r["Gross"]); sD += Convert.ToDouble(r["Diskon_Global"]); sP += (r["PPN_Nominal"] == DBNull.Value) ? 0 : Convert.ToDouble(r["PPN_Nominal"]); sGT += Convert.ToDouble(r["Total_Belanja"]);
                     }
                     lblTit1.Text = "TOTAL TRANSAKSI (NOTA)";
                 }
