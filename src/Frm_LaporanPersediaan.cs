@@ -627,7 +627,7 @@ namespace GalsaNo
                             {
                                 var val = dgvLaporan.Rows[i].Cells[j].Value;
                                 string colName = dgvLaporan.Columns[j].Name;
-                                if (colName.Contains("HPP") || colName.Contains("Aset") || colName.Contains("Harga") || colName.Contains("Omzet") || colName.Contains("Laba") || colName.Contains("Rugi") || colName.Contains("Total"))
+                                if (colName.Contains("HPP") || colName.Contains("Aset") || colName.Contains("Harga") || colName.Contains("Omzet") || colName.Contains("Omset") || colName.Contains("Laba") || colName.Contains("Rugi") || colName.Contains("Total"))
                                 {
                                     // Money cells are written as numbers with an "Rp" accounting
                                     // format so the spreadsheet can still sum them. Other cells
