@@ -190,8 +190,8 @@ namespace GalsaNo
         {
             if (cmbPelanggan.SelectedItem == null) return;
 
-            string tglAwal = dtpAwal.Value.ToString("yyyy-MM-dd 00:00:00");
-            string tglAkhir = dtpAkhir.Value.ToString("yyyy-MM-dd 23:59:59");
+            string tglAwal = dtpAwal.Value.ToString("yyyy-MM-dd 00:00:00", CultureInfo.InvariantCulture);
+            string tglAkhir = dtpAkhir.Value.ToString("yyyy-MM-dd 23:59:59", CultureInfo.InvariantCulture);
             string cariTulis = txtCari.Text.Trim().Replace("\\", "\\\\").Replace("'", "''");
             string statusPilih = cmbStatus.Text;
             
