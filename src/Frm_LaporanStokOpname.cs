@@ -833,11 +833,11 @@ namespace GalsaNo
                         StringFormat sf = sfLeft;
                         if (i == 0 || i == 1 || i == 5 || i == 6 || i == 7 || i == 8) sf = sfCenter; else if (i == 9) sf = sfRight;
                         RectangleF r = new RectangleF(curX + 3, yPos, colWidths[i] - 6, 22);
-                        // The merged text is centred on the whole group block. For example, with 3
-                        // rows the offset is 3*22/2 - 11 = 22, so the text lands on the second
-                        // row. This only happens when the text is drawn, which is on the first row
-                        // of the group.
-                        if (isMerged) r = new RectangleF(curX + 3, yPos + (rowsInGroup * 22 / 2) - 11, colWidths[i] - 6, 22);
+                        // The merged text is centred on the part of the group block that fits on
+                        // this page. For example, with 3 rows the offset is 3*22/2 - 11 = 22, so
+                        // the text lands on the second row. This only happens when the text is
+                        // drawn, which is on the first row of the group.
+                        if (isMerged) r = new RectangleF(curX + 3, yPos + (Math.Min(rowsInGroup, Math.Max(1, (e.MarginBounds.Bottom - 40 - yPos) / 22 + 1)) * 22 / 2) - 11, colWidths[i] - 6, 22);
 
                         // Pewarnaan Kolom Selisih (8) dan Nominal Selisih (9)
                         Brush txtBrush = Brushes.Black;
