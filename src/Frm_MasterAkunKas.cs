@@ -615,10 +615,10 @@ namespace GalsaNo
                     if (upNama.Contains("KAS") || upNama.Contains("BANK") || upNama.Contains("TUNAI")) return "Kas & Bank";
                     if (upNama.Contains("PIUTANG")) return "Piutang Usaha";
                     if (upNama.Contains("OBAT") || upNama.Contains("PERSEDIAAN")) return "Persediaan";
-                    // Fixed-asset keywords are checked before AKUMULASI/PENYUSUTAN, so a name
-                    // containing both maps to Aktiva Tetap.
-                    if (upNama.Contains("TETAP") || upNama.Contains("INVENTARIS") || upNama.Contains("KENDARAAN")) return "Aktiva Tetap";
+                    // AKUMULASI/PENYUSUTAN is checked before the fixed-asset keywords, so a name
+                    // containing both maps to Akumulasi Penyusutan.
                     if (upNama.Contains("AKUMULASI") || upNama.Contains("PENYUSUTAN")) return "Akumulasi Penyusutan";
+                    if (upNama.Contains("TETAP") || upNama.Contains("INVENTARIS") || upNama.Contains("KENDARAAN")) return "Aktiva Tetap";
                     return "Aktiva Lancar Lainnya";
                 }
                 else if (kode.StartsWith("2"))
@@ -636,15 +636,15 @@ namespace GalsaNo
             }
             else
             {
-                // In the LR branch any name containing PENDAPATAN or PENJUALAN returns Pendapatan,
-                // whatever the code. For example, "Pendapatan Bunga" under code 6101 gives
-                // Pendapatan, not Pendapatan Lain-lain.
-                if (kode.StartsWith("4") || upNama.Contains("PENDAPATAN") || upNama.Contains("PENJUALAN")) return "Pendapatan";
                 if (kode.StartsWith("5"))
                 {
                     if (upNama.Contains("HPP") || upNama.Contains("MODAL") || upNama.Contains("POKOK")) return "Harga Pokok Penjualan";
                     return "Beban Operasional";
                 }
+                // In the LR branch any name containing PENDAPATAN or PENJUALAN returns Pendapatan,
+                // for every code not starting with 5. For example, "Pendapatan Bunga" under code
+                // 6101 gives Pendapatan, not Pendapatan Lain-lain.
+                if (kode.StartsWith("4") || upNama.Contains("PENDAPATAN") || upNama.Contains("PENJUALAN")) return "Pendapatan";
                 if (kode.StartsWith("6")) return "Pendapatan Lain-lain";
                 if (kode.StartsWith("7") || kode.StartsWith("8")) return "Beban Lain-lain";
             }
@@ -666,6 +666,7 @@ namespace GalsaNo
             txtSaldoNormal.Clear();
             txtPosLaporan.Clear();
             chkHeader.Checked = false;
+            chkAktif.Checked = true;
 
             lblPopupTitle.Text = "Tambah Akun COA Baru";
             // The grid and the header are disabled while the popup is open, so no other row can be
