@@ -17,6 +17,9 @@ namespace GalsaNo
         [DllImport("Gdi32.dll", EntryPoint = "CreateRoundRectRgn")]
         private static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);
 
+        [DllImport("Gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         private int currentPage = 1;
         private int pageSize = 15;
         private int editGolonganID = 0;
@@ -327,7 +330,9 @@ namespace GalsaNo
                 this.pnlPopupContainer.Top = (this.Height - this.pnlPopupContainer.Height) / 2;
                 // The GDI region clips the popup to rounded corners with a 20 px ellipse. It is
                 // rebuilt here because a region does not follow a change in size.
-                this.pnlPopupContainer.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, this.pnlPopupContainer.Width, this.pnlPopupContainer.Height, 20, 20));
+                IntPtr hRgn = CreateRoundRectRgn(0, 0, this.pnlPopupContainer.Width, this.pnlPopupContainer.Height, 20, 20);
+                this.pnlPopupContainer.Region = Region.FromHrgn(hRgn);
+                DeleteObject(hRgn);
             }
         }
 

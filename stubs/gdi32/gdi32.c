@@ -1,6 +1,7 @@
-/* Stand-in for Windows' Gdi32.dll under Mono: the one call the forms make, CreateRoundRectRgn,
-   built on libgdiplus. It returns a GDI+ region, which Mono's Region.FromHrgn takes as its
-   handle. Built by src/GalsaNo.csproj into libGdi32.dll.so beside the exe. */
+/* Stand-in for Windows' Gdi32.dll under Mono: the two calls the forms make, CreateRoundRectRgn
+   and DeleteObject, built on libgdiplus. CreateRoundRectRgn returns a GDI+ region, which Mono's
+   Region.FromHrgn copies; DeleteObject frees it. Built by src/GalsaNo.csproj into
+   libGdi32.dll.so beside the exe. */
 typedef struct { int X, Y, Width, Height; } GpRect;
 extern int GdipCreatePath(int fillMode, void **path);
 extern int GdipAddPathArcI(void *path, int x, int y, int w, int h, float start, float sweep);
@@ -8,6 +9,7 @@ extern int GdipClosePathFigure(void *path);
 extern int GdipCreateRegionPath(void *path, void **region);
 extern int GdipCreateRegionRectI(const GpRect *rect, void **region);
 extern int GdipDeletePath(void *path);
+extern int GdipDeleteRegion(void *region);
 
 void *CreateRoundRectRgn(int l, int t, int r, int b, int w, int h)
 {
@@ -27,4 +29,9 @@ void *CreateRoundRectRgn(int l, int t, int r, int b, int w, int h)
     GdipCreateRegionPath(path, &region);
     GdipDeletePath(path);
     return region;
+}
+
+int DeleteObject(void *region)
+{
+    return GdipDeleteRegion(region) == 0;
 }
