@@ -25,6 +25,11 @@ namespace GalsaNo
         [DllImport("Gdi32.dll", EntryPoint = "CreateRoundRectRgn")]
         private static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);
 
+        [DllImport("Gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
+        private bool sedangMenyimpan = false;
+
         public Frm_MasterKategori_Baru()
         {
             InitializeComponent();
@@ -394,7 +399,9 @@ namespace GalsaNo
                 this.pnlPopupContainer.Top = (this.Height - this.pnlPopupContainer.Height) / 2;
 
                 // Membentuk tepi melengkung halus
-                this.pnlPopupContainer.Region = System.Drawing.Region.FromHrgn(CreateRoundRectRgn(0, 0, this.pnlPopupContainer.Width + 1, this.pnlPopupContainer.Height + 1, 15, 15));
+                IntPtr hRgn = CreateRoundRectRgn(0, 0, this.pnlPopupContainer.Width + 1, this.pnlPopupContainer.Height + 1, 15, 15);
+                this.pnlPopupContainer.Region = System.Drawing.Region.FromHrgn(hRgn);
+                DeleteObject(hRgn);
             }
         }
 
@@ -499,6 +506,7 @@ namespace GalsaNo
 
         private async void BtnSimpan_Click(object sender, EventArgs e)
         {
+            if (sedangMenyimpan) return;
             if (string.IsNullOrWhiteSpace(txtNamaKategori.Text))
             {
                 new MaterialSkin.Controls.MaterialSnackBar("Nama Kategori Wajib Diisi!", "OK").Show(this);
@@ -523,6 +531,7 @@ namespace GalsaNo
 
             // The short delay lets the progress bar paint before the database calls below block
             // the UI thread.
+            sedangMenyimpan = true;
             progressBarSave.Visible = true;
             await System.Threading.Tasks.Task.Delay(100);
 
@@ -583,6 +592,7 @@ namespace GalsaNo
             {
                 // The finally block hides the progress bar whether the save succeeded or failed.
                 progressBarSave.Visible = false;
+                sedangMenyimpan = false;
                 KunciWarnaHeader();
             }
         }
