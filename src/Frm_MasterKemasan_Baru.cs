@@ -22,6 +22,9 @@ namespace GalsaNo
         [DllImport("Gdi32.dll", EntryPoint = "CreateRoundRectRgn")]
         private static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);
 
+        [DllImport("Gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         /// <summary>
         /// One-based page index. TampilkanHalaman clamps it to the range 1 to the last page.
         /// </summary>
@@ -406,7 +409,11 @@ namespace GalsaNo
                 pnlPopupContainer.Top = (this.Height - pnlPopupContainer.Height) / 2;
                 // The rounded region is made 1 px larger than the panel, so the right and bottom
                 // edges are not clipped.
-                pnlPopupContainer.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, pnlPopupContainer.Width + 1, pnlPopupContainer.Height + 1, 15, 15));
+                IntPtr hRgn = CreateRoundRectRgn(0, 0, pnlPopupContainer.Width + 1, pnlPopupContainer.Height + 1, 15, 15);
+                Region oldRegion = pnlPopupContainer.Region;
+                pnlPopupContainer.Region = Region.FromHrgn(hRgn);
+                DeleteObject(hRgn);
+                oldRegion?.Dispose();
             }
         }
 
