@@ -368,10 +368,14 @@ namespace GalsaNo
                 string imgPath = System.IO.Path.Combine(System.IO.Path.Combine(Application.StartupPath, "Icons"), "icon_sediaan.png");
                 if (System.IO.File.Exists(imgPath))
                 {
-                    Image originalImg = Image.FromFile(imgPath);
-                    // The icon is scaled to 48 × 48. Any failure to load it is swallowed, and the
-                    // title then shows text only.
-                    lblTitle.Image = new Bitmap(originalImg, new Size(48, 48));
+                    using (Image originalImg = Image.FromFile(imgPath))
+                    {
+                        // The icon is scaled to 48 × 48. Any failure to load it is swallowed, and the
+                        // title then shows text only.
+                        Image gambarLama = lblTitle.Image;
+                        lblTitle.Image = new Bitmap(originalImg, new Size(48, 48));
+                        if (gambarLama != null) gambarLama.Dispose();
+                    }
                 }
             }
             catch { }
@@ -476,7 +480,9 @@ namespace GalsaNo
 
             // The region is 1 px larger than the panel because CreateRoundRectRgn leaves out the
             // right and bottom edge. 15 is the corner ellipse size.
-            pnlPopupContainer.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, pnlPopupContainer.Width + 1, pnlPopupContainer.Height + 1, 15, 15));
+            IntPtr hRgn = CreateRoundRectRgn(0, 0, pnlPopupContainer.Width + 1, pnlPopupContainer.Height + 1, 15, 15);
+            pnlPopupContainer.Region = Region.FromHrgn(hRgn);
+            DeleteObject(hRgn);
         }
 
         // =====================================================================
@@ -864,5 +870,7 @@ namespace GalsaNo
         private Panel pnlWrapNamaSediaan, pnlWrapCariHeader, pnlBorderNamaSediaan, pnlBorderCariHeader; private TextBox txtNamaSediaan, txtCari; private Label lblNamaSediaan, lblCariDummy;
         [DllImport("Gdi32.dll")]
         private static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);
+        [DllImport("Gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
     }
 }
