@@ -782,6 +782,8 @@ namespace GalsaNo
 
         private async void BtnSimpan_Click(object sender, EventArgs e)
         {
+            // A save already in progress ignores further clicks until it finishes.
+            if (progressBarSave.Visible) return;
             // A name is required. A name that is only whitespace is also rejected.
             if (string.IsNullOrWhiteSpace(txtNamaSupplier.Text))
             {
