@@ -670,7 +670,7 @@ namespace GalsaNo
         {
             // cmbAkunKas allows free typing with autocomplete, so its text may match no listed
             // account.
-            if (string.IsNullOrWhiteSpace(txtNoBukti.Text) || string.IsNullOrWhiteSpace(cmbAkunKas.Text)) { new MaterialSnackBar("Nomor Bukti dan Rekening Kas wajib dipilih!", "OK").Show(this); return; }
+            if (string.IsNullOrWhiteSpace(txtNoBukti.Text) || string.IsNullOrWhiteSpace(cmbAkunKas.Text) || !cmbAkunKas.Items.Contains(cmbAkunKas.Text)) { new MaterialSnackBar("Nomor Bukti dan Rekening Kas wajib dipilih!", "OK").Show(this); return; }
             if (string.IsNullOrWhiteSpace(txtNoKwitansi.Text)) { new MaterialSnackBar("Nomor Kwitansi tidak boleh kosong!", "OK").Show(this); return; }
 
             // Both values pass through CleanToDouble, which keeps digits only. "1,500,000" becomes
@@ -708,11 +708,14 @@ namespace GalsaNo
             // Every write below shares one connection and transaction. If any step throws, the
             // rollback undoes the payment row, the invoice update, the cash book entry, the
             // journal and the balances together.
+            try
+            {
             using (NpgsqlConnection conn = DatabaseHelper.CreateConnection())
             {
                 if (conn.State == ConnectionState.Closed) conn.Open();
                 using (NpgsqlTransaction trans = conn.BeginTransaction())
                 {
+                    bool committed = false;
                     try
                     {
                         string nomorBukti = txtNoBukti.Text.Trim().ToUpper();
@@ -801,6 +804,7 @@ namespace GalsaNo
                         // The log, snackbar, popup close and reload run only after the commit
                         // succeeds.
                         trans.Commit();
+                        committed = true;
                         DatabaseHelper.CatatLog("TAMBAH", "PELUNASAN HUTANG", "Melunasi hutang Faktur " + lblValNoFaktur.Text + " ke PBF " + namaSpl + " (KWT: " + nomorKwit + ") sebesar Rp " + jmlBayar.ToString("N0") + " melalui Kas [" + targetKodeAkunKas + "].");
                         new MaterialSnackBar("Pembayaran Hutang & Jurnal Akuntansi Berhasil Dicatat!", "OK").Show(this);
                         btnBatal.PerformClick();
@@ -808,11 +812,21 @@ namespace GalsaNo
                     }
                     catch (Exception ex)
                     {
-                        trans.Rollback();
-                        MessageBox.Show("Gagal mencatat pelunasan: " + ex.Message, "Fatal Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        if (!committed)
+                        {
+                            trans.Rollback();
+                            MessageBox.Show("Gagal mencatat pelunasan: " + ex.Message, "Fatal Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        }
+                        else { btnBatal.PerformClick(); LoadGridData(""); }
                     }
                     finally { progressBarSave.Visible = false; KunciWarnaHeader(); }
                 }
+            }
+            }
+            catch (Exception ex)
+            {
+                progressBarSave.Visible = false;
+                MessageBox.Show("Gagal mencatat pelunasan: " + ex.Message, "Fatal Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
