@@ -215,6 +215,11 @@ namespace GalsaNo
             }
         }
 
+        // Posisi cetak yang sudah selesai, supaya halaman berikutnya melanjutkan dari sana.
+        private int printDetailIdx;
+        private int printReturIdx;
+        private bool printRingkasanDone;
+
         private void CetakBuktiPembelian(long fakturID)
         {
             // The print handler cannot take arguments, so it reads the invoice id from this field.
@@ -223,6 +228,7 @@ namespace GalsaNo
             printFakturID = fakturID;
             System.Drawing.Printing.PrintDocument pd = new System.Drawing.Printing.PrintDocument();
             pd.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.PdFaktur_PrintPage);
+            pd.BeginPrint += (s, ev) => { printDetailIdx = 0; printReturIdx = 0; printRingkasanDone = false; };
 
             PrintPreviewDialog ppd = new PrintPreviewDialog();
             ppd.Document = pd;
@@ -271,6 +277,7 @@ namespace GalsaNo
             // This is the right edge of the printable content, 40 px in from the page edge, to
             // mirror the left margin.
             int pageWidth = e.PageBounds.Width - 40;
+            int batasBawah = e.PageBounds.Height - 40;
             int yPos = 40;
 
             // Fonts
@@ -379,8 +386,11 @@ namespace GalsaNo
             yPos += 35;
 
             DataTable dtDetail = Helpers.DatabaseHelper.ExecuteQuery($"SELECT pd.*, i.Nama_Barang FROM PurchaseDetails pd JOIN Items i ON pd.ItemID = i.ItemID WHERE pd.FakturID = {printFakturID}");
+            int idxDetail = 0;
             foreach (DataRow rwd in dtDetail.Rows)
             {
+                if (idxDetail++ < printDetailIdx) continue;
+                if (yPos + 25 > batasBawah) { e.HasMorePages = true; return; }
                 g.DrawString(rwd["Nama_Barang"].ToString(), fontSmall, Brushes.Black, marginX + 10, yPos);
                 g.DrawString(rwd["Kemasan_Beli"].ToString(), fontSmall, Brushes.Black, marginX + 350, yPos);
                 g.DrawString(rwd["Qty_Box"].ToString(), fontSmall, Brushes.Black, marginX + 410, yPos);
@@ -390,6 +400,7 @@ namespace GalsaNo
                 // edge, so the digits line up.
                 g.DrawString(Convert.ToDouble(rwd["Netto_Item"]).ToString("N0"), fontSmall, Brushes.Black, new RectangleF(pageWidth - 150, yPos, 140, 20), new StringFormat { Alignment = StringAlignment.Far });
                 yPos += 25;
+                printDetailIdx++;
             }
             g.DrawLine(new Pen(Color.Black), marginX, yPos, pageWidth, yPos);
             yPos += 15;
@@ -410,21 +421,29 @@ namespace GalsaNo
             int footerValX = pageWidth - 250;
             int footerMaxW = pageWidth - 120;
 
-            g.DrawString("Subtotal DPP", fontNormal, Brushes.Black, footerValX, yPos);
-            g.DrawString(subTotal.ToString("N0"), fontNormal, Brushes.Black, new RectangleF(footerMaxW, yPos, 110, 20), new StringFormat { Alignment = StringAlignment.Far });
-            yPos += 20;
+            // Ringkasan beserta judul retur dicetak utuh pada satu halaman (80 + 65 px).
+            if (!printRingkasanDone && yPos + 145 > batasBawah) { e.HasMorePages = true; return; }
+            bool cetakRingkasan = !printRingkasanDone;
+            printRingkasanDone = true;
 
-            g.DrawString("Diskon Global", fontNormal, Brushes.Black, footerValX, yPos);
-            g.DrawString("- " + dGl.ToString("N0"), fontNormal, Brushes.Black, new RectangleF(footerMaxW, yPos, 110, 20), new StringFormat { Alignment = StringAlignment.Far });
-            yPos += 20;
+            if (cetakRingkasan)
+            {
+                g.DrawString("Subtotal DPP", fontNormal, Brushes.Black, footerValX, yPos);
+                g.DrawString(subTotal.ToString("N0"), fontNormal, Brushes.Black, new RectangleF(footerMaxW, yPos, 110, 20), new StringFormat { Alignment = StringAlignment.Far });
+                yPos += 20;
 
-            g.DrawString("Total PPN", fontNormal, Brushes.Black, footerValX, yPos);
-            g.DrawString("+ " + ppn.ToString("N0"), fontNormal, Brushes.Black, new RectangleF(footerMaxW, yPos, 110, 20), new StringFormat { Alignment = StringAlignment.Far });
-            yPos += 20;
+                g.DrawString("Diskon Global", fontNormal, Brushes.Black, footerValX, yPos);
+                g.DrawString("- " + dGl.ToString("N0"), fontNormal, Brushes.Black, new RectangleF(footerMaxW, yPos, 110, 20), new StringFormat { Alignment = StringAlignment.Far });
+                yPos += 20;
 
-            g.DrawString("Biaya Lainnya", fontNormal, Brushes.Black, footerValX, yPos);
-            g.DrawString("+ " + bLain.ToString("N0"), fontNormal, Brushes.Black, new RectangleF(footerMaxW, yPos, 110, 20), new StringFormat { Alignment = StringAlignment.Far });
-            yPos += 20;
+                g.DrawString("Total PPN", fontNormal, Brushes.Black, footerValX, yPos);
+                g.DrawString("+ " + ppn.ToString("N0"), fontNormal, Brushes.Black, new RectangleF(footerMaxW, yPos, 110, 20), new StringFormat { Alignment = StringAlignment.Far });
+                yPos += 20;
+
+                g.DrawString("Biaya Lainnya", fontNormal, Brushes.Black, footerValX, yPos);
+                g.DrawString("+ " + bLain.ToString("N0"), fontNormal, Brushes.Black, new RectangleF(footerMaxW, yPos, 110, 20), new StringFormat { Alignment = StringAlignment.Far });
+                yPos += 20;
+            }
 
             // --- CETAK DAFTAR RETUR JIKA ADA ---
             DataTable dtRet = Helpers.DatabaseHelper.ExecuteQuery($@"
@@ -439,17 +458,21 @@ namespace GalsaNo
             // return lines. Otherwise the summary goes straight to the grand total.
             if (dtRet.Rows.Count > 0)
             {
-                g.DrawLine(new Pen(Color.Black, 1), footerValX, yPos, pageWidth, yPos);
-                yPos += 10;
+                if (cetakRingkasan)
+                {
+                    g.DrawLine(new Pen(Color.Black, 1), footerValX, yPos, pageWidth, yPos);
+                    yPos += 10;
 
-                g.DrawString("TOTAL AWAL", fontBold, Brushes.Black, footerValX, yPos);
-                g.DrawString(totalAwal.ToString("N0"), fontBold, Brushes.Black, new RectangleF(footerMaxW, yPos, 110, 20), new StringFormat { Alignment = StringAlignment.Far });
-                yPos += 30;
+                    g.DrawString("TOTAL AWAL", fontBold, Brushes.Black, footerValX, yPos);
+                    g.DrawString(totalAwal.ToString("N0"), fontBold, Brushes.Black, new RectangleF(footerMaxW, yPos, 110, 20), new StringFormat { Alignment = StringAlignment.Far });
+                    yPos += 30;
 
-                g.DrawString("--- DIKURANGI RINCIAN RETUR ---", fontBold, Brushes.DarkRed, marginX, yPos);
-                yPos += 25;
+                    g.DrawString("--- DIKURANGI RINCIAN RETUR ---", fontBold, Brushes.DarkRed, marginX, yPos);
+                    yPos += 25;
+                }
 
                 double totalRetur = 0;
+                int idxRetur = 0;
                 foreach (DataRow rwr in dtRet.Rows)
                 {
                     string iName = rwr["Nama_Barang"].ToString();
@@ -480,6 +503,8 @@ namespace GalsaNo
                     // Example: 40,000 + 4,400 prints as "- 44,400".
                     double totRetItem = Convert.ToDouble(rwr["Subtotal_Retur"]) + Convert.ToDouble(rwr["PPN_Refund"]);
                     totalRetur += totRetItem;
+                    if (idxRetur++ < printReturIdx) continue;
+                    if (yPos + 20 > batasBawah) { e.HasMorePages = true; return; }
 
                     g.DrawString("(RETUR) " + iName, fontSmall, Brushes.DarkRed, marginX + 10, yPos);
                     g.DrawString(satStr, fontSmall, Brushes.DarkRed, marginX + 350, yPos);
@@ -487,8 +512,11 @@ namespace GalsaNo
                     g.DrawString(hDisp.ToString("N0"), fontSmall, Brushes.DarkRed, marginX + 470, yPos);
                     g.DrawString("- " + totRetItem.ToString("N0"), fontSmall, Brushes.DarkRed, new RectangleF(pageWidth - 150, yPos, 140, 20), new StringFormat { Alignment = StringAlignment.Far });
                     yPos += 20;
+                    printReturIdx++;
                 }
 
+                // Total retur, grand total dan tanda tangan dicetak bersama (30 + 150 px).
+                if (yPos + 180 > batasBawah) { e.HasMorePages = true; return; }
                 yPos += 10;
                 g.DrawString("TOTAL RETUR", fontBold, Brushes.DarkRed, footerValX, yPos);
                 g.DrawString("- " + totalRetur.ToString("N0"), fontBold, Brushes.DarkRed, new RectangleF(footerMaxW, yPos, 110, 20), new StringFormat { Alignment = StringAlignment.Far });
@@ -497,6 +525,8 @@ namespace GalsaNo
 
             // The highlight box starts 10 px left of the summary labels and is 260 px wide, so it
             // reaches the right content edge.
+            // Grand total dan area tanda tangan butuh 150 px.
+            if (yPos + 150 > batasBawah) { e.HasMorePages = true; return; }
             g.FillRectangle(new SolidBrush(Color.FromArgb(230, 240, 250)), footerValX - 10, yPos, 260, 30);
             g.DrawString("GRAND TOTAL", fontBold, Brushes.Black, footerValX, yPos + 5);
             // This box is shifted 30 px left and made wider than the other summary values, to make
