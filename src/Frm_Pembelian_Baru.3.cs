@@ -300,7 +300,7 @@ namespace GalsaNo
                 if (e.Control is TextBox tb)
                 {
                     tb.KeyPress += new KeyPressEventHandler(NumericKolom_KeyPress);
-                    double val = CleanToDouble(tb.Text);
+                    double val = dgvKeranjang.CurrentCell.Value is double d ? d : CleanToDouble(tb.Text);
                     // Shows the stored value in id-ID format so that CleanToDouble reads it back
                     // the same way, for example 1500 shows as "1.500".
                     tb.Text = (val == 0) ? "0" : val.ToString("#,##0.###", new CultureInfo("id-ID"));
