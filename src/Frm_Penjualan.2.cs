@@ -58,6 +58,7 @@ namespace GalsaNo
 
                         // Each account starts from its default. A Setting_Akun row only overrides
                         // it when its code is non-empty, and a failed read keeps every default.
+                        tr.Save("sp_setting_akun");
                         try
                         {
                             DataTable dtSetting = new DataTable();
@@ -83,7 +84,7 @@ namespace GalsaNo
                                 }
                             }
                         }
-                        catch { /* Tetap pakai default jika gagal baca tabel setup */ }
+                        catch { tr.Rollback("sp_setting_akun"); /* Tetap pakai default jika gagal baca tabel setup */ }
 
                         // 2. Ambil total basket belanjaan yang BELUM diposting ke laci (1101)
                         double totalTunaiBaru = Convert.ToDouble(new NpgsqlCommand("SELECT COALESCE(SUM(Total_Belanja), 0) FROM Transactions WHERE Status = 'COMPLETED' AND Metode_Bayar = 'TUNAI' AND COALESCE(Is_Posted_Kas, 0) = 0", conn, tr).ExecuteScalar());
@@ -180,7 +181,7 @@ namespace GalsaNo
                             prosesMetodeBayar("IN ('QRIS', 'DEBIT', 'TRANSFER')", totalNonTunaiBaru, "NON-TUNAI");
 
                             // 4. Kunci semua transaksi reguler yang sudah diproses agar tidak diposting dua kali
-                            new NpgsqlCommand("UPDATE Transactions SET Is_Posted_Kas = 1 WHERE Status = 'COMPLETED' AND Metode_Bayar != 'HUTANG' AND COALESCE(Is_Posted_Kas, 0) = 0", conn, tr).ExecuteNonQuery();
+                            new NpgsqlCommand("UPDATE Transactions SET Is_Posted_Kas = 1 WHERE Status = 'COMPLETED' AND Metode_Bayar IN ('TUNAI', 'QRIS', 'DEBIT', 'TRANSFER') AND COALESCE(Is_Posted_Kas, 0) = 0", conn, tr).ExecuteNonQuery();
                             
                             // 5. Kunci DP Piutang yang baru diposting agar tidak diposting dua kali
                             new NpgsqlCommand("UPDATE Piutang SET Is_Posted_Kas_DP = 1 WHERE COALESCE(Is_Posted_Kas_DP, 0) = 0", conn, tr).ExecuteNonQuery();
