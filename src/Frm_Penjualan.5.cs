@@ -275,6 +275,8 @@ namespace GalsaNo
                         t.KeyPress += (s, ev) => { if (!char.IsControl(ev.KeyChar) && !char.IsDigit(ev.KeyChar)) ev.Handled = true; };
                         t.Text = "0";
                     }
+                    txtBesar.Text = FormatUang(besarDb);
+                    txtResep.Text = FormatUang(resepDb);
 
                     // A free-of-charge item enters the cart at zero on every price and the master
                     // prices are left unchanged.
