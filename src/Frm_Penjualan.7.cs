@@ -73,6 +73,7 @@ namespace GalsaNo
                     lblMem.Text = "Pelanggan: " + currentCustomerName;
                     grandTotal = CleanToDouble(lblTotalBig.Text);
                     lblTot.Text = "TOTAL: Rp " + grandTotal.ToString("N0");
+                    if (!txtUang.Enabled) txtUang.Text = grandTotal.ToString();
                 }
             };
 
@@ -233,7 +234,8 @@ namespace GalsaNo
                         }
 
                         // Pastikan kolom terdaftar di db jika belum
-                        try { new NpgsqlCommand("ALTER TABLE Transactions ADD COLUMN IF NOT EXISTS Pembulatan NUMERIC DEFAULT 0", conn, tr).ExecuteNonQuery(); } catch {}
+                        tr.Save("sp_pembulatan");
+                        try { new NpgsqlCommand("ALTER TABLE Transactions ADD COLUMN IF NOT EXISTS Pembulatan NUMERIC DEFAULT 0", conn, tr).ExecuteNonQuery(); } catch { tr.Rollback("sp_pembulatan"); }
                         
                         double pembulatanActive = 0;
                         if (lblPembulatan != null) pembulatanActive = CleanToDouble(lblPembulatan.Text);
