@@ -146,15 +146,15 @@ namespace GalsaNo
                     FROM TransactionDetails d 
                     JOIN Transactions t ON d.TransactionID = t.TransactionID 
                     JOIN Items i ON d.ItemID = i.ItemID 
-                    WHERE t.InvoiceNo ILIKE @inv AND t.Status != 'HOLD'"; 
+                    WHERE t.InvoiceNo = @inv AND t.Status != 'HOLD'"; 
                     
                 try {
                     DataTable dt = new DataTable();
                     using (var connInv = DatabaseHelper.CreateConnection())
                     using (var cmdInv = new NpgsqlCommand(qVal, connInv)) {
-                        // Loading uses a partial, case-insensitive match, so part of an invoice
-                        // number can bring up lines from several invoices.
-                        cmdInv.Parameters.AddWithValue("@inv", "%" + inv + "%");
+                        // Loading uses an exact invoice number match, the same one used when the
+                        // return is processed.
+                        cmdInv.Parameters.AddWithValue("@inv", inv);
                         new NpgsqlDataAdapter(cmdInv).Fill(dt);
                     }
                     dgv.Rows.Clear();
@@ -215,6 +215,7 @@ namespace GalsaNo
                 if (currentMaxRefund <= 0) return; 
 
                 double customRefund = rbUang.Checked ? CleanToDouble(txtCustomRefund.Text) : 0;
+                if (customRefund > currentMaxRefund) { MessageBox.Show("Nominal refund melebihi Maks Hak Refund!", "Info", MessageBoxButtons.OK, MessageBoxIcon.Exclamation); return; }
                 // This is the part of the entitlement the customer does not get back in cash. For
                 // example, an entitlement of 50,000 with a cash refund of 45,000 gives a fee of
                 // 5,000. In exchange mode customRefund is 0, so this equals the full entitlement,
