@@ -46,7 +46,8 @@ namespace GalsaNo
                     }
 
                     // Pastikan kolom Pembulatan ada di tabel PostgreSQL
-                    try { new NpgsqlCommand("ALTER TABLE Transactions ADD COLUMN IF NOT EXISTS Pembulatan NUMERIC DEFAULT 0", conn, trans).ExecuteNonQuery(); } catch { }
+                    trans.Save("sp_pembulatan");
+                    try { new NpgsqlCommand("ALTER TABLE Transactions ADD COLUMN IF NOT EXISTS Pembulatan NUMERIC DEFAULT 0", conn, trans).ExecuteNonQuery(); } catch { trans.Rollback("sp_pembulatan"); }
 
                     // Nilai Pembulatan dari Var asli
                     double var_asli_pbulat = 0;
