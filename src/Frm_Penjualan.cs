@@ -138,7 +138,7 @@ namespace GalsaNo
                     // Every other value is shown as a whole number with invariant comma grouping
                     // (12500 becomes "12,500"). This check depends on the designer Name being
                     // exactly "txtDiskonGlobal".
-                    txt.Text = string.IsNullOrEmpty(raw) ? "0" : (cmbJenisDiskon.Text == "%" && txt.Name == "txtDiskonGlobal") ? Convert.ToDouble(raw).ToString("0.##") : Convert.ToDouble(raw).ToString("N0", System.Globalization.CultureInfo.InvariantCulture);
+                    txt.Text = !double.TryParse(raw, out double angka) ? "0" : (cmbJenisDiskon.Text == "%" && txt.Name == "txtDiskonGlobal") ? angka.ToString("0.##") : angka.ToString("N0", System.Globalization.CultureInfo.InvariantCulture);
                 };
                 txt.KeyPress += (s, e) =>
                 {
