@@ -255,9 +255,9 @@ namespace GalsaNo
 
         private void BtnSimpanBayar_Click(object sender, EventArgs e)
         {
-            // Only digits and '.' are kept before parsing. Commas and other characters are
-            // dropped.
-            double nominalBayar = CleanToDouble(txtNominalBayar.Text);
+            // Dots and commas are treated as thousand separators, so only digits are kept before
+            // parsing.
+            double nominalBayar = CleanToDouble(txtNominalBayar.Text.Replace(".", ""));
             if (nominalBayar <= 0) { MessageBox.Show("Nominal pembayaran harus lebih dari 0!", "Peringatan", MessageBoxButtons.OK, MessageBoxIcon.Warning); return; }
             // The upper bound is the balance captured when the popup opened, not a fresh read from
             // the database.
