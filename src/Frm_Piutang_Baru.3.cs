@@ -157,10 +157,10 @@ namespace GalsaNo
 
             int rightLabel = xr - 280;
             int rightValue = xr - 150;
-            double disc = Convert.ToDouble(r["Diskon_Global"]);
-            double ppn = Convert.ToDouble(r["PPN_Nominal"]);
-            double tuslah = Convert.ToDouble(r["Tuslah"]);
-            double embalase = Convert.ToDouble(r["Embalase"]);
+            double disc = r["Diskon_Global"] == DBNull.Value ? 0 : Convert.ToDouble(r["Diskon_Global"]);
+            double ppn = r["PPN_Nominal"] == DBNull.Value ? 0 : Convert.ToDouble(r["PPN_Nominal"]);
+            double tuslah = r["Tuslah"] == DBNull.Value ? 0 : Convert.ToDouble(r["Tuslah"]);
+            double embalase = r["Embalase"] == DBNull.Value ? 0 : Convert.ToDouble(r["Embalase"]);
             double totalPiutang = Convert.ToDouble(r["Total_Piutang"]);
             double sisaPiutang = Convert.ToDouble(r["Sisa_Piutang"]);
             // The amount already paid is derived as total minus remainder. Example: Total_Piutang
