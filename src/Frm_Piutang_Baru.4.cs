@@ -67,7 +67,7 @@ namespace GalsaNo
             try
             {
                 // The latest statement is taken by highest SOA_ID, not by Tanggal_SOA.
-                DataTable lastSOA = GalsaNo.Helpers.DatabaseHelper.ExecuteQuery("SELECT No_SOA, Tanggal_SOA, Created_At FROM SOA_History WHERE CustomerID = @cid ORDER BY SOA_ID DESC LIMIT 1", new NpgsqlParameter[] { new NpgsqlParameter("@cid", soaCustomerID) });
+                DataTable lastSOA = GalsaNo.Helpers.DatabaseHelper.ExecuteQuery("SELECT No_SOA, Tanggal_SOA, Created_At, Batas_Tanggal, Total_Tagihan FROM SOA_History WHERE CustomerID = @cid ORDER BY SOA_ID DESC LIMIT 1", new NpgsqlParameter[] { new NpgsqlParameter("@cid", soaCustomerID) });
                 if (lastSOA.Rows.Count > 0)
                 {
                     string lastNoSOA = lastSOA.Rows[0]["No_SOA"].ToString();
@@ -83,7 +83,8 @@ namespace GalsaNo
 
                     // Cancel leaves without writing anything or printing.
                     if (choice == DialogResult.Cancel) return;
-                    // A reprint reuses the stored number, letter date and Created_At. Created_At
+                    // A reprint reuses the stored number, letter date, cutoff date, billed total
+                    // and Created_At. Created_At
                     // sets the payment cutoff in PdSOA_PrintPage, so the reprint lists the same
                     // payments as the first print.
                     if (choice == DialogResult.No)
@@ -94,6 +95,8 @@ namespace GalsaNo
                         currentNoSOA = lastNoSOA;
                         printTanggalSOA = lastTgl;
                         printSOACreatedAt = Convert.ToDateTime(lastSOA.Rows[0]["Created_At"]);
+                        batasInvoice = Convert.ToDateTime(lastSOA.Rows[0]["Batas_Tanggal"]).Date;
+                        nominalCetakSOAAsli = Convert.ToDouble(lastSOA.Rows[0]["Total_Tagihan"]);
                     }
                 }
             }
