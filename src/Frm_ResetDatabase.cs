@@ -46,6 +46,7 @@ namespace GalsaNo
             lblWarning.Dock = DockStyle.Bottom;
             btnReset.Dock = DockStyle.Bottom;
             clbTabel.Dock = DockStyle.Fill;
+            clbTabel.BringToFront();
 
             // This replaces the designer text so the note names the protected tables.
             lblWarning.Text = "Catatan: Tabel users, app_license, app_devices, dan settingtoko otomatis disembunyikan dan diselamatkan oleh sistem agar aplikasi tidak rusak.";
