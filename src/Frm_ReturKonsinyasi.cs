@@ -1232,17 +1232,24 @@ namespace GalsaNo
 
             // Runs once per returned item, after the commit and outside the transaction. A failure
             // here leaves the saved return in place.
-            await Task.Run(() => {
-                foreach (DataGridViewRow row in dgvRetur.Rows) 
-                {
-                    if (CleanToDouble(row.Cells["QTY_RETUR"].Value?.ToString()) > 0)
-                    { 
-                        int itemId = Convert.ToInt32(row.Cells["ITEMID"].Value);
-                        string kodeBrg = row.Cells["KODE"].Value.ToString();
-                        RekalkulasiStokSaldo(itemId, kodeBrg); 
+            try
+            {
+                await Task.Run(() => {
+                    foreach (DataGridViewRow row in dgvRetur.Rows) 
+                    {
+                        if (CleanToDouble(row.Cells["QTY_RETUR"].Value?.ToString()) > 0)
+                        { 
+                            int itemId = Convert.ToInt32(row.Cells["ITEMID"].Value);
+                            string kodeBrg = row.Cells["KODE"].Value.ToString();
+                            RekalkulasiStokSaldo(itemId, kodeBrg); 
+                        }
                     }
-                }
-            });
+                });
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Gagal menghitung ulang saldo stok: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             
             try { DatabaseHelper.CatatLog("RETUR", "KONSINYASI", "Retur Titipan Bukti " + txtCariBukti.Text.Trim() + " diproses dengan No Retur: " + noRetur + " senilai Rp " + grandTotalRetur.ToString("N0")); } catch { }
             MessageBox.Show("Retur Konsinyasi Berhasil Diproses!\nNomor Retur: " + noRetur + "\nTotal Dikembalikan: Rp " + grandTotalRetur.ToString("N0") + "\n\nStok telah diperbarui (Tanpa Jurnal Akuntansi).", "Sukses", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -1270,8 +1277,8 @@ namespace GalsaNo
             // order. The AWAL row is left out because its quantity comes from Stok_Awal.
             DataTable dtH = DatabaseHelper.ExecuteQuery($"SELECT Tanggal, Qty_Masuk, Qty_Keluar, Qty_Jual FROM KartuStok WHERE ItemID = {itemID} AND Tipe_Mutasi != 'AWAL' ORDER BY Tanggal ASC, LogID ASC", null);
             
-            // Without an AWAL row, tracking starts in the current month, so older movements all
-            // fall into the first month written.
+            // Without an AWAL row, tracking starts in the month of the first movement, or in the
+            // current month when there is none.
             int bulanTracking = DateTime.Now.Month;
             int tahunTracking = DateTime.Now.Year;
             
@@ -1281,6 +1288,12 @@ namespace GalsaNo
                 DateTime tglAwal = Convert.ToDateTime(dtAwal.Rows[0]["Tanggal"]);
                 bulanTracking = tglAwal.Month;
                 tahunTracking = tglAwal.Year;
+            }
+            else if (dtH.Rows.Count > 0)
+            {
+                DateTime tglPertama = Convert.ToDateTime(dtH.Rows[0]["Tanggal"]);
+                bulanTracking = tglPertama.Month;
+                tahunTracking = tglPertama.Year;
             }
 
             // awalBulan is the running balance and akhirBulan the balance at the start of the
