@@ -244,9 +244,15 @@ namespace GalsaNo
                         { cmdCheck.ExecuteNonQuery(); }
 
                         // Deleting by NoBukti before inserting turns reposting the same number
-                        // into a replace rather than a primary-key clash. The COA balances are not
-                        // reversed here, however. Any amount posted earlier under this number
-                        // stays added to Saldo_Awal and Saldo_Current.
+                        // into a replace rather than a primary-key clash. Any amount posted earlier
+                        // under this number is first subtracted from Saldo_Awal and Saldo_Current.
+                        using (NpgsqlCommand cmdRev = new NpgsqlCommand(@"
+                            UPDATE COA SET Saldo_Awal = COA.Saldo_Awal - r.val, Saldo_Current = COA.Saldo_Current - r.val
+                            FROM (SELECT d.Kode_Akun, SUM(CASE WHEN UPPER(c.Saldo_Normal) IN ('DB', 'DEBET') THEN d.Debet - d.Kredit ELSE d.Kredit - d.Debet END) AS val
+                                  FROM SaldoCOADetail d JOIN COA c ON c.Kode_Akun = d.Kode_Akun WHERE d.NoBukti = @no GROUP BY d.Kode_Akun) r
+                            WHERE COA.Kode_Akun = r.Kode_Akun", conn, tx))
+                        { cmdRev.Parameters.AddWithValue("@no", targetBukti); cmdRev.ExecuteNonQuery(); }
+
                         using (NpgsqlCommand cmdDel = new NpgsqlCommand("DELETE FROM SaldoCOADetail WHERE NoBukti = @no; DELETE FROM SaldoCOA WHERE NoBukti = @no;", conn, tx))
                         { cmdDel.Parameters.AddWithValue("@no", targetBukti); cmdDel.ExecuteNonQuery(); }
 
@@ -928,8 +934,8 @@ namespace GalsaNo
 
         /// <summary>
         /// Removes one document and its ledger rows inside one transaction. Each account that
-        /// appears in the document has its opening and current balance set to 0. The amounts are
-        /// not subtracted.
+        /// appears in the document has this document's amounts subtracted from its opening and
+        /// current balance.
         /// </summary>
         private void HapusDokumen(string targetBukti)
         {
@@ -942,12 +948,14 @@ namespace GalsaNo
                     {
                         try
                         {
-                            // 1. Nolkan saldo COA (Saldo_Awal dan Saldo_Current) untuk akun pada dokumen ini
+                            // 1. Kurangi saldo COA (Saldo_Awal dan Saldo_Current) sebesar nilai akun pada dokumen ini
                             using (NpgsqlCommand cmdReverse = new NpgsqlCommand(@"
                                 UPDATE COA SET 
-                                Saldo_Awal = 0, 
-                                Saldo_Current = 0 
-                                WHERE Kode_Akun IN (SELECT Kode_Akun FROM SaldoCOADetail WHERE NoBukti = @no)", conn, tx))
+                                Saldo_Awal = COA.Saldo_Awal - r.val, 
+                                Saldo_Current = COA.Saldo_Current - r.val 
+                                FROM (SELECT d.Kode_Akun, SUM(CASE WHEN UPPER(c.Saldo_Normal) IN ('DB', 'DEBET') THEN d.Debet - d.Kredit ELSE d.Kredit - d.Debet END) AS val
+                                      FROM SaldoCOADetail d JOIN COA c ON c.Kode_Akun = d.Kode_Akun WHERE d.NoBukti = @no GROUP BY d.Kode_Akun) r
+                                WHERE COA.Kode_Akun = r.Kode_Akun", conn, tx))
                             {
                                 cmdReverse.Parameters.AddWithValue("@no", targetBukti);
                                 cmdReverse.ExecuteNonQuery();
@@ -965,7 +973,7 @@ namespace GalsaNo
 
                             tx.Commit();
                             DatabaseHelper.CatatLog("HAPUS", "SALDO COA", $"Menghapus dokumen saldo awal COA [{targetBukti}]");
-                            MessageBox.Show("Dokumen berhasil dihapus dan saldo COA dinolkan kembali.");
+                            MessageBox.Show("Dokumen berhasil dihapus dan saldo COA dikembalikan.");
                             LoadRiwayat();
                         }
                         catch (Exception ex) { tx.Rollback(); MessageBox.Show(ex.Message); }
