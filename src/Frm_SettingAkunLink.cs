@@ -215,7 +215,13 @@ namespace GalsaNo
                 PilihComboBoxDirect(cmbJualLainnya, "PENJUALAN_LAINNYA", dict);
                 PilihComboBoxDirect(cmbHutangKonsinyasi, "HUTANG_KONSINYASI", dict);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                // Without the saved links the combos would look unset, so saving is blocked to keep
+                // the stored links from being overwritten with NULL.
+                btnSimpan.Enabled = false;
+                MessageBox.Show("Gagal memuat setting akun tersimpan: " + ex.Message, "Error System", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void PilihComboBoxDirect(ComboBox cmb, string targetJenis, Dictionary<string, string> dict)
