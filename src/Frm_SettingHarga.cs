@@ -264,6 +264,7 @@ namespace GalsaNo
         {
             // Clearing the key puts the save handler into insert mode.
             editGolonganKey = "";
+            LoadGolonganCombo();
             cmbGolongan.Enabled = true;
             cmbGolongan.SelectedIndex = -1;
             txtMarginEcer.Text = "0";
@@ -377,10 +378,10 @@ namespace GalsaNo
                         editGolonganKey = key;
 
                         int idx = cmbGolongan.FindStringExact(key);
-                        // If the class is no longer in the active list, the text is set directly
-                        // instead.
+                        // If the class is no longer in the active list, it is added to the list
+                        // and selected instead.
                         if (idx >= 0) { cmbGolongan.SelectedIndex = idx; }
-                        else { cmbGolongan.Text = key; }
+                        else { cmbGolongan.SelectedIndex = cmbGolongan.Items.Add(key); }
                         // The class is locked while editing, so the update key and the shown class
                         // stay the same.
                         cmbGolongan.Enabled = false;
