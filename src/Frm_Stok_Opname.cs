@@ -20,6 +20,7 @@ namespace GalsaNo
         private long activeOpnameID = 0;
         private bool isViewMode = false;
         private long printOpnameID = 0;
+        private int printOpname_RowIndex = 0;
         private int printKK_RowIndex = 0;
         private int printKK_PageNumber = 1;
         private DataTable dtKertasKerja;
@@ -1015,6 +1016,13 @@ namespace GalsaNo
                             {
                                 int itemID = Convert.ToInt32(row.Cells["ITEMID"].Value);
                                 int sys = Convert.ToInt32(row.Cells["STOK_SISTEM"].Value);
+                                if (statusMode == "POSTED")
+                                {
+                                    cmd.CommandText = "SELECT Stok_Total FROM Items WHERE ItemID = @iid FOR UPDATE";
+                                    cmd.Parameters.Clear();
+                                    cmd.Parameters.AddWithValue("@iid", itemID);
+                                    sys = Convert.ToInt32(cmd.ExecuteScalar());
+                                }
                                 int fisik = Convert.ToInt32(row.Cells["STOK_FISIK"].Value);
                                 int sel = fisik - sys;
                                 double hpp = Convert.ToDouble(row.Cells["HPP"].Value);
@@ -1352,11 +1360,18 @@ namespace GalsaNo
             int currentBulan = DateTime.Now.Month;
             int currentTahun = DateTime.Now.Year;
             // The first month defaults to the current month. It moves to the month of the 'AWAL'
-            // entry when one exists, so the balance series begins where the item's history begins.
+            // entry when one exists, or else to the month of the first movement, so the balance
+            // series begins where the item's history begins.
             DataTable dtAwal = GalsaNo.Helpers.DatabaseHelper.ExecuteQuery($"SELECT Tanggal FROM KartuStok WHERE ItemID = {itemID} AND Tipe_Mutasi = 'AWAL'");
             if (dtAwal.Rows.Count > 0)
             {
                 DateTime tgl = Convert.ToDateTime(dtAwal.Rows[0]["Tanggal"]);
+                currentBulan = tgl.Month;
+                currentTahun = tgl.Year;
+            }
+            else if (history.Rows.Count > 0)
+            {
+                DateTime tgl = Convert.ToDateTime(history.Rows[0]["Tanggal"]);
                 currentBulan = tgl.Month;
                 currentTahun = tgl.Year;
             }
@@ -1427,6 +1442,7 @@ namespace GalsaNo
             this.printOpnameID = opnameID;
             PrintDocument pd = new PrintDocument();
             pd.PrintPage += new PrintPageEventHandler(PdOpname_PrintPage);
+            pd.BeginPrint += (s, ev) => { this.printOpname_RowIndex = 0; };
             
             PrintPreviewDialog ppd = new PrintPreviewDialog { Document = pd, WindowState = FormWindowState.Maximized };
             
@@ -1454,8 +1470,8 @@ namespace GalsaNo
         }
 
         /// <summary>
-        /// Draws the count slip on a single page. Each row has a fixed height of 25, plus 20 when a
-        /// note exists, and no HasMorePages is set.
+        /// Draws the count slip, continuing on further pages when rows or the closing block do not
+        /// fit. Each row has a fixed height of 25, plus 20 when a note exists.
         /// </summary>
         private void PdOpname_PrintPage(object? sender, PrintPageEventArgs e)
         {
@@ -1551,9 +1567,13 @@ namespace GalsaNo
             // The total is the signed sum of Nominal_Selisih, so gains and losses cancel each
             // other out.
             double totalNominalSelisihGlobal = 0;
+            int barisAwalHalaman = printOpname_RowIndex;
+            for (int i = 0; i < barisAwalHalaman; i++) totalNominalSelisihGlobal += Convert.ToDouble(dtItems.Rows[i]["Nominal_Selisih"]);
 
-            foreach (DataRow item in dtItems.Rows)
+            for (; printOpname_RowIndex < dtItems.Rows.Count; printOpname_RowIndex++)
             {
+                if (printOpname_RowIndex > barisAwalHalaman && currentY + 45 > e.MarginBounds.Bottom) { e.HasMorePages = true; return; }
+                DataRow item = dtItems.Rows[printOpname_RowIndex];
                 RectangleF rKodeB = new RectangleF(startX + 10, currentY, 90, 25);
                 RectangleF rNamaB = new RectangleF(startX + 100, currentY, rightX - 400 - (startX + 100), 25);
                 RectangleF rSisSysB = new RectangleF(rightX - 400, currentY, 70, 25);
@@ -1587,6 +1607,7 @@ namespace GalsaNo
                 }
             }
 
+            if (printOpname_RowIndex > barisAwalHalaman && currentY + 185 > e.MarginBounds.Bottom) { e.HasMorePages = true; return; }
             g.DrawLine(new Pen(Color.Black, 1), startX, currentY, rightX, currentY);
             currentY += 15;
 
