@@ -20,6 +20,8 @@ namespace GalsaNo
         private long editPOID = 0;
         private bool isViewMode = false;
         private long printPOID = 0;
+        private int printRowIndex = 0;
+        private int printPageNo = 0;
         
         private string namaTokoDinamis = "GALSANO APOTEK";
         private string alamatToko = "-";
@@ -984,6 +986,7 @@ namespace GalsaNo
         private void CetakDokumenPO()
         {
             PrintDocument pd = new PrintDocument(); pd.PrintPage += PdPO_PrintPage;
+            pd.BeginPrint += (s, ev) => { printRowIndex = 0; printPageNo = 0; };
             PrintPreviewDialog ppd = new PrintPreviewDialog { Document = pd, WindowState = FormWindowState.Maximized };
             // The preview's own print button is swapped for one that shows a PrintDialog first, so
             // a printer can be chosen before printing.
@@ -1004,6 +1007,7 @@ namespace GalsaNo
         {
             // Page margins are 40px on both sides, taken from the page bounds.
             Graphics graph = e.Graphics; int leftLimit = 40, rightLimit = e.PageBounds.Width - 40, startTop = 40;
+            printPageNo++;
             Font fontHeader = new Font("Segoe UI", 16, FontStyle.Bold), fontAlamat = new Font("Segoe UI", 10, FontStyle.Regular), fontBoldSmall = new Font("Segoe UI", 10, FontStyle.Bold), fontNormal = new Font("Segoe UI", 10, FontStyle.Regular);
             StringFormat sfRight = new StringFormat { Alignment = StringAlignment.Far }, sfCenter = new StringFormat { Alignment = StringAlignment.Center };
 
@@ -1054,14 +1058,15 @@ namespace GalsaNo
             graph.DrawString("QTY PESAN", fontBoldSmall, Brushes.White, new RectangleF(rightLimit - 150, startTop + 5, 130, 20), sfRight); startTop += 35;
 
             DataTable dtD = DatabaseHelper.ExecuteQuery(string.Format("SELECT pd.*, i.Nama_Barang FROM PurchaseOrderDetails pd JOIN Items i ON pd.ItemID = i.ItemID WHERE pd.POID = {0}", printPOID), null);
-            int n = 1; foreach (DataRow r in dtD.Rows) { graph.DrawString(n.ToString(), fontNormal, Brushes.Black, leftLimit + 10, startTop); graph.DrawString(r["Nama_Barang"].ToString(), fontNormal, Brushes.Black, leftLimit + 60, startTop); graph.DrawString(r["Kemasan_Beli"].ToString(), fontNormal, Brushes.Black, rightLimit - 220, startTop); graph.DrawString(Convert.ToDouble(r["Qty_Pesan"]).ToString("N0"), fontBoldSmall, Brushes.Black, new RectangleF(rightLimit - 150, startTop, 130, 20), sfRight); startTop += 25; n++; }
+            int footY = e.PageBounds.Height - 60;
+            int n = printRowIndex + 1; for (; printRowIndex < dtD.Rows.Count && startTop + 25 <= footY; printRowIndex++) { DataRow r = dtD.Rows[printRowIndex]; graph.DrawString(n.ToString(), fontNormal, Brushes.Black, leftLimit + 10, startTop); graph.DrawString(r["Nama_Barang"].ToString(), fontNormal, Brushes.Black, leftLimit + 60, startTop); graph.DrawString(r["Kemasan_Beli"].ToString(), fontNormal, Brushes.Black, rightLimit - 220, startTop); graph.DrawString(Convert.ToDouble(r["Qty_Pesan"]).ToString("N0"), fontBoldSmall, Brushes.Black, new RectangleF(rightLimit - 150, startTop, 130, 20), sfRight); startTop += 25; n++; }
             graph.DrawLine(new Pen(Color.Black, 1), leftLimit, startTop, rightLimit, startTop); startTop += 50;
+            if (printRowIndex < dtD.Rows.Count || startTop + 100 > footY) { graph.DrawString("Page " + printPageNo, fontNormal, Brushes.DimGray, new RectangleF(rightLimit - 100, footY, 100, 20), sfRight); e.HasMorePages = true; return; }
             graph.DrawString("Hormat Kami,", fontNormal, Brushes.Black, leftLimit + 30, startTop); graph.DrawString("Apoteker,", fontNormal, Brushes.Black, new RectangleF(rightLimit - 320, startTop, 300, 20), sfCenter); startTop += 80;
             graph.DrawString("(________________________)", fontNormal, Brushes.Black, leftLimit + 10, startTop); graph.DrawString("(________________________)", fontNormal, Brushes.Black, new RectangleF(rightLimit - 320, startTop, 300, 20), sfCenter);
 
-            // Everything is drawn on one page and HasMorePages is never set, so the footer always
-            // reads "Page 1 of 1".
-            int footY = e.PageBounds.Height - 60; graph.DrawString("Page 1 of 1", fontNormal, Brushes.DimGray, new RectangleF(rightLimit - 100, footY, 100, 20), sfRight);
+            // Rows that do not fit continue on further pages, and the footer shows the page number.
+            graph.DrawString("Page " + printPageNo, fontNormal, Brushes.DimGray, new RectangleF(rightLimit - 100, footY, 100, 20), sfRight);
         }
 
         /// <summary>
