@@ -403,7 +403,10 @@ namespace GalsaNo
                         }
                     }
 
-                    TextRenderer.DrawText(e.Graphics, statusText, new Font("Segoe UI", 8.5f, FontStyle.Bold), badgeRect, Color.White, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+                    using (Font badgeFont = new Font("Segoe UI", 8.5f, FontStyle.Bold))
+                    {
+                        TextRenderer.DrawText(e.Graphics, statusText, badgeFont, badgeRect, Color.White, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+                    }
                     e.Paint(e.CellBounds, DataGridViewPaintParts.Border);
                     e.Handled = true;
                 }
@@ -447,7 +450,12 @@ namespace GalsaNo
             try { 
                 string fullIconPath = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Icons", "icon_log.png"); 
                 if (System.IO.File.Exists(fullIconPath)) {
-                    lblTitle.Image = new Bitmap(Image.FromFile(fullIconPath), new Size(36, 36));
+                    using (Image sumberIcon = Image.FromFile(fullIconPath))
+                    {
+                        Image iconLama = lblTitle.Image;
+                        lblTitle.Image = new Bitmap(sumberIcon, new Size(36, 36));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             } catch { }
 
