@@ -133,8 +133,12 @@ namespace GalsaNo
 
             // In-Line Date Delete State Logic
             dtpExpired.ValueChanged += (sndr, ev) => {
-                // Picking a date switches the picker back to a visible short date. This is the
-                // only way out of the "empty" state below.
+                // Picking a date switches the picker back to a visible short date. This and
+                // closing the calendar are the ways out of the "empty" state below.
+                dtpExpired.Format = DateTimePickerFormat.Short;
+            };
+            dtpExpired.CloseUp += (sndr, ev) => {
+                // Picking the date the picker already holds fires no ValueChanged.
                 dtpExpired.Format = DateTimePickerFormat.Short;
             };
             dtpExpired.KeyDown += (sndr, ev) => {
@@ -339,7 +343,7 @@ namespace GalsaNo
         /// </summary>
         private string FormatRibuan(object val) {
             if (val == null || string.IsNullOrWhiteSpace(val.ToString())) return "0";
-            double num = CleanToDouble(val.ToString());
+            double num = (val is double) ? (double)val : CleanToDouble(val.ToString());
             return num.ToString("#,##0", System.Globalization.CultureInfo.InvariantCulture);
         }
 
