@@ -26,6 +26,9 @@ namespace GalsaNo
         [System.Runtime.InteropServices.DllImport("Gdi32.dll", EntryPoint = "CreateRoundRectRgn")]
         private static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);
 
+        [System.Runtime.InteropServices.DllImport("Gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         public Frm_User_Baru()
         {
             InitializeComponent(); // Hanya SATU KALI di awal
@@ -95,7 +98,11 @@ namespace GalsaNo
                 pnlPopupContainer.Top = (this.Height - pnlPopupContainer.Height) / 2;
 
                 // Memotong sudut menjadi bulat sempurna setiap kali popup pindah posisi/muncul
-                pnlPopupContainer.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, pnlPopupContainer.Width + 1, pnlPopupContainer.Height + 1, 15, 15));
+                IntPtr hRgn = CreateRoundRectRgn(0, 0, pnlPopupContainer.Width + 1, pnlPopupContainer.Height + 1, 15, 15);
+                Region regionLama = pnlPopupContainer.Region;
+                pnlPopupContainer.Region = Region.FromHrgn(hRgn);
+                DeleteObject(hRgn);
+                if (regionLama != null) regionLama.Dispose();
             }
         }
 
@@ -679,8 +686,13 @@ namespace GalsaNo
                 string pathIconGabungan = Path.Combine(Path.Combine(Application.StartupPath, "Icons"), "icon_user.png");
                 if (File.Exists(pathIconGabungan))
                 {
-                    Bitmap bmpBesar = new Bitmap(Image.FromFile(pathIconGabungan), new Size(48, 48));
-                    lblTitle.Image = bmpBesar;
+                    using (Image imgAsli = Image.FromFile(pathIconGabungan))
+                    {
+                        Bitmap bmpBesar = new Bitmap(imgAsli, new Size(48, 48));
+                        Image imgLama = lblTitle.Image;
+                        lblTitle.Image = bmpBesar;
+                        if (imgLama != null) imgLama.Dispose();
+                    }
                 }
             }
             catch { }
