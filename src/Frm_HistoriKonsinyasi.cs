@@ -731,6 +731,7 @@ namespace GalsaNo
             if (val == null || string.IsNullOrWhiteSpace(val.ToString())) return "0";
             // InvariantCulture always groups with commas whatever the machine's locale is. The
             // painting code depends on this.
+            if (val is IConvertible && !(val is string)) return Convert.ToDouble(val).ToString("#,##0", CultureInfo.InvariantCulture);
             return CleanToDouble(val.ToString()).ToString("#,##0", CultureInfo.InvariantCulture);
         }
 

@@ -882,6 +882,7 @@ namespace GalsaNo
             if (val == null || string.IsNullOrWhiteSpace(val.ToString())) return "0";
             // Invariant culture always groups with commas, for example 1250000 → "1,250,000". The
             // NOMINAL cell painter relies on that.
+            if (val is IConvertible && !(val is string)) return Convert.ToDouble(val).ToString("#,##0", CultureInfo.InvariantCulture);
             return CleanToDouble(val.ToString()).ToString("#,##0", CultureInfo.InvariantCulture);
         }
 

@@ -1325,9 +1325,10 @@ namespace GalsaNo
 
         private string FormatRibuan(object val)
         {
-            // Null or blank shows "0". Other values pass through CleanToDouble, so only their
-            // digits are kept.
+            // Null or blank shows "0". Numbers are formatted directly; text passes through
+            // CleanToDouble, so only its digits are kept.
             if (val == null || string.IsNullOrWhiteSpace(val.ToString())) return "0";
+            if (val is IConvertible && !(val is string)) return Convert.ToDouble(val).ToString("#,##0", CultureInfo.InvariantCulture);
             double num = CleanToDouble(val.ToString()); return num.ToString("#,##0", CultureInfo.InvariantCulture);
         }
 

@@ -883,8 +883,8 @@ namespace GalsaNo
         private string FormatRibuan(object val)
         {
             if (val == null || string.IsNullOrWhiteSpace(val.ToString())) return "0";
-            // Doubles are formatted directly. Other values pass through CleanToDouble first.
-            if (val is double) return ((double)val).ToString("#,##0", CultureInfo.InvariantCulture);
+            // Numbers are formatted directly. Other values pass through CleanToDouble first.
+            if (val is IConvertible && !(val is string)) return Convert.ToDouble(val).ToString("#,##0", CultureInfo.InvariantCulture);
             return CleanToDouble(val.ToString()).ToString("#,##0", CultureInfo.InvariantCulture);
         }
 

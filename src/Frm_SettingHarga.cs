@@ -605,6 +605,7 @@ namespace GalsaNo
         private string FormatRibuan(object val)
         {
             if (val == null || string.IsNullOrWhiteSpace(val.ToString())) return "0";
+            if (val is IConvertible && !(val is string)) return Convert.ToDouble(val).ToString("#,##0", System.Globalization.CultureInfo.InvariantCulture);
             double num = CleanToDouble(val.ToString());
             return num.ToString("#,##0", System.Globalization.CultureInfo.InvariantCulture);
         }
