@@ -279,8 +279,8 @@ namespace GalsaNo
         {
             // The range covers whole days, from 00:00:00 of the start date to 23:59:59 of the end
             // date, so the time part of the pickers is ignored.
-            string d1 = dtpAwal.Value.ToString("yyyy-MM-dd 00:00:00");
-            string d2 = dtpAkhir.Value.ToString("yyyy-MM-dd 23:59:59");
+            string d1 = dtpAwal.Value.ToString("yyyy-MM-dd 00:00:00", System.Globalization.CultureInfo.InvariantCulture);
+            string d2 = dtpAkhir.Value.ToString("yyyy-MM-dd 23:59:59", System.Globalization.CultureInfo.InvariantCulture);
             // The watermark counts as an empty search.
             string cari = txtCari.Text.Trim(); if (cari == "🔍 Cari No Bukti / Pelanggan...") cari = "";
 

@@ -210,8 +210,8 @@ namespace GalsaNo
 
         private void LoadDataLaporan()
         {
-            string tglAwal = dtpAwal.Value.ToString("yyyy-MM-dd 00:00:00");
-            string tglAkhir = dtpAkhir.Value.ToString("yyyy-MM-dd 23:59:59");
+            string tglAwal = dtpAwal.Value.ToString("yyyy-MM-dd 00:00:00", CultureInfo.InvariantCulture);
+            string tglAkhir = dtpAkhir.Value.ToString("yyyy-MM-dd 23:59:59", CultureInfo.InvariantCulture);
             string kataCari = txtCari.Text.Trim().Replace("\\", "\\\\").Replace("'", "''");
 
             string query = $@"

@@ -218,7 +218,7 @@ namespace GalsaNo
         private void LoadDataLaporan()
         {
             // Cutoff waktu sampai jam 23:59:59 pada tanggal yang dipilih
-            string tglAkhir = dtpTanggal.Value.ToString("yyyy-MM-dd 23:59:59");
+            string tglAkhir = dtpTanggal.Value.ToString("yyyy-MM-dd 23:59:59", CultureInfo.InvariantCulture);
 
             // Tarik perputaran debit & kredit kumulatif dari seluruh riwayat (Mulai sisa awal dari ledger)
             string sqlSaldo = @"
