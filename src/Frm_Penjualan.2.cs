@@ -44,12 +44,12 @@ namespace GalsaNo
                         // The posting flags and the rounding column are created if absent, so the
                         // COALESCE filters below find the columns on databases that do not have
                         // them yet.
-                        try { new NpgsqlCommand("ALTER TABLE Transactions ADD COLUMN IF NOT EXISTS Is_Posted_Kas INTEGER DEFAULT 0", conn, tr).ExecuteNonQuery(); } catch { }
-                        try { new NpgsqlCommand("ALTER TABLE Transactions ADD COLUMN IF NOT EXISTS Pembulatan NUMERIC DEFAULT 0", conn, tr).ExecuteNonQuery(); } catch { }
-                        try { new NpgsqlCommand("ALTER TABLE SalesReturns ADD COLUMN IF NOT EXISTS Is_Posted_Kas INTEGER DEFAULT 0", conn, tr).ExecuteNonQuery(); } catch { }
+                        try { tr.Save("sp_kolom"); new NpgsqlCommand("ALTER TABLE Transactions ADD COLUMN IF NOT EXISTS Is_Posted_Kas INTEGER DEFAULT 0", conn, tr).ExecuteNonQuery(); } catch { tr.Rollback("sp_kolom"); }
+                        try { tr.Save("sp_kolom"); new NpgsqlCommand("ALTER TABLE Transactions ADD COLUMN IF NOT EXISTS Pembulatan NUMERIC DEFAULT 0", conn, tr).ExecuteNonQuery(); } catch { tr.Rollback("sp_kolom"); }
+                        try { tr.Save("sp_kolom"); new NpgsqlCommand("ALTER TABLE SalesReturns ADD COLUMN IF NOT EXISTS Is_Posted_Kas INTEGER DEFAULT 0", conn, tr).ExecuteNonQuery(); } catch { tr.Rollback("sp_kolom"); }
                         
                         // Kolom tambahan buat nandain DP/Uang Muka Hutang yang udah dimasukin ke laci
-                        try { new NpgsqlCommand("ALTER TABLE Piutang ADD COLUMN IF NOT EXISTS Is_Posted_Kas_DP INTEGER DEFAULT 0", conn, tr).ExecuteNonQuery(); } catch { }
+                        try { tr.Save("sp_kolom"); new NpgsqlCommand("ALTER TABLE Piutang ADD COLUMN IF NOT EXISTS Is_Posted_Kas_DP INTEGER DEFAULT 0", conn, tr).ExecuteNonQuery(); } catch { tr.Rollback("sp_kolom"); }
 
                         // 1. Siapkan kamus dengan nilai default sebagai Fallback sistem
                         string akunKasLaci = "1101"; string akunBankSetoran = "1102"; 

@@ -372,9 +372,9 @@ namespace GalsaNo
                             // The due date uses the customer's term when it is positive, otherwise
                             // 30 days. Lookup errors keep the 30-day default.
                             int termDays = 30;
-                            try { using (NpgsqlCommand cmdTerm = new NpgsqlCommand($"SELECT COALESCE(Term_Of_Payment, 0) FROM Customers WHERE CustomerID = {currentCustomerID}", conn, tr)) {
+                            try { tr.Save("sp_term"); using (NpgsqlCommand cmdTerm = new NpgsqlCommand($"SELECT COALESCE(Term_Of_Payment, 0) FROM Customers WHERE CustomerID = {currentCustomerID}", conn, tr)) {
                                 int t = Convert.ToInt32(cmdTerm.ExecuteScalar()); if(t > 0) termDays = t;
-                            } } catch {}
+                            } } catch { tr.Rollback("sp_term"); }
                             
                             string insertPiutang = $@"INSERT INTO Piutang (TransactionID, InvoiceNo, CustomerID, Tanggal_Hutang, Jatuh_Tempo, Total_Piutang, Terbayar, Sisa_Piutang, Status, Keterangan) VALUES (@tid, @inv, @cid, CURRENT_TIMESTAMP, CURRENT_DATE + INTERVAL '{termDays} days', @totP, @byrP, @sisaP, 'BELUM LUNAS', @ketP)";
                             using (NpgsqlCommand cmdP = new NpgsqlCommand(insertPiutang, conn, tr)) {
