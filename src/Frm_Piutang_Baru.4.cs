@@ -26,8 +26,9 @@ namespace GalsaNo
             DateTime batasInvoice = dtpBatasInvoice.Value.Date;
 
             // The amount typed by the user is kept as entered. It is stored in the history and
-            // printed as TOTAL DITAGIHKAN, independent of the balances computed below.
-            nominalCetakSOAAsli = CleanToDouble(txtNominalCetakSOA.Text);
+            // printed as TOTAL DITAGIHKAN, independent of the balances computed below. Dots and
+            // commas are thousand separators, as in the payment amount.
+            nominalCetakSOAAsli = CleanToDouble(txtNominalCetakSOA.Text.Replace(".", ""));
             // The query rebuilds each invoice's balance as of the cutoff day. Installments dated
             // after the end of that day are added back onto the current Sisa_Piutang. For a cutoff
             // day D, @batasAkhir is D 23:59:59, so payments made on D itself still count as paid.
