@@ -1594,18 +1594,25 @@ namespace GalsaNo
             // The monthly balance rebuild runs after the commit so that it reads the new
             // stock-card rows. It uses its own DatabaseHelper calls, so a failure here does not
             // undo the saved return.
-            await Task.Run(() => 
+            try
             {
-                foreach (DataGridViewRow rw in dgvRetur.Rows)
+                await Task.Run(() => 
                 {
-                    if (CleanToDouble(rw.Cells["QTY_RETUR"].Value?.ToString()) > 0)
+                    foreach (DataGridViewRow rw in dgvRetur.Rows)
                     {
-                        int itemID = Convert.ToInt32(rw.Cells["ITEMID"].Value);
-                        string kodeB = rw.Cells["KODE"].Value.ToString();
-                        RekalkulasiStokSaldo(itemID, kodeB);
+                        if (CleanToDouble(rw.Cells["QTY_RETUR"].Value?.ToString()) > 0)
+                        {
+                            int itemID = Convert.ToInt32(rw.Cells["ITEMID"].Value);
+                            string kodeB = rw.Cells["KODE"].Value.ToString();
+                            RekalkulasiStokSaldo(itemID, kodeB);
+                        }
                     }
-                }
-            });
+                });
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Gagal menghitung ulang saldo stok: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
 
             // A logging failure is ignored so that it cannot hide a save that has already
             // succeeded.
@@ -1642,11 +1649,16 @@ namespace GalsaNo
             int bulanRutin = DateTime.Now.Month; int lastBulan = bulanRutin; int tahunRutin = DateTime.Now.Year; int lastTahun = tahunRutin;
 
             // The month of the opening row is where the walk starts. Without one it starts in the
-            // current month.
+            // month of the first movement, or in the current month when there is none.
             DataTable dtStatic = DatabaseHelper.ExecuteQuery($"SELECT Tanggal FROM KartuStok WHERE ItemID = {itemID} AND Tipe_Mutasi = 'AWAL'");
             if (dtStatic.Rows.Count > 0)
             {
                 DateTime dti = Convert.ToDateTime(dtStatic.Rows[0]["Tanggal"]);
+                bulanRutin = dti.Month; lastBulan = bulanRutin; tahunRutin = dti.Year; lastTahun = tahunRutin;
+            }
+            else if (dt.Rows.Count > 0)
+            {
+                DateTime dti = Convert.ToDateTime(dt.Rows[0]["Tanggal"]);
                 bulanRutin = dti.Month; lastBulan = bulanRutin; tahunRutin = dti.Year; lastTahun = tahunRutin;
             }
 
