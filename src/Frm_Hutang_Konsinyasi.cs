@@ -539,6 +539,8 @@ namespace GalsaNo
 
         private async void BtnSimpan_Click(object sender, EventArgs e)
         {
+            // A save already in progress ignores further clicks until it finishes.
+            if (progressBarSave.Visible) return;
             // The voucher number and cash account are required, and the receipt number is checked
             // separately just below.
             if (string.IsNullOrWhiteSpace(txtNoBukti.Text) || string.IsNullOrWhiteSpace(cmbAkunKas.Text)) { new MaterialSnackBar("Nomor Bukti dan Rekening Kas wajib dipilih!", "OK").Show(this); return; }
@@ -582,6 +584,8 @@ namespace GalsaNo
             // The payment row, debt update, cash book entry, journal lines and COA balances all
             // run on this one connection and transaction. Any failure rolls every one of them
             // back.
+            try
+            {
             using (NpgsqlConnection conn = DatabaseHelper.CreateConnection())
             {
                 if (conn.State == ConnectionState.Closed) conn.Open();
@@ -667,6 +671,10 @@ namespace GalsaNo
                     finally { progressBarSave.Visible = false; KunciWarnaHeader(); }
                 }
             }
+            }
+            // Also hides the progress bar when the connection cannot be opened, so the next click
+            // is not ignored.
+            finally { progressBarSave.Visible = false; }
         }
 
         private void InjeksiJurnal(NpgsqlConnection conn, NpgsqlTransaction trans, string noBukti, string kodeAkun, double debit, double kredit, string keterangan, DateTime tgl)

@@ -689,6 +689,8 @@ namespace GalsaNo
 
         private async void BtnSimpan_Click(object sender, EventArgs e)
         {
+            // A save already in progress ignores further clicks until it finishes.
+            if (progressBarSave.Visible) return;
             if (string.IsNullOrWhiteSpace(txtKodeAkun.Text) ||
                 string.IsNullOrWhiteSpace(txtNamaAkun.Text) ||
                 string.IsNullOrWhiteSpace(cmbTipeAkun.Text))

@@ -1350,6 +1350,8 @@ namespace GalsaNo
 
         private async void BtnSimpan_Click(object sender, EventArgs e)
         {
+            // A save already in progress ignores further clicks until it finishes.
+            if (progressBarSave.Visible) return;
             if (string.IsNullOrEmpty(txtKodeBarang.Text) || string.IsNullOrEmpty(txtNamaBarang.Text) || string.IsNullOrEmpty(cmbGolongan.Text))
             { new MaterialSnackBar("Kode, Nama, dan Golongan Obat wajib diisi!", "OK").Show(this); return; }
 

@@ -504,6 +504,8 @@ namespace GalsaNo
 
         private async void BtnSimpan_Click(object sender, EventArgs e)
         {
+            // A save already in progress ignores further clicks until it finishes.
+            if (progressBarSave.Visible) return;
             if (string.IsNullOrWhiteSpace(txtNamaGolongan.Text))
             {
                 new MaterialSnackBar("Nama Golongan Wajib Diisi!", "OK").Show(this); txtNamaGolongan.Focus(); return;

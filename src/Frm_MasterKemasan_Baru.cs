@@ -527,6 +527,8 @@ namespace GalsaNo
 
         private async void BtnSimpan_Click(object sender, EventArgs e)
         {
+            // A save already in progress ignores further clicks until it finishes.
+            if (progressBarSave.Visible) return;
             // A blank or whitespace-only name is rejected before any query runs. The stored name
             // is trimmed.
             if (string.IsNullOrWhiteSpace(txtNamaKemasan.Text)) { 

@@ -25,6 +25,7 @@ namespace GalsaNo
         /// edited.
         /// </summary>
         private int editCustomerID = 0;
+        private bool sedangMenyimpan = false;
         private Timer searchTimer;
         
         // VARIABEL PAGINASI BARU
@@ -1243,6 +1244,8 @@ namespace GalsaNo
 
         private async void BtnSimpan_Click(object sender, EventArgs e)
         {
+            // A save already in progress ignores further clicks until it finishes.
+            if (sedangMenyimpan) return;
             if (string.IsNullOrWhiteSpace(txtNamaPelanggan.Text)) 
             { 
                 new MaterialSkin.Controls.MaterialSnackBar("Nama Pelanggan / Instansi wajib diisi!", "OK").Show(this); 
@@ -1275,6 +1278,7 @@ namespace GalsaNo
                 return;
             }
 
+            sedangMenyimpan = true;
             await Task.Delay(100);
 
             try
@@ -1366,7 +1370,7 @@ namespace GalsaNo
                 TarikSemuaDataTabel(txtCari.Text); 
             }
             catch (Exception ex) { MessageBox.Show("Gagal Simpan: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error); }
-            finally { KunciWarnaHeader(); }
+            finally { sedangMenyimpan = false; KunciWarnaHeader(); }
             
             // Refresh bayangan popup
             pnlMainBackground.Invalidate();

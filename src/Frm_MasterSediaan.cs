@@ -594,6 +594,8 @@ namespace GalsaNo
 
         private async void BtnSimpan_Click(object sender, EventArgs e)
         {
+            // A save already in progress ignores further clicks until it finishes.
+            if (progressBarSave.Visible) return;
             // The blank check runs on the raw text. Surrounding spaces are trimmed only
             // afterwards, for both the duplicate check and the save.
             if (string.IsNullOrWhiteSpace(txtNamaSediaan.Text))

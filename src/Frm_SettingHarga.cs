@@ -62,6 +62,7 @@ namespace GalsaNo
         /// row being edited, and that value is the WHERE key for the update.
         /// </summary>
         private string editGolonganKey = ""; // Penanda kunci unik data yang sedang dibuka di popup
+        private bool sedangMenyimpan = false;
 
         public Frm_SettingHarga()
         {
@@ -296,6 +297,8 @@ namespace GalsaNo
 
         private async void BtnSimpan_Click(object sender, EventArgs e)
         {
+            // A save already in progress ignores further clicks until it finishes.
+            if (sedangMenyimpan) return;
             // A class must be chosen before anything is saved.
             if (string.IsNullOrEmpty(cmbGolongan.Text))
             {
@@ -312,6 +315,7 @@ namespace GalsaNo
                 new NpgsqlParameter("@mr", valResep)
             };
 
+            sedangMenyimpan = true;
             await Task.Delay(50);
 
             try
@@ -353,6 +357,7 @@ namespace GalsaNo
             {
                 // This runs on success, on the duplicate return and on error alike, so the palette
                 // is always restored after a save attempt.
+                sedangMenyimpan = false;
                 KunciWarnaHeader();
                 pnlMainBackground.Invalidate();
             }

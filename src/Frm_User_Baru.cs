@@ -517,6 +517,8 @@ namespace GalsaNo
 
         private async void BtnSimpan_Click(object sender, EventArgs e)
         {
+            // A save already in progress ignores further clicks until it finishes.
+            if (progressBarSave.Visible) return;
             string targetUsername = txtUsername.Text.Trim();
 
             // === 1. VALIDASI INPUT FORM KOSONG ===
