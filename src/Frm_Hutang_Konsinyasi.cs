@@ -672,9 +672,11 @@ namespace GalsaNo
                 }
             }
             }
-            // Also hides the progress bar when the connection cannot be opened, so the next click
-            // is not ignored.
-            finally { progressBarSave.Visible = false; }
+            catch (Exception ex)
+            {
+                progressBarSave.Visible = false;
+                MessageBox.Show("Gagal mencatat pelunasan konsinyasi: " + ex.Message, "Fatal Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void InjeksiJurnal(NpgsqlConnection conn, NpgsqlTransaction trans, string noBukti, string kodeAkun, double debit, double kredit, string keterangan, DateTime tgl)
