@@ -7,7 +7,7 @@ using Xunit;
 
 namespace GalsaNo.Tests
 {
-    /// <summary>Job 24-26: master akun (COA), saldo awal akun, pemetaan akun (linked accounts) dipakai penjualan.</summary>
+    /// <summary>Master akun (COA), saldo awal akun, pemetaan akun (linked accounts) dipakai penjualan.</summary>
     public class AkuntansiTests : Basis
     {
         private static void Pilih(ComboBox cmb, string kode) => cmb.SelectedIndex = cmb.FindString("[" + kode + "]");

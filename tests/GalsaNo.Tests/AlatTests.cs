@@ -14,7 +14,7 @@ using static GalsaNo.Tests.AlatBantu;
 
 namespace GalsaNo.Tests
 {
-    /// <summary>Job 53-59 (alat) dan sinkron dashboard job 5.</summary>
+    /// <summary>Alat: barcode, backup dan restore, reset database, update, info lisensi, dan sinkron dashboard.</summary>
     public class AlatTests : Basis
     {
         private static string Baca(Bitmap b) => new ZXing.BarcodeReader().Decode(b)?.Text;

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace GalsaNo.Tests
 {
-    /// <summary>Job 14-16: terima konsinyasi, retur konsinyasi, pelunasan hutang konsinyasi dan historinya.</summary>
+    /// <summary>Terima konsinyasi, retur konsinyasi, pelunasan hutang konsinyasi dan historinya.</summary>
     public class KonsinyasiTests : Basis
     {
         private static void Data()
@@ -78,7 +78,7 @@ namespace GalsaNo.Tests
         public void HutangKonsinyasi_CicilLaluLunas_KasHutangDanHistori()
         {
             Data();
-            // Hutang konsinyasi lahir dari penjualan barang titipan (job 7); di sini diisi langsung.
+            // Hutang konsinyasi lahir dari penjualan barang titipan; di sini diisi langsung.
             Q("INSERT INTO Hutang_Konsinyasi (Supplier_Nama, Total_Hutang, Terbayar, Sisa_Hutang) VALUES ('PBF TITIP', 50000, 0, 50000)");
             using (var menu = new Frm_Menu_Baru())
             {

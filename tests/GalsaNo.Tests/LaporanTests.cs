@@ -8,7 +8,7 @@ using Xunit;
 
 namespace GalsaNo.Tests
 {
-    /// <summary>Job 39-52: laporan atas data nyata, filter tanggal, ekspor PDF dan Excel.</summary>
+    /// <summary>Laporan atas data nyata, filter tanggal, ekspor PDF dan Excel.</summary>
     public class LaporanTests : Basis
     {
         static readonly DateTime T = new DateTime(2024, 3, 15);

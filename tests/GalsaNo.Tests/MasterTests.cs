@@ -12,7 +12,7 @@ using Xunit;
 
 namespace GalsaNo.Tests
 {
-    /// <summary>Job 27-35 (master data) dan 57 (log sistem): tambah, tolak, edit, cari, hapus lewat form-nya sendiri.</summary>
+    /// <summary>Master data dan log sistem: tambah, tolak, edit, cari, hapus lewat form-nya sendiri.</summary>
     public class MasterTests : Basis
     {
         // ---------- bantuan ----------
@@ -79,14 +79,10 @@ namespace GalsaNo.Tests
             Assert.Equal("TAMBAH,EDIT,HAPUS", Log(modul));
         }
 
-        // ---------- job 28-31 ----------
-
         [Fact] public void Golongan_TambahEditCariHapus() => MasterNama<Frm_MasterGolongan>("Golongan");
         [Fact] public void Kategori_TambahEditCariHapus() => MasterNama<Frm_MasterKategori_Baru>("Kategori");
         [Fact] public void Kemasan_TambahEditCariHapus() => MasterNama<Frm_MasterKemasan_Baru>("Kemasan");
         [Fact] public void Sediaan_TambahEditCariHapus() => MasterNama<Frm_MasterSediaan>("Sediaan");
-
-        // ---------- job 27 ----------
 
         [Fact]
         public void Barang_TambahDenganSaldoAwal_KodeKembarDitolak_EditCari_EksporImpor_Hapus()
@@ -175,8 +171,6 @@ namespace GalsaNo.Tests
             Assert.Equal("TAMBAH,EDIT,TAMBAH,HAPUS", Log("MASTER BARANG"));
         }
 
-        // ---------- job 32 ----------
-
         [Fact]
         public void Pelanggan_TambahMember_AlamatKosongDanHpKembarDitolak_EditCariHapus()
         {
@@ -233,8 +227,6 @@ namespace GalsaNo.Tests
             Assert.Equal("TAMBAH,EDIT,HAPUS", Log("MASTER PELANGGAN"));
         }
 
-        // ---------- job 33 ----------
-
         [Fact]
         public void Supplier_Tambah_NamaKosongDanKembarDitolak_EditCariHapus()
         {
@@ -283,8 +275,6 @@ namespace GalsaNo.Tests
             Assert.Equal("TAMBAH,EDIT,HAPUS", Log("MASTER PBF"));
         }
 
-        // ---------- job 34 ----------
-
         [Fact]
         public void Bank_TambahDenganAkun_NoRekeningKosongDitolak_EditCariNonaktif()
         {
@@ -324,8 +314,6 @@ namespace GalsaNo.Tests
             KlikSel(dgv, "HAPUS", 0);
             Assert.Equal(0, Nilai<int>("SELECT Is_Active FROM BankAccounts"));
         }
-
-        // ---------- job 35 ----------
 
         [Fact]
         public void User_Tambah_UsernameKembarPasswordLamaSalahAdminTerakhirDitolak_EditCariHapus()
@@ -374,8 +362,6 @@ namespace GalsaNo.Tests
             Assert.Equal(0L, Nilai<long>("SELECT COUNT(*) FROM Users WHERE Username = 'siti'"));
             Assert.Equal("TAMBAH,EDIT,HAPUS", Log("MASTER PENGGUNA"));
         }
-
-        // ---------- job 57 ----------
 
         [Fact]
         public void SystemLog_DaftarCatatLogTerbaruDulu_SaringDanSegarkan()

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace GalsaNo.Tests
 {
-    /// <summary>Job 3–6: login, menu utama, menu kasir dengan shift, tutup kasir.</summary>
+    /// <summary>Login, menu utama, menu kasir dengan shift, tutup kasir.</summary>
     public class MenuTests : Basis
     {
         private static bool Terbuka<T>() => Application.OpenForms.Cast<Form>().Any(f => f is T && !f.IsDisposed);

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace GalsaNo.Tests
 {
-    /// <summary>Job 1 dan 2: start program dan aktivasi.</summary>
+    /// <summary>Start program dan aktivasi.</summary>
     public class MulaiTests : Basis
     {
         [Fact]

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace GalsaNo.Tests
 {
-    /// <summary>Job 9-13: surat pesanan, pembelian, retur, harga terakhir, pelunasan hutang.</summary>
+    /// <summary>Surat pesanan, pembelian, retur, harga terakhir, pelunasan hutang.</summary>
     public class PembelianTests : Basis
     {
         private static int Barang()

@@ -5,7 +5,7 @@ using static GalsaNo.Tests.AlatBantu;
 
 namespace GalsaNo.Tests
 {
-    /// <summary>Job 36-38: rumus harga, PPN, kartu member.</summary>
+    /// <summary>Rumus harga, PPN, kartu member.</summary>
     public class PengaturanTests : Basis
     {
         [Fact]

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace GalsaNo.Tests
 {
-    /// <summary>Job 7 dan 8: penjualan kasir, hold/recall, histori dengan cetak ulang struk, retur penjualan.</summary>
+    /// <summary>Penjualan kasir, hold/recall, histori dengan cetak ulang struk, retur penjualan.</summary>
     public class PenjualanTests : Basis
     {
         private readonly List<(Func<Form, bool> cocok, Action<Form> aksi)> aturan = new List<(Func<Form, bool>, Action<Form>)>();
@@ -101,7 +101,7 @@ namespace GalsaNo.Tests
         private static void JurnalSeimbang(string bukti) => Assert.Equal(0m, Nilai<decimal>("SELECT SUM(Debit) - SUM(Kredit) FROM BukuBesar WHERE NoBukti = @p0", bukti));
 
         [Fact]
-        public void Job7_PenjualanTunai_TersimpanStokTurunJurnalSeimbangStrukDanKembalian()
+        public void PenjualanTunai_TersimpanStokTurunJurnalSeimbangStrukDanKembalian()
         {
             Scan("8991234567890", 3);
             string inv = Field<string>(kasir, "invoiceAktif");
@@ -123,7 +123,7 @@ namespace GalsaNo.Tests
         }
 
         [Fact]
-        public void Job8_HoldRecall_CetakUlangDariHistori_ReturMengembalikanStok()
+        public void HoldRecall_CetakUlangDariHistori_ReturMengembalikanStok()
         {
             Scan("8991234567890", 2);
             Scan("8990000000012");

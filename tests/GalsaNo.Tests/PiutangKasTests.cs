@@ -5,7 +5,7 @@ using Xunit;
 
 namespace GalsaNo.Tests
 {
-    /// <summary>Job 17, 18, 19: pelunasan piutang dan historinya, kas masuk, kas keluar.</summary>
+    /// <summary>Pelunasan piutang dan historinya, kas masuk, kas keluar.</summary>
     public class PiutangKasTests : Basis
     {
         /// <summary>Akun kas, piutang, modal dan beban seperti diisi lewat Frm_MasterAkunKas (Db/Kr).</summary>

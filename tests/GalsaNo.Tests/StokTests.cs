@@ -5,7 +5,7 @@ using Xunit;
 
 namespace GalsaNo.Tests
 {
-    /// <summary>Job 20-23: stok opname, kartu stok, saldo awal persediaan, transfer data barang.</summary>
+    /// <summary>Stok opname, kartu stok, saldo awal persediaan, transfer data barang.</summary>
     public class StokTests : Basis
     {
         /// <summary>Akun persediaan, modal dan selisih stok, dengan link persediaan dan modal awal.</summary>
