@@ -92,6 +92,9 @@ namespace GalsaNo
         [DllImport("Gdi32.dll", EntryPoint = "CreateRoundRectRgn")]
         private static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);
 
+        [DllImport("Gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
 
         // =========================================================================
         // KONSTRUKTOR & INITIALIZATION
@@ -278,7 +281,9 @@ namespace GalsaNo
                 pnlPopupContainer.Top = (this.Height - pnlPopupContainer.Height) / 2;
                 // Rounds the popup corners with a 15 px radius. This must be recomputed after
                 // every move or resize.
-                pnlPopupContainer.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, pnlPopupContainer.Width + 1, pnlPopupContainer.Height + 1, 15, 15));
+                IntPtr hRgn = CreateRoundRectRgn(0, 0, pnlPopupContainer.Width + 1, pnlPopupContainer.Height + 1, 15, 15);
+                pnlPopupContainer.Region = Region.FromHrgn(hRgn);
+                DeleteObject(hRgn);
             }
         }
 

@@ -95,6 +95,9 @@ namespace GalsaNo
             int nWidthEllipse,
             int nHeightEllipse);
 
+        [System.Runtime.InteropServices.DllImport("Gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         private string editNomorBukti = "";
         private int currentPage = 1;
         private int pageSize = 15;
@@ -277,8 +280,9 @@ namespace GalsaNo
                 pnlPopupContainer.Left = (this.Width - pnlPopupContainer.Width) / 2;
                 pnlPopupContainer.Top = (this.Height - pnlPopupContainer.Height) / 2;
                 // Aplikasi sudut tumpul halus pada popup
-                pnlPopupContainer.Region = System.Drawing.Region.FromHrgn(
-                    CreateRoundRectRgn(0, 0, pnlPopupContainer.Width + 1, pnlPopupContainer.Height + 1, 15, 15));
+                IntPtr hRgn = CreateRoundRectRgn(0, 0, pnlPopupContainer.Width + 1, pnlPopupContainer.Height + 1, 15, 15);
+                pnlPopupContainer.Region = System.Drawing.Region.FromHrgn(hRgn);
+                DeleteObject(hRgn);
             }
         }
 

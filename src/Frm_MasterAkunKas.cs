@@ -97,6 +97,9 @@ namespace GalsaNo
         [System.Runtime.InteropServices.DllImport("Gdi32.dll", EntryPoint = "CreateRoundRectRgn")]
         private static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);
 
+        [System.Runtime.InteropServices.DllImport("Gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         public Frm_MasterAkunKas()
         {
             InitializeComponent();
@@ -259,7 +262,9 @@ namespace GalsaNo
                 this.pnlPopupContainer.Top = (this.Height - this.pnlPopupContainer.Height) / 2;
                 // The rounded clip region is 1 px larger than the panel so the right and bottom
                 // edges are not cut off.
-                this.pnlPopupContainer.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, this.pnlPopupContainer.Width + 1, this.pnlPopupContainer.Height + 1, 15, 15));
+                IntPtr hRgn = CreateRoundRectRgn(0, 0, this.pnlPopupContainer.Width + 1, this.pnlPopupContainer.Height + 1, 15, 15);
+                this.pnlPopupContainer.Region = Region.FromHrgn(hRgn);
+                DeleteObject(hRgn);
             }
         }
 

@@ -23,6 +23,9 @@ namespace GalsaNo
         [System.Runtime.InteropServices.DllImport("Gdi32.dll", EntryPoint = "CreateRoundRectRgn")]
         private static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);
 
+        [System.Runtime.InteropServices.DllImport("Gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         public Frm_MasterBank()
         {
             InitializeComponent();
@@ -394,7 +397,9 @@ namespace GalsaNo
             pnlPopup.Top = (this.Height - pnlPopup.Height) / 2;
             // The region is one pixel larger than the panel so the right and bottom edges are not
             // cut off, with 15 px corner curves.
-            pnlPopup.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, pnlPopup.Width + 1, pnlPopup.Height + 1, 15, 15));
+            IntPtr hRgn = CreateRoundRectRgn(0, 0, pnlPopup.Width + 1, pnlPopup.Height + 1, 15, 15);
+            pnlPopup.Region = Region.FromHrgn(hRgn);
+            DeleteObject(hRgn);
             // Disabling the grid and header makes the popup act modally, and TutupPopup re-enables
             // both.
             cardGrid.Enabled = false;

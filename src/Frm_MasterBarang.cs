@@ -154,6 +154,9 @@ namespace GalsaNo
         [System.Runtime.InteropServices.DllImport("Gdi32.dll", EntryPoint = "CreateRoundRectRgn")]
         private static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);
 
+        [System.Runtime.InteropServices.DllImport("Gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         public Frm_MasterBarang()
         {
             InitializeComponent();
@@ -1115,7 +1118,9 @@ namespace GalsaNo
                 pnlPopupContainer.Left = (this.Width - pnlPopupContainer.Width) / 2;
                 pnlPopupContainer.Top = (this.Height - pnlPopupContainer.Height) / 2;
                 // The +1 makes the region cover the last pixel row and column of the panel.
-                pnlPopupContainer.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, pnlPopupContainer.Width + 1, pnlPopupContainer.Height + 1, 15, 15));
+                IntPtr hRgn = CreateRoundRectRgn(0, 0, pnlPopupContainer.Width + 1, pnlPopupContainer.Height + 1, 15, 15);
+                pnlPopupContainer.Region = Region.FromHrgn(hRgn);
+                DeleteObject(hRgn);
             }
         }
 

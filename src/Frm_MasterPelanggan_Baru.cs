@@ -1447,7 +1447,9 @@ namespace GalsaNo
                     pnlPopupContainer.Top = (this.Height - pnlPopupContainer.Height) / 2;
                     
                     // Terapkan Pembulatan Sudut Full Flat (Solid Corner 20px)
-                    pnlPopupContainer.Region = System.Drawing.Region.FromHrgn(CreateRoundRectRgn(0, 0, pnlPopupContainer.Width, pnlPopupContainer.Height, 20, 20));
+                    IntPtr hRgn = CreateRoundRectRgn(0, 0, pnlPopupContainer.Width, pnlPopupContainer.Height, 20, 20);
+                    pnlPopupContainer.Region = System.Drawing.Region.FromHrgn(hRgn);
+                    DeleteObject(hRgn);
                 }
                 if (pnlPreviewKartu != null)
                 {
@@ -1456,13 +1458,18 @@ namespace GalsaNo
                     pnlPreviewKartu.Top = (this.Height - pnlPreviewKartu.Height) / 2;
                     
                     // Terapkan Pembulatan Sudut Full Flat (Solid Corner 20px)
-                    pnlPreviewKartu.Region = System.Drawing.Region.FromHrgn(CreateRoundRectRgn(0, 0, pnlPreviewKartu.Width, pnlPreviewKartu.Height, 20, 20));
+                    IntPtr hRgn = CreateRoundRectRgn(0, 0, pnlPreviewKartu.Width, pnlPreviewKartu.Height, 20, 20);
+                    pnlPreviewKartu.Region = System.Drawing.Region.FromHrgn(hRgn);
+                    DeleteObject(hRgn);
                 }
             }
         }
 
         [DllImport("Gdi32.dll", EntryPoint = "CreateRoundRectRgn")]
         private static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);
+
+        [DllImport("Gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr hObject);
 
         private async void BtnTambahPelanggan_Click(object sender, EventArgs e)
         {

@@ -32,6 +32,9 @@ namespace GalsaNo
         [DllImport("Gdi32.dll", SetLastError = true)]
         private static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);
 
+        [DllImport("Gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         public Frm_Menu_Kasir()
         {
             InitializeComponent();
@@ -234,7 +237,9 @@ namespace GalsaNo
             };
             // This clips the dialog to a rounded rectangle with 15 px corners, matching its fixed
             // 400×250 size.
-            fBuka.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, fBuka.Width, fBuka.Height, 15, 15));
+            IntPtr hRgn = CreateRoundRectRgn(0, 0, fBuka.Width, fBuka.Height, 15, 15);
+            fBuka.Region = Region.FromHrgn(hRgn);
+            DeleteObject(hRgn);
             fBuka.Paint += (sndr, ev) =>
             {
                 ev.Graphics.SmoothingMode = SmoothingMode.AntiAlias;

@@ -17,6 +17,9 @@ namespace GalsaNo
         [DllImport("Gdi32.dll", EntryPoint = "CreateRoundRectRgn")]
         private static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);
 
+        [DllImport("Gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         private string invoiceAktif = "";
         private int currentCustomerID = 0;
         /// <summary>
@@ -338,7 +341,9 @@ namespace GalsaNo
         {
             Form fSet = new Form { Width = 330, Height = 180, FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.CenterParent, BackColor = Color.White, ShowInTaskbar = false };
             // Clip the borderless popup to rounded corners with a 15-pixel ellipse.
-            fSet.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, fSet.Width, fSet.Height, 15, 15));
+            IntPtr hRgn = CreateRoundRectRgn(0, 0, fSet.Width, fSet.Height, 15, 15);
+            fSet.Region = Region.FromHrgn(hRgn);
+            DeleteObject(hRgn);
             // Draw a one-pixel grey outline, since the popup has no window border.
             fSet.Paint += (sndr, ev) => { ev.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias; using (Pen p = new Pen(Color.FromArgb(200, 200, 200), 1)) { ev.Graphics.DrawRectangle(p, 0, 0, fSet.Width - 1, fSet.Height - 1); } };
 

@@ -57,6 +57,9 @@ namespace GalsaNo
         [DllImport("Gdi32.dll", EntryPoint = "CreateRoundRectRgn")]
         private static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);
 
+        [DllImport("Gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         /// <summary>
         /// Empty means the popup is in add mode. Otherwise it holds the Golongan_Obat value of the
         /// row being edited, and that value is the WHERE key for the update.
@@ -133,6 +136,7 @@ namespace GalsaNo
                 // not clipped. The corner ellipse is 15 by 15.
                 IntPtr ptr = CreateRoundRectRgn(0, 0, pnlPopupContainer.Width + 1, pnlPopupContainer.Height + 1, 15, 15);
                 pnlPopupContainer.Region = System.Drawing.Region.FromHrgn(ptr);
+                DeleteObject(ptr);
             }
         }
 
