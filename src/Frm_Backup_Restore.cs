@@ -66,7 +66,12 @@ namespace GalsaNo
                 {
                     // Resizes the icon to 48x48 to fit the 50-pixel title row; the leading spaces
                     // in the title text leave room for the image.
-                    lblTitle.Image = new Bitmap(Image.FromFile(iconPath), new Size(48, 48));
+                    using (Image sumberIcon = Image.FromFile(iconPath))
+                    {
+                        Image iconLama = lblTitle.Image;
+                        lblTitle.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                     lblTitle.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
                     lblTitle.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
                 }

@@ -115,7 +115,12 @@ namespace GalsaNo
             {
                 string iconPath = Path.Combine(Path.Combine(Application.StartupPath, "Icons"), "icon_barcode.png");
                 if (File.Exists(iconPath))
-                    lblTitle.Image = new Bitmap(Image.FromFile(iconPath), new Size(48, 48));
+                    using (Image sumberIcon = Image.FromFile(iconPath))
+                    {
+                        Image iconLama = lblTitle.Image;
+                        lblTitle.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
             }
             catch { }
 

@@ -251,7 +251,12 @@ namespace GalsaNo
                 // without an image.
                 if (File.Exists(iconPath) && lblTitle != null)
                 {
-                    lblTitle.Image = new Bitmap(System.Drawing.Image.FromFile(iconPath), new Size(48, 48));
+                    using (System.Drawing.Image sumberIcon = System.Drawing.Image.FromFile(iconPath))
+                    {
+                        System.Drawing.Image iconLama = lblTitle.Image;
+                        lblTitle.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             }
             catch { }

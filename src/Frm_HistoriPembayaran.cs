@@ -405,7 +405,12 @@ namespace GalsaNo
                         // The icon file is optional. If it is missing or unreadable, the title is
                         // shown without an image, and the leading spaces in the title text leave
                         // room for it.
-                        lblTitle.Image = new Bitmap(Image.FromFile(iconPath), new System.Drawing.Size(48, 48));
+                        using (Image sumberIcon = Image.FromFile(iconPath))
+                        {
+                            Image iconLama = lblTitle.Image;
+                            lblTitle.Image = new Bitmap(sumberIcon, new System.Drawing.Size(48, 48));
+                            if (iconLama != null) iconLama.Dispose();
+                        }
                     }
                 }
                 catch { }

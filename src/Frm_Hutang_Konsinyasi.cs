@@ -304,7 +304,18 @@ namespace GalsaNo
                 lblTitle.ImageAlign = ContentAlignment.MiddleLeft;
                 lblTitle.Padding = new Padding(10, 0, 0, 0);
             }
-            try { string path = Path.Combine(Application.StartupPath, "Icons", "icon_hutangdagang.png"); if (File.Exists(path) && lblTitle != null) lblTitle.Image = new Bitmap(Image.FromFile(path), new Size(48, 48)); } catch { }
+            try
+            {
+                string path = Path.Combine(Application.StartupPath, "Icons", "icon_hutangdagang.png");
+                if (File.Exists(path) && lblTitle != null)
+                    using (Image sumberIcon = Image.FromFile(path))
+                    {
+                        Image iconLama = lblTitle.Image;
+                        lblTitle.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
+            }
+            catch { }
 
             // WARNA POPUP CARD ABU-ABU TIS NAMUN TETAP ANGGUN
             if (pnlPopupContainer != null) pnlPopupContainer.BackColor = Color.FromArgb(180, 185, 190); 

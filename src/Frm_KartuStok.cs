@@ -161,7 +161,12 @@ namespace GalsaNo
                 string pathIkon = Path.Combine(Path.Combine(Application.StartupPath, "Icons"), "icon_lapkartustok.png");
                 if (File.Exists(pathIkon))
                 {
-                    lblJudul.Image = new Bitmap(Image.FromFile(pathIkon), new Size(48, 48));
+                    using (Image sumberIcon = Image.FromFile(pathIkon))
+                    {
+                        Image iconLama = lblJudul.Image;
+                        lblJudul.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             }
             catch

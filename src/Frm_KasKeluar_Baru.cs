@@ -1216,7 +1216,12 @@ namespace GalsaNo
                 string pathIcon = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Icons", "icon_kaskeluar.png");
                 if (System.IO.File.Exists(pathIcon))
                 {
-                    lblTitle.Image = new System.Drawing.Bitmap(System.Drawing.Image.FromFile(pathIcon), new System.Drawing.Size(48, 48));
+                    using (System.Drawing.Image sumberIcon = System.Drawing.Image.FromFile(pathIcon))
+                    {
+                        System.Drawing.Image iconLama = lblTitle.Image;
+                        lblTitle.Image = new System.Drawing.Bitmap(sumberIcon, new System.Drawing.Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             }
             catch { }

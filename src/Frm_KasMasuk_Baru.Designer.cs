@@ -1032,7 +1032,13 @@ namespace GalsaNo
             try
             {
                 string iconPath = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Icons", "icon_kasmasuk.png");
-                if (System.IO.File.Exists(iconPath)) lblTitle.Image = new System.Drawing.Bitmap(System.Drawing.Image.FromFile(iconPath), new System.Drawing.Size(48, 48));
+                if (System.IO.File.Exists(iconPath))
+                    using (System.Drawing.Image sumberIcon = System.Drawing.Image.FromFile(iconPath))
+                    {
+                        System.Drawing.Image iconLama = lblTitle.Image;
+                        lblTitle.Image = new System.Drawing.Bitmap(sumberIcon, new System.Drawing.Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
             }
             catch { }
 

@@ -1832,7 +1832,12 @@ namespace GalsaNo
                 string pathIco = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Icons", "icon_konsinyasi.png");
                 if (System.IO.File.Exists(pathIco))
                 {
-                    lblTitleRiwayat.Image = new Bitmap(Image.FromFile(pathIco), new System.Drawing.Size(48, 48));
+                    using (Image sumberIcon = Image.FromFile(pathIco))
+                    {
+                        Image iconLama = lblTitleRiwayat.Image;
+                        lblTitleRiwayat.Image = new Bitmap(sumberIcon, new System.Drawing.Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                     lblTitleRiwayat.TextAlign = ContentAlignment.MiddleLeft;
                     lblTitleRiwayat.ImageAlign = ContentAlignment.MiddleLeft;
                 }
@@ -1840,7 +1845,12 @@ namespace GalsaNo
                 string pathEnt = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Icons", "icon_masterbarang.png");
                 if (System.IO.File.Exists(pathEnt))
                 {
-                    lblTitleEntry.Image = new Bitmap(Image.FromFile(pathEnt), new System.Drawing.Size(38, 38));
+                    using (Image sumberIcon = Image.FromFile(pathEnt))
+                    {
+                        Image iconLama = lblTitleEntry.Image;
+                        lblTitleEntry.Image = new Bitmap(sumberIcon, new System.Drawing.Size(38, 38));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                     lblTitleEntry.TextAlign = ContentAlignment.MiddleLeft;
                     lblTitleEntry.ImageAlign = ContentAlignment.MiddleLeft;
                 }

@@ -132,10 +132,14 @@ namespace GalsaNo
                 string pIkon = System.IO.Path.Combine(Application.StartupPath, "Icons", "icon_lapbukubesar.png");
                 if (System.IO.File.Exists(pIkon))
                 {
-                    Image gambarIkon = Image.FromFile(pIkon);
-                    // The icon is scaled to 48x48. The spaces at the start of the title text leave
-                    // room for it on the left.
-                    lblJudul.Image = new Bitmap(gambarIkon, new Size(48, 48));
+                    using (Image gambarIkon = Image.FromFile(pIkon))
+                    {
+                        // The icon is scaled to 48x48. The spaces at the start of the title text leave
+                        // room for it on the left.
+                        Image iconLama = lblJudul.Image;
+                        lblJudul.Image = new Bitmap(gambarIkon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             }
             catch { }

@@ -151,7 +151,12 @@ namespace GalsaNo
                 string iconPath = System.IO.Path.Combine(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Icons"), "icon_laphutangdagang.png");
                 if (System.IO.File.Exists(iconPath))
                 {
-                    lblJudul.Image = new System.Drawing.Bitmap(System.Drawing.Image.FromFile(iconPath), new System.Drawing.Size(48, 48));
+                    using (System.Drawing.Image sumberIcon = System.Drawing.Image.FromFile(iconPath))
+                    {
+                        System.Drawing.Image iconLama = lblJudul.Image;
+                        lblJudul.Image = new System.Drawing.Bitmap(sumberIcon, new System.Drawing.Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             }
             catch { }

@@ -125,7 +125,12 @@ namespace GalsaNo
                 string jalurIkon = System.IO.Path.Combine(System.IO.Path.Combine(Application.StartupPath, "Icons"), "icon_lapjurnal.png");
                 if (System.IO.File.Exists(jalurIkon))
                 {
-                    lblJudul.Image = new Bitmap(System.Drawing.Image.FromFile(jalurIkon), new Size(48, 48));
+                    using (System.Drawing.Image sumberIcon = System.Drawing.Image.FromFile(jalurIkon))
+                    {
+                        System.Drawing.Image iconLama = lblJudul.Image;
+                        lblJudul.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             }
             catch { }

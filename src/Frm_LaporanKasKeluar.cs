@@ -133,7 +133,12 @@ namespace GalsaNo
                 string iconPath = Path.Combine(Path.Combine(Application.StartupPath, "Icons"), "icon_lapkaskeluar.png");
                 if (File.Exists(iconPath))
                 {
-                    lblJudul.Image = new Bitmap(Image.FromFile(iconPath), 38, 38);
+                    using (Image sumberIcon = Image.FromFile(iconPath))
+                    {
+                        Image iconLama = lblJudul.Image;
+                        lblJudul.Image = new Bitmap(sumberIcon, 38, 38);
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             }
             catch { }

@@ -141,7 +141,13 @@ namespace GalsaNo
                 string iconFolder = Path.Combine(Application.StartupPath, "Icons");
                 string weatherIcon = Path.Combine(iconFolder, "icon_lapkasmasuk.png");
                 // A missing or unreadable icon is ignored; the title then shows as text only.
-                if (File.Exists(weatherIcon)) this.lblJudul.Image = new Bitmap(System.Drawing.Image.FromFile(weatherIcon), new Size(48, 48));
+                if (File.Exists(weatherIcon))
+                    using (System.Drawing.Image sumberIcon = System.Drawing.Image.FromFile(weatherIcon))
+                    {
+                        System.Drawing.Image iconLama = this.lblJudul.Image;
+                        this.lblJudul.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
             }
             catch { }
         }

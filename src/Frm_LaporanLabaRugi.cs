@@ -167,7 +167,12 @@ namespace GalsaNo
                 if (File.Exists(iconPath))
                 {
                     // The icon is scaled to 48x48 whatever size the file has.
-                    lblJudul.Image = new Bitmap(Image.FromFile(iconPath), new Size(48, 48));
+                    using (Image sumberIcon = Image.FromFile(iconPath))
+                    {
+                        Image iconLama = lblJudul.Image;
+                        lblJudul.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             }
             catch { }

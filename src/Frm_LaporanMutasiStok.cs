@@ -159,7 +159,12 @@ namespace GalsaNo
                 string iconPath = Path.Combine(Path.Combine(Application.StartupPath, "Icons"), "icon_lapmutasistok.png");
                 if (File.Exists(iconPath))
                 {
-                    lblJudul.Image = new Bitmap(Image.FromFile(iconPath), new Size(48, 48));
+                    using (Image sumberIcon = Image.FromFile(iconPath))
+                    {
+                        Image iconLama = lblJudul.Image;
+                        lblJudul.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             }
             catch { }

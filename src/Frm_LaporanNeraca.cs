@@ -134,8 +134,12 @@ namespace GalsaNo
                 // image.
                 if (File.Exists(pathIconJudul))
                 {
-                    Image imgJudul = Image.FromFile(pathIconJudul);
-                    lblJudul.Image = new Bitmap(imgJudul, new Size(48, 48));
+                    using (Image imgJudul = Image.FromFile(pathIconJudul))
+                    {
+                        Image iconLama = lblJudul.Image;
+                        lblJudul.Image = new Bitmap(imgJudul, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             }
             catch { }

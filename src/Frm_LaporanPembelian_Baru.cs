@@ -162,7 +162,12 @@ namespace GalsaNo
                 {
                     // The icon is scaled to 48x48. If the file is missing or unreadable, the label
                     // is left without an image.
-                    lblJudul.Image = new Bitmap(Image.FromFile(iconPath), new Size(48, 48));
+                    using (Image sumberIcon = Image.FromFile(iconPath))
+                    {
+                        Image iconLama = lblJudul.Image;
+                        lblJudul.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             }
             catch { }

@@ -128,7 +128,12 @@ namespace GalsaNo
                 {
                     // The icon is rescaled to 48x48 whatever its file size. A missing or
                     // unreadable file leaves the title without an icon.
-                    lblJudul.Image = new Bitmap(Image.FromFile(iconPath), 48, 48);
+                    using (Image sumberIcon = Image.FromFile(iconPath))
+                    {
+                        Image iconLama = lblJudul.Image;
+                        lblJudul.Image = new Bitmap(sumberIcon, 48, 48);
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             }
             catch { }

@@ -159,7 +159,12 @@ namespace GalsaNo
                 {
                     // The icon is scaled to 48x48. A missing or unreadable file simply leaves the
                     // title without an icon.
-                    lblJudul.Image = new Bitmap(System.Drawing.Image.FromFile(pathIkon), new Size(48, 48));
+                    using (System.Drawing.Image sumberIcon = System.Drawing.Image.FromFile(pathIkon))
+                    {
+                        System.Drawing.Image iconLama = lblJudul.Image;
+                        lblJudul.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             }
             catch { }

@@ -49,7 +49,13 @@ namespace GalsaNo
 
             try {
                 string path = Path.Combine(Path.Combine(Application.StartupPath, "Icons"), "icon_lappiutang.png");
-                if (File.Exists(path)) { lblJudul.Image = new Bitmap(Image.FromFile(path), new Size(48, 48)); }
+                if (File.Exists(path)) {
+                    using (Image sumberIcon = Image.FromFile(path)) {
+                        Image iconLama = lblJudul.Image;
+                        lblJudul.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
+                }
             } catch { }
         }
 

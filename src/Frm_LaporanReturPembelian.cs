@@ -330,7 +330,12 @@ namespace GalsaNo
                 string pIcon = Path.Combine(Path.Combine(Application.StartupPath, "Icons"), "icon_lapreturpembelian.png");
                 // A missing or unreadable icon is skipped, and the title then shows text only.
                 if (File.Exists(pIcon))
-                    lblJudul.Image = new Bitmap(Image.FromFile(pIcon), 48, 48);
+                    using (Image sumberIcon = Image.FromFile(pIcon))
+                    {
+                        Image iconLama = lblJudul.Image;
+                        lblJudul.Image = new Bitmap(sumberIcon, 48, 48);
+                        if (iconLama != null) iconLama.Dispose();
+                    }
             }
             catch { }
 

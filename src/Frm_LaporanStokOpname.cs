@@ -141,8 +141,13 @@ namespace GalsaNo
                 {
                     // The file image is copied and then scaled to a 48x48 bitmap for the title
                     // label.
-                    Bitmap originalImg = new Bitmap(Image.FromFile(pathIkon));
-                    lblJudul.Image = new Bitmap(originalImg, new Size(48, 48));
+                    using (Image sumberIcon = Image.FromFile(pathIkon))
+                    using (Bitmap originalImg = new Bitmap(sumberIcon))
+                    {
+                        Image iconLama = lblJudul.Image;
+                        lblJudul.Image = new Bitmap(originalImg, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             }
             catch { }

@@ -895,7 +895,12 @@ namespace GalsaNo
                 string imgPath = Path.Combine(Application.StartupPath, "Icons", "icon_settingakunkas.png");
                 if (File.Exists(imgPath))
                 {
-                    lblTitle.Image = new Bitmap(Image.FromFile(imgPath), new Size(48, 48));
+                    using (Image sumberIcon = Image.FromFile(imgPath))
+                    {
+                        Image iconLama = lblTitle.Image;
+                        lblTitle.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             }
             catch { }

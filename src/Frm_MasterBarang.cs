@@ -1608,7 +1608,18 @@ namespace GalsaNo
             lblTitle.BackColor = System.Drawing.Color.Transparent; lblTitle.Text = "        Data Barang"; lblTitle.Font = new System.Drawing.Font("Roboto", 18f, System.Drawing.FontStyle.Bold); lblTitle.TextAlign = ContentAlignment.MiddleLeft; lblTitle.ImageAlign = ContentAlignment.MiddleLeft;
             // The icon is optional. A missing file leaves the title without an image, and load
             // errors are ignored.
-            try { string iconPath = System.IO.Path.Combine(System.IO.Path.Combine(Application.StartupPath, "Icons"), "icon_masterbarang.png"); if (System.IO.File.Exists(iconPath)) lblTitle.Image = new Bitmap(Image.FromFile(iconPath), new Size(48, 48)); } catch { }
+            try
+            {
+                string iconPath = System.IO.Path.Combine(System.IO.Path.Combine(Application.StartupPath, "Icons"), "icon_masterbarang.png");
+                if (System.IO.File.Exists(iconPath))
+                    using (Image sumberIcon = Image.FromFile(iconPath))
+                    {
+                        Image iconLama = lblTitle.Image;
+                        lblTitle.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
+            }
+            catch { }
 
             pnlPopupContainer.BackColor = System.Drawing.Color.White; pnlPopupHeader.BackColor = System.Drawing.Color.FromArgb(34, 113, 177);
             lblPopupTitle.ForeColor = System.Drawing.Color.White; lblPopupTitle.BackColor = System.Drawing.Color.Transparent;

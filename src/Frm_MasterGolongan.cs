@@ -680,7 +680,18 @@ namespace GalsaNo
             this.lblTitle.ImageAlign = ContentAlignment.MiddleLeft;
             // A missing or unreadable icon file is ignored, and the title is shown as text only.
             // The leading spaces in the title leave room for the icon.
-            try { string ip = Path.Combine(Path.Combine(Application.StartupPath, "Icons"), "icon_golongan.png"); if (File.Exists(ip)) this.lblTitle.Image = new Bitmap(Image.FromFile(ip), new System.Drawing.Size(48, 48)); } catch { }
+            try
+            {
+                string ip = Path.Combine(Path.Combine(Application.StartupPath, "Icons"), "icon_golongan.png");
+                if (File.Exists(ip))
+                    using (Image sumberIcon = Image.FromFile(ip))
+                    {
+                        Image iconLama = this.lblTitle.Image;
+                        this.lblTitle.Image = new Bitmap(sumberIcon, new System.Drawing.Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
+            }
+            catch { }
             
             this.pnlPopupContainer.BackColor = Color.White;
             this.pnlPopupHeader.BackColor = Color.FromArgb(34, 113, 177);

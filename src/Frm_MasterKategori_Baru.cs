@@ -314,8 +314,12 @@ namespace GalsaNo
                 string iconPath = System.IO.Path.Combine(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Icons"), "icon_kategori.png");
                 if (System.IO.File.Exists(iconPath))
                 {
-                    var original = System.Drawing.Image.FromFile(iconPath);
-                    this.lblTitle.Image = new System.Drawing.Bitmap(original, new System.Drawing.Size(48, 48));
+                    using (var original = System.Drawing.Image.FromFile(iconPath))
+                    {
+                        System.Drawing.Image iconLama = this.lblTitle.Image;
+                        this.lblTitle.Image = new System.Drawing.Bitmap(original, new System.Drawing.Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             }
             catch { }

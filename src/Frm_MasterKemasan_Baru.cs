@@ -335,7 +335,11 @@ namespace GalsaNo
             try { 
                 string pathIcon = Path.Combine(Path.Combine(Application.StartupPath, "Icons"), "icon_kemasan.png"); 
                 if (File.Exists(pathIcon)) { 
-                    lblTitle.Image = new Bitmap(System.Drawing.Image.FromFile(pathIcon), new Size(48, 48)); 
+                    using (System.Drawing.Image sumberIcon = System.Drawing.Image.FromFile(pathIcon)) {
+                        System.Drawing.Image iconLama = lblTitle.Image;
+                        lblTitle.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 } 
             } catch { }
 

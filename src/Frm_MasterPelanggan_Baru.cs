@@ -1411,7 +1411,13 @@ namespace GalsaNo
             lblTitle.ImageAlign = ContentAlignment.MiddleLeft;
             try {
                 string iconPath = Path.Combine(Path.Combine(Application.StartupPath, "Icons"), "icon_pelanggan.png");
-                if (File.Exists(iconPath)) lblTitle.Image = new Bitmap(Image.FromFile(iconPath), new Size(48, 48));
+                if (File.Exists(iconPath))
+                    using (Image sumberIcon = Image.FromFile(iconPath))
+                    {
+                        Image iconLama = lblTitle.Image;
+                        lblTitle.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
             } catch {}
 
             // SAAS POPUP CONTAINER FLAT WHITE BORDER TUTUP TOTAL TANPA LUBANG

@@ -604,8 +604,12 @@ namespace GalsaNo
                 // The icon is optional. Without the file, the title shows text only.
                 if (File.Exists(icon))
                 {
-                    Image srcIcon = Image.FromFile(icon);
-                    lblTitle.Image = new Bitmap(srcIcon, new System.Drawing.Size(48, 48));
+                    using (Image srcIcon = Image.FromFile(icon))
+                    {
+                        Image iconLama = lblTitle.Image;
+                        lblTitle.Image = new Bitmap(srcIcon, new System.Drawing.Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             }
             catch { }

@@ -311,8 +311,13 @@ namespace GalsaNo
                 {
                     // The icon is loaded and resized again every time the header colours are
                     // applied.
-                    Bitmap ukuranBaru = new Bitmap(Image.FromFile(iconPath), new Size(48, 48));
-                    lblTitle.Image = (Image)ukuranBaru;
+                    using (Image sumberIcon = Image.FromFile(iconPath))
+                    {
+                        Bitmap ukuranBaru = new Bitmap(sumberIcon, new Size(48, 48));
+                        Image iconLama = lblTitle.Image;
+                        lblTitle.Image = (Image)ukuranBaru;
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             }
             catch { }

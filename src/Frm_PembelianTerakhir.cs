@@ -216,7 +216,12 @@ namespace GalsaNo
                 {
                     // The icon is scaled to 48x48. Any failure to load it is ignored, and the
                     // title simply shows no image.
-                    lblTitle.Image = new Bitmap(Image.FromFile(iconPath), new Size(48, 48));
+                    using (Image sumberIcon = Image.FromFile(iconPath))
+                    {
+                        Image iconLama = lblTitle.Image;
+                        lblTitle.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             }
             catch { }

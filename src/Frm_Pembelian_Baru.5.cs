@@ -353,7 +353,11 @@ namespace GalsaNo
                 // Logo Judul Pembelian
                 string pathLogoPembelian = Path.Combine(Application.StartupPath, "Icons", "icon_pembelian.png");
                 if (File.Exists(pathLogoPembelian)) {
-                    lblTitleRiwayat.Image = new Bitmap(Image.FromFile(pathLogoPembelian), new Size(48, 48)); 
+                    using (Image sumberIcon = Image.FromFile(pathLogoPembelian)) {
+                        Image iconLama = lblTitleRiwayat.Image;
+                        lblTitleRiwayat.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                     lblTitleRiwayat.Text = "        Pembelian"; 
                     lblTitleRiwayat.TextAlign = ContentAlignment.MiddleLeft;
                     lblTitleRiwayat.ImageAlign = ContentAlignment.MiddleLeft;
@@ -363,7 +367,11 @@ namespace GalsaNo
                 // Logo Judul Entry Pembelian
                 string pathLogoEntry = Path.Combine(Application.StartupPath, "Icons", "icon_masterbarang.png");
                 if (File.Exists(pathLogoEntry)) {
-                    lblTitleEntry.Image = new Bitmap(Image.FromFile(pathLogoEntry), new Size(48, 48)); 
+                    using (Image sumberIcon = Image.FromFile(pathLogoEntry)) {
+                        Image iconLama = lblTitleEntry.Image;
+                        lblTitleEntry.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                     lblTitleEntry.Text = "        Pembelian Obat - Obatan "; 
                     lblTitleEntry.TextAlign = ContentAlignment.MiddleLeft;
                     lblTitleEntry.ImageAlign = ContentAlignment.MiddleLeft;

@@ -243,9 +243,21 @@ namespace GalsaNo
             try {
                 string dir = System.IO.Path.Combine(Application.StartupPath, "Icons");
                 string p1 = System.IO.Path.Combine(dir, "icon_riwayatso.png");
-                if (System.IO.File.Exists(p1)) lblTitleRiwayat.Image = new Bitmap(Image.FromFile(p1), new Size(48, 48));
+                if (System.IO.File.Exists(p1))
+                    using (Image sumberIcon = Image.FromFile(p1))
+                    {
+                        Image iconLama = lblTitleRiwayat.Image;
+                        lblTitleRiwayat.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 string p2 = System.IO.Path.Combine(dir, "icon_masterbarang.png");
-                if (System.IO.File.Exists(p2)) lblTitleInput.Image = new Bitmap(Image.FromFile(p2), new Size(48, 48));
+                if (System.IO.File.Exists(p2))
+                    using (Image sumberIcon = Image.FromFile(p2))
+                    {
+                        Image iconLama = lblTitleInput.Image;
+                        lblTitleInput.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
             } catch { }
 
             btnTambahDoc.Type = MaterialButton.MaterialButtonType.Contained; 

@@ -398,10 +398,22 @@ namespace GalsaNo
             {
                 string pathIcon = System.IO.Path.Combine(Application.StartupPath, "Icons");
                 string iconRiwayat = System.IO.Path.Combine(pathIcon, "icon_saldocoa.png");
-                if (System.IO.File.Exists(iconRiwayat)) lblTitleRiwayat.Image = new System.Drawing.Bitmap(System.Drawing.Image.FromFile(iconRiwayat), new System.Drawing.Size(48, 48));
+                if (System.IO.File.Exists(iconRiwayat))
+                    using (System.Drawing.Image sumberIcon = System.Drawing.Image.FromFile(iconRiwayat))
+                    {
+                        System.Drawing.Image iconLama = lblTitleRiwayat.Image;
+                        lblTitleRiwayat.Image = new System.Drawing.Bitmap(sumberIcon, new System.Drawing.Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
 
                 string iconInput = System.IO.Path.Combine(pathIcon, "icon_settingakunkas.png");
-                if (System.IO.File.Exists(iconInput)) lblTitleInput.Image = new System.Drawing.Bitmap(System.Drawing.Image.FromFile(iconInput), new System.Drawing.Size(48, 48));
+                if (System.IO.File.Exists(iconInput))
+                    using (System.Drawing.Image sumberIcon = System.Drawing.Image.FromFile(iconInput))
+                    {
+                        System.Drawing.Image iconLama = lblTitleInput.Image;
+                        lblTitleInput.Image = new System.Drawing.Bitmap(sumberIcon, new System.Drawing.Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
             }
             catch { }
 

@@ -567,7 +567,12 @@ namespace GalsaNo
                 {
                     // The icon is resized to 48 by 48. A missing file or a load error just leaves
                     // the title without an icon.
-                    lblTitle.Image = new System.Drawing.Bitmap(System.Drawing.Image.FromFile(iconPath), new System.Drawing.Size(48, 48));
+                    using (System.Drawing.Image sumberIcon = System.Drawing.Image.FromFile(iconPath))
+                    {
+                        System.Drawing.Image iconLama = lblTitle.Image;
+                        lblTitle.Image = new System.Drawing.Bitmap(sumberIcon, new System.Drawing.Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             }
             catch { }

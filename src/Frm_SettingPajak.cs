@@ -122,7 +122,12 @@ namespace GalsaNo
                 {
                     // Scales the icon to 38×38 for the title; any failure to read the file is
                     // ignored and the title shows without an icon.
-                    this.lblTitle.Image = new Bitmap(Image.FromFile(iconPath), new Size(38, 38));
+                    using (Image sumberIcon = Image.FromFile(iconPath))
+                    {
+                        Image iconLama = this.lblTitle.Image;
+                        this.lblTitle.Image = new Bitmap(sumberIcon, new Size(38, 38));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                     this.lblTitle.TextAlign = ContentAlignment.MiddleLeft;
                     this.lblTitle.ImageAlign = ContentAlignment.MiddleLeft;
                 }

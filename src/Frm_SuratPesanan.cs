@@ -260,13 +260,21 @@ namespace GalsaNo
             try {
                 string iconPath = Path.Combine(Application.StartupPath, "Icons", "icon_pembelian.png");
                 if (File.Exists(iconPath)) {
-                    lblTitleRiwayat.Image = new Bitmap(Image.FromFile(iconPath), new Size(48, 48));
+                    using (Image sumberIcon = Image.FromFile(iconPath)) {
+                        Image iconLama = lblTitleRiwayat.Image;
+                        lblTitleRiwayat.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                     lblTitleRiwayat.TextAlign = ContentAlignment.MiddleLeft;
                     lblTitleRiwayat.ImageAlign = ContentAlignment.MiddleLeft;
                     // Memaksa image menempel tanpa padding berlebih (hasil pas menempel dekat)
                     lblTitleRiwayat.Padding = new System.Windows.Forms.Padding(0);
 
-                    lblTitleEntry.Image = new Bitmap(Image.FromFile(iconPath), new Size(48, 48));
+                    using (Image sumberIcon = Image.FromFile(iconPath)) {
+                        Image iconLama = lblTitleEntry.Image;
+                        lblTitleEntry.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                     lblTitleEntry.TextAlign = ContentAlignment.MiddleLeft;
                     lblTitleEntry.ImageAlign = ContentAlignment.MiddleLeft;
                     // Memaksa image menempel tanpa padding berlebih (hasil pas menempel dekat)

@@ -501,7 +501,12 @@ namespace GalsaNo
                 string iconPath = Path.Combine(Application.StartupPath, "Icons", "icon_masterbarang.png");
                 // A missing or unreadable icon file is ignored and the title shows without an
                 // image.
-                if (File.Exists(iconPath)) lblTitle.Image = new Bitmap(Image.FromFile(iconPath), new Size(48, 48));
+                if (File.Exists(iconPath))
+                    using (Image sumberIcon = Image.FromFile(iconPath)) {
+                        Image iconLama = lblTitle.Image;
+                        lblTitle.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
             } catch { }
         }
 
