@@ -19,6 +19,9 @@ namespace GalsaNo
         // ========================================================
         // 1. MESIN CETAK INVOICE PIUTANG
         // ========================================================
+        // Baris invoice yang sudah dicetak, supaya halaman berikutnya melanjutkan dari sana.
+        private int printInvoiceIdx;
+
         private void CetakInvoiceTagihan(long piutangID, string invoiceNo)
         {
             printPiutangID = piutangID;
@@ -26,6 +29,7 @@ namespace GalsaNo
 
             PrintDocument pd = new PrintDocument();
             pd.PrintPage += new PrintPageEventHandler(PdInvoice_PrintPage);
+            pd.BeginPrint += (s, ev) => { printInvoiceIdx = 0; };
             PrintPreviewDialog ppd = new PrintPreviewDialog { Document = pd, WindowState = FormWindowState.Maximized };
 
             // Suntik tombol print custom agar muncul konfigurasi printer System.Drawing.Printing
@@ -56,13 +60,14 @@ namespace GalsaNo
         }
 
         /// <summary>
-        /// Draws the whole invoice on a single page and never sets HasMorePages. An invoice with
-        /// more detail lines than fit runs off the bottom edge.
+        /// Draws the invoice. Detail lines, and the closing block, that do not fit continue on
+        /// further pages under a repeated header.
         /// </summary>
         private void PdInvoice_PrintPage(object sender, PrintPageEventArgs e)
         {
             Graphics g = e.Graphics;
             int x = 50, xr = e.PageBounds.Width - 50, y = 50;
+            int batasBawah = e.PageBounds.Height - 50;
             Font fH = new Font("Segoe UI", 18, FontStyle.Bold);
             Font fT = new Font("Segoe UI", 20, FontStyle.Bold);
             Font fR = new Font("Segoe UI", 10, FontStyle.Regular);
@@ -142,16 +147,22 @@ namespace GalsaNo
             // subBase is the sum of the printed line subtotals. It is recomputed here and not read
             // from the receivable, so it need not equal Total_Piutang minus the adjustments.
             double subBase = 0;
+            int idxBaris = 0, barisAwalHalaman = printInvoiceIdx;
             foreach (DataRow dr in dtDet.Rows)
             {
                 double sub = Convert.ToDouble(dr["Subtotal"]);
                 subBase += sub;
+                if (idxBaris++ < printInvoiceIdx) continue;
+                if (printInvoiceIdx > barisAwalHalaman && y + 25 > batasBawah) { e.HasMorePages = true; return; }
                 g.DrawString(dr["Nama_Barang"].ToString(), fR, Brushes.Black, x + 10, y);
                 g.DrawString(dr["Qty_UI"].ToString() + " " + dr["Satuan_UI"].ToString(), fR, Brushes.Black, x + 400, y);
                 g.DrawString(Convert.ToDouble(dr["Harga_UI"]).ToString("N0"), fR, Brushes.Black, new RectangleF(x + 480, y, 120, 20), right);
                 g.DrawString(sub.ToString("N0"), fR, Brushes.Black, new RectangleF(xr - 150, y, 140, 20), right);
                 y += 25;
+                printInvoiceIdx++;
             }
+            // Ringkasan, sisa tagihan dan instruksi pembayaran dicetak utuh pada satu halaman (355 px).
+            if (printInvoiceIdx > barisAwalHalaman && y + 355 > batasBawah) { e.HasMorePages = true; return; }
             g.DrawLine(new Pen(Color.LightGray, 2), x, y, xr, y);
             y += 15;
 
@@ -344,6 +355,7 @@ namespace GalsaNo
 
                     PrintDocument pd = new PrintDocument();
                     pd.PrintPage += new PrintPageEventHandler(PdSOA_PrintPage);
+                    pd.BeginPrint += (senderPrint, evPrint) => { printSOAIdx = 0; printSOABayarIdx = 0; printSOAJudulBayar = false; };
                     PrintPreviewDialog ppd = new PrintPreviewDialog { Document = pd, WindowState = FormWindowState.Maximized };
 
                     ToolStrip ts = (ToolStrip)ppd.Controls.OfType<Control>().FirstOrDefault(c => c is ToolStrip);

@@ -143,6 +143,7 @@ namespace GalsaNo
             LoadGridSOAHistory();
 
             PrintDocument pd = new PrintDocument(); pd.PrintPage += PdSOA_PrintPage;
+            pd.BeginPrint += (s, ev) => { printSOAIdx = 0; printSOABayarIdx = 0; printSOAJudulBayar = false; };
             PrintPreviewDialog pv = new PrintPreviewDialog { Document = pd, WindowState = FormWindowState.Maximized };
 
             // The preview's own print button is swapped for one that first opens a PrintDialog, so
@@ -178,12 +179,20 @@ namespace GalsaNo
             return (month >= 1 && month <= 12) ? roman[month] : "";
         }
 
+        // Posisi cetak SOA yang sudah selesai, supaya halaman berikutnya melanjutkan dari sana.
+        private int printSOAIdx, printSOABayarIdx;
+        private bool printSOAJudulBayar;
+
         private void PdSOA_PrintPage(object sender, PrintPageEventArgs e)
         {
             Graphics g = e.Graphics;
             int left = 50;
             int right = e.PageBounds.Width - 50;
             int top = 50;
+            int batasBawah = e.PageBounds.Height - 50;
+            // Baris yang sudah dicetak di halaman ini; halaman yang masih kosong selalu mencetak
+            // baris berikutnya, jadi tiap halaman pasti maju.
+            int isiHalaman = 0;
 
             Font fTitle = new Font("Segoe UI", 18, FontStyle.Bold);
             Font fStmt = new Font("Segoe UI", 20, FontStyle.Bold);
@@ -271,22 +280,25 @@ namespace GalsaNo
                     new NpgsqlParameter("@batas", printBatasInvoice.Date)
                 });
 
-            // The totals cover only the invoices printed on this page.
+            // The totals cover all listed invoices, also those printed on earlier pages.
             double totalTagihan = 0; string hutangIds = ""; double totalDP = 0;
+            int idxSOA = 0;
             foreach (DataRow r in dtHutang.Rows)
             {
                 hutangIds += r["PiutangID"].ToString() + ",";
+                double nilaiBersih = Convert.ToDouble(r["Total_Piutang"]);
+                totalTagihan += nilaiBersih;
+                totalDP += Convert.ToDouble(r["DP_Awal"]);
+                if (idxSOA++ < printSOAIdx) continue;
+                if (isiHalaman > 0 && top + 25 > batasBawah) { e.HasMorePages = true; return; }
                 g.DrawString(r["InvoiceNo"].ToString(), fReg, Brushes.Black, left + 10, top);
                 g.DrawString(Convert.ToDateTime(r["Tanggal_Hutang"]).ToString("dd-MMM-yyyy"), fReg, Brushes.Black, left + 200, top);
                 DateTime jthTmp = Convert.ToDateTime(r["Jatuh_Tempo"]);
                 // An invoice due before the letter date is printed in red.
                 Brush jthBrush = jthTmp < printTanggalSOA.Date ? Brushes.Red : Brushes.Black;
                 g.DrawString(jthTmp.ToString("dd-MMM-yyyy"), fReg, jthBrush, left + 350, top);
-                double nilaiBersih = Convert.ToDouble(r["Total_Piutang"]);
-                totalTagihan += nilaiBersih;
-                totalDP += Convert.ToDouble(r["DP_Awal"]);
                 g.DrawString(nilaiBersih.ToString("N0"), fReg, Brushes.Black, new RectangleF(right - 200, top, 190, 20), fRight);
-                top += 25;
+                top += 25; printSOAIdx++; isiHalaman++;
             }
 
             g.DrawLine(new Pen(Color.LightGray, 2), left, top, right, top); top += 15;
@@ -306,25 +318,36 @@ namespace GalsaNo
                 // down payment.
                 if (dtBayar.Rows.Count > 0 || totalDP > 0)
                 {
-                    g.DrawString("Riwayat Pembayaran / DP Masuk:", fBold, Brushes.DarkSlateBlue, left, top); top += 25;
-                    if (totalDP > 0)
+                    // Judul dan baris DP dicetak sekali, bersama ruang untuk satu baris berikutnya (69 px).
+                    bool cetakJudulBayar = !printSOAJudulBayar;
+                    if (cetakJudulBayar && isiHalaman > 0 && top + 69 > batasBawah) { e.HasMorePages = true; return; }
+                    if (cetakJudulBayar) { g.DrawString("Riwayat Pembayaran / DP Masuk:", fBold, Brushes.DarkSlateBlue, left, top); top += 25; printSOAJudulBayar = true; isiHalaman++; }
+                    if (totalDP > 0 && cetakJudulBayar)
                     {
                         // All down payments are merged into a single line, not listed per invoice.
                         g.DrawString($"{noUrutTr}. Uang Muka (DP Kasir)", fReg, Brushes.DimGray, left + 10, top);
                         g.DrawString("- " + totalDP.ToString("N0"), fReg, Brushes.Red, new RectangleF(right - 200, top, 190, 20), fRight);
                         top += 22; noUrutTr++;
                     }
+                    // Numbering continues after the DP line and the payments of earlier pages.
+                    noUrutTr = (totalDP > 0 ? 2 : 1) + printSOABayarIdx;
+                    int idxBayar = 0;
                     foreach (DataRow r in dtBayar.Rows)
                     {
                         double cicilan = Convert.ToDouble(r["Nominal"]);
                         totalDibayarSemua += cicilan;
+                        if (idxBayar++ < printSOABayarIdx) continue;
+                        if (isiHalaman > 0 && top + 22 > batasBawah) { e.HasMorePages = true; return; }
                         g.DrawString($"{noUrutTr}. Bukti: {r["No_Bukti"]} ({Convert.ToDateTime(r["Tanggal_Bayar"]):dd-MMM-yyyy})", fReg, Brushes.DimGray, left + 10, top);
                         g.DrawString("- " + cicilan.ToString("N0"), fReg, Brushes.Red, new RectangleF(right - 200, top, 190, 20), fRight);
-                        top += 22; noUrutTr++;
+                        top += 22; noUrutTr++; printSOABayarIdx++; isiHalaman++;
                     }
-                    g.DrawLine(new Pen(Color.LightGray, 1), left, top, right, top); top += 15;
+                    if (isiHalaman > 0) { g.DrawLine(new Pen(Color.LightGray, 1), left, top, right, top); top += 15; }
                 }
             }
+
+            // Ringkasan dan instruksi pembayaran dicetak utuh pada satu halaman (261 px).
+            if (isiHalaman > 0 && top + 261 > batasBawah) { e.HasMorePages = true; return; }
 
             // RINGKASAN BOTTOM
             int summLabelX = right - 350; int summValX = right - 200;

@@ -61,6 +61,7 @@ namespace GalsaNo
         private long activeKonsinyasiID = 0;
         private bool isViewMode = false; 
         private long printReturID = 0;
+        private int printBarisRetur = 0;
 
         public Frm_ReturKonsinyasi()
         {
@@ -501,6 +502,7 @@ namespace GalsaNo
         {
             printReturID = returID;
             PrintDocument pd = new PrintDocument(); pd.PrintPage += PdRetur_PrintPage;
+            pd.BeginPrint += (s, ev) => { printBarisRetur = 0; };
             
             PrintPreviewDialog pv = new PrintPreviewDialog { Document = pd, WindowState = FormWindowState.Maximized };
             var toolStrip = pv.Controls.OfType<Control>().FirstOrDefault(c => c is ToolStrip) as ToolStrip;
@@ -527,13 +529,13 @@ namespace GalsaNo
         }
 
         /// <summary>
-        /// Draws a single-page slip: header, item table, total and three signature blocks. Nothing
-        /// is paged, so long item lists run past the page bottom.
+        /// Draws the slip: header, item table, total and three signature blocks. Rows, and the
+        /// closing block, that do not fit continue on further pages under a repeated header.
         /// </summary>
         private void PdRetur_PrintPage(object sender, PrintPageEventArgs e)
         {
             Graphics g = e.Graphics;
-            int startX = 50; int endX = e.PageBounds.Width - 50; int y = 50;
+            int startX = 50; int endX = e.PageBounds.Width - 50; int y = 50; int batasBawah = e.PageBounds.Height - 50;
             Font fH = new Font("Segoe UI", 16, FontStyle.Bold); Font fT = new Font("Segoe UI", 14, FontStyle.Bold | FontStyle.Underline); 
             Font fN = new Font("Segoe UI", 11, FontStyle.Regular); Font fB = new Font("Segoe UI", 11, FontStyle.Bold); 
             Font fTab = new Font("Segoe UI", 10, FontStyle.Bold); Font fKecil = new Font("Segoe UI", 10, FontStyle.Regular);
@@ -582,8 +584,12 @@ namespace GalsaNo
                            "FROM KonsinyasiReturnDetails d JOIN Items i ON d.ItemID = i.ItemID \r\n" +
                            "WHERE d.ReturID = " + printReturID;
                            
-            foreach (DataRow r in DatabaseHelper.ExecuteQuery(sqlP, null).Rows)
+            DataTable dtP = DatabaseHelper.ExecuteQuery(sqlP, null);
+            int barisAwalHalaman = printBarisRetur;
+            for (; printBarisRetur < dtP.Rows.Count; printBarisRetur++)
             {
+                if (printBarisRetur > barisAwalHalaman && y + 25 > batasBawah) { e.HasMorePages = true; return; }
+                DataRow r = dtP.Rows[printBarisRetur];
                 g.DrawString(r["Kode_Barang"].ToString(), fKecil, Brushes.Black, startX + 10, y);
                 string namaB = r["Nama_Barang"].ToString(); if (namaB.Length > 35) namaB = namaB.Substring(0, 35) + "...";
                 g.DrawString(namaB, fKecil, Brushes.Black, startX + 100, y);
@@ -596,6 +602,8 @@ namespace GalsaNo
                 g.DrawString(Convert.ToDouble(r["Subtotal_Retur"]).ToString("N0"), fKecil, Brushes.Black, new RectangleF(endX - 120, y, 110, 20), s1);
                 y += 25;
             }
+            // Keterangan, total dan tanda tangan dicetak utuh pada satu halaman (185 px).
+            if (printBarisRetur > barisAwalHalaman && y + 185 > batasBawah) { e.HasMorePages = true; return; }
             g.DrawLine(new Pen(Color.Black, 1.0f), startX, y, endX, y);
             y += 15;
 

@@ -24,6 +24,7 @@ namespace GalsaNo
         private long activeFakturID = 0;
         private bool isViewMode = false;
         private long printReturID = 0;
+        private int printBarisRetur = 0;
 
         /// <summary>
         /// Reads the active tax rate. Without a row, or on failure, the current rate is kept.
@@ -567,6 +568,7 @@ namespace GalsaNo
             printReturID = returID;
             PrintDocument pd = new PrintDocument();
             pd.PrintPage += PdRetur_PrintPage;
+            pd.BeginPrint += (s, ev) => { printBarisRetur = 0; };
 
             PrintPreviewDialog pv = new PrintPreviewDialog() { Document = pd, WindowState = FormWindowState.Maximized };
 
@@ -593,13 +595,14 @@ namespace GalsaNo
         }
 
         /// <summary>
-        /// Draws the return slip on one page: store name, header, item lines, tax, total and three
-        /// signature boxes. Text longer than 35 characters is cut off with "...".
+        /// Draws the return slip: store name, header, item lines, tax, total and three signature
+        /// boxes, continuing on further pages when lines or the closing block do not fit. Text
+        /// longer than 35 characters is cut off with "...".
         /// </summary>
         private void PdRetur_PrintPage(object sender, PrintPageEventArgs e)
         {
             Graphics g = e.Graphics;
-            int marginLeft = 50; int marginRight = e.PageBounds.Width - 50; int y = 50;
+            int marginLeft = 50; int marginRight = e.PageBounds.Width - 50; int y = 50; int batasBawah = e.PageBounds.Height - 50;
             Font fH = new Font("Segoe UI", 16, FontStyle.Bold); Font fT = new Font("Segoe UI", 14, FontStyle.Bold | FontStyle.Underline);
             Font fN = new Font("Segoe UI", 11, FontStyle.Regular); Font fB = new Font("Segoe UI", 11, FontStyle.Bold);
             Font fTB = new Font("Segoe UI", 10, FontStyle.Bold); Font fTN = new Font("Segoe UI", 10, FontStyle.Regular);
@@ -667,8 +670,12 @@ namespace GalsaNo
             DataTable dtD = DatabaseHelper.ExecuteQuery(sqlD);
 
             double totalPPN = 0;
-            foreach (DataRow rD in dtD.Rows)
+            int barisAwalHalaman = printBarisRetur;
+            for (int i = 0; i < barisAwalHalaman; i++) totalPPN += Convert.ToDouble(dtD.Rows[i]["PPN_Refund"]);
+            for (; printBarisRetur < dtD.Rows.Count; printBarisRetur++)
             {
+                if (printBarisRetur > barisAwalHalaman && y + 25 > batasBawah) { e.HasMorePages = true; return; }
+                DataRow rD = dtD.Rows[printBarisRetur];
                 g.DrawString(rD["Kode_Barang"].ToString(), fTN, Brushes.Black, marginLeft + 10, y);
                 string cetakNama = rD["Nama_Barang"].ToString();
                 if (cetakNama.Length > 35) cetakNama = cetakNama.Substring(0, 35) + "...";
@@ -682,6 +689,8 @@ namespace GalsaNo
                 g.DrawString(Convert.ToDouble(rD["Subtotal_Retur"]).ToString("N0"), fTN, Brushes.Black, new RectangleF(marginRight - 120, y, 110, 20), sfR);
                 y += 25;
             }
+            // Keterangan, PPN, total dan tanda tangan dicetak utuh pada satu halaman (210 px).
+            if (printBarisRetur > barisAwalHalaman && y + 210 > batasBawah) { e.HasMorePages = true; return; }
             g.DrawLine(new Pen(Color.Black, 1), marginLeft, y, marginRight, y); y += 15;
 
             double gt = Convert.ToDouble(rH["Total_Nilai_Retur"]);
