@@ -78,6 +78,11 @@ namespace GalsaNo.Tests
             Assert.Equal(new[] { 5000000m, 1000000m, 6000000m },
                 new[] { "1101", "1103", "3101" }.Select(k => Nilai<decimal>("SELECT Saldo_Awal FROM COA WHERE Kode_Akun = @p0", k)));
             Assert.Equal(no, Field<DataGridView>(frm, "dgvRiwayat").Rows[0].Cells[0].Value);
+
+            // Transaksi lain menambah kas 250.000; menghapus dokumen menarik mundur nilainya saja.
+            Q("UPDATE COA SET Saldo_Current = Saldo_Current + 250000 WHERE Kode_Akun = '1101'");
+            Panggil(frm, "HapusDokumen", no);
+            Assert.Equal(new[] { 0m, 250000m }, new[] { "Saldo_Awal", "Saldo_Current" }.Select(k => Nilai<decimal>("SELECT " + k + " FROM COA WHERE Kode_Akun = '1101'")));
         }
 
         [Fact]

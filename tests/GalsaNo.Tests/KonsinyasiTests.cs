@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -52,6 +53,30 @@ namespace GalsaNo.Tests
             Assert.Equal(180000m, Nilai<decimal>("SELECT Debit FROM BukuBesar WHERE NoBukti = 'K-001' AND Kode_Akun = '1104'"));
             Assert.Equal(180000m, Nilai<decimal>("SELECT Kredit FROM BukuBesar WHERE NoBukti = 'K-001' AND Kode_Akun = '2102'"));
             Assert.Equal(180000m, Nilai<decimal>("SELECT Grand_Total FROM Konsinyasi WHERE Status = 'POSTED'"));
+
+            // Draft dengan baris satuan kecil (BTL @6.000) dibuka lagi, dipindah ke BOX lalu diposting: 2 BOX = 20 BTL.
+            using (var frm = new Frm_Konsinyasi())
+            {
+                frm.Show();
+                Field<Button>(frm, "btnTambahFaktur").PerformClick();
+                Field<TextBox>(frm, "txtNoFaktur").Text = "K-002";
+                Field<ComboBox>(frm, "cmbSupplier").Text = "PBF TITIP";
+                Panggil(frm, "CariObatByBarcode", "KNS-01");
+                var baris = Field<DataGridView>(frm, "dgvKeranjang").Rows[0];
+                baris.Cells["SatuanBeli"].Value = "BTL";
+                baris.Cells["Batch"].Value = "K02";
+                baris.Cells["ED"].Value = "2027-06-30";
+                baris.Cells["Qty"].Value = 2.0;
+                baris.Cells["Harga"].Value = 6000.0;
+                Field<Button>(frm, "btnSimpanDraft").PerformClick();
+                var riwayat = Field<DataGridView>(frm, "dgvRiwayat");
+                int i = riwayat.Rows.Cast<DataGridViewRow>().First(r => Convert.ToInt64(r.Cells["KonsinyasiID"].Value) == Nilai<long>("SELECT KonsinyasiID FROM Konsinyasi WHERE No_Bukti = 'K-002'")).Index;
+                Panggil(riwayat, "OnCellContentClick", new DataGridViewCellEventArgs(riwayat.Columns["EDIT"].Index, i));
+                Field<DataGridView>(frm, "dgvKeranjang").Rows[0].Cells["SatuanBeli"].Value = "BOX";
+                Field<Button>(frm, "btnPostingFaktur").PerformClick();
+            }
+            Assert.Equal(50m, Nilai<decimal>("SELECT Stok_Total FROM Items"));
+            Assert.Equal(120000m, Nilai<decimal>("SELECT Grand_Total FROM Konsinyasi WHERE No_Bukti = 'K-002'"));
         }
 
         [Fact]

@@ -50,7 +50,9 @@ namespace GalsaNo.Tests
             Assert.Contains("Wajib Diisi", Snack());
             nama.Text = "  Uji Satu ";
             Klik(frm, "BtnSimpan_Click");
+            Klik(frm, "BtnSimpan_Click");                      // klik kedua saat menyimpan diabaikan
             Tunggu(() => grid.Enabled);
+            Assert.DoesNotContain("Gagal", Layar.SemuaPesan);
             Assert.Equal(1L, Nilai<long>($"SELECT COUNT(*) FROM {tabel} WHERE {kolom} = 'Uji Satu'"));
 
             Klik(frm, "BtnTambah" + x + "_Click");             // nama kembar (beda huruf) ditolak

@@ -184,6 +184,15 @@ namespace GalsaNo.Tests
                 menu.Show();
                 var frm = new Frm_PelunasanHutang();
                 menu.BukaFormDiPanel(frm);
+                // Rekening kas diketik bebas dan tidak ada di daftar: ditolak, tidak ada pembayaran.
+                var dgv = Field<DataGridView>(frm, "dgvData");
+                Panggil(frm, "DgvData_CellContentClick", dgv, new DataGridViewCellEventArgs(dgv.Columns["BAYAR"].Index, 0));
+                var cmbKas = Field<ComboBox>(frm, "cmbAkunKas");
+                cmbKas.Text = "Kas";
+                Field<Button>(frm, "btnSimpan").PerformClick();
+                Jeda(0.6);
+                Assert.Equal(0m, Nilai<decimal>("SELECT Sudah_Dibayar FROM Purchases"));
+                cmbKas.Text = cmbKas.Items[0].ToString();
                 Bayar(frm, "40,000");
                 Assert.Equal(40000m, Nilai<decimal>("SELECT Sudah_Dibayar FROM Purchases"));
                 Assert.Equal("60,000", Field<DataGridView>(frm, "dgvData").Rows[0].Cells["SISA"].Value);

@@ -250,17 +250,32 @@ namespace GalsaNo.Tests
             string inv = Field<string>(kasir, "invoiceAktif");
             Bayar("Tunai", 13900);
 
+            int barisSebagian = -1;
             Saat("RETUR PENJUALAN", f =>
             {
                 Button cariInv = Cari<Button>(f, b => b.Text == "CARI INVOICE");
-                Cari<TextBox>(cariInv.Parent).Text = inv;
+                TextBox txtInv = Cari<TextBox>(cariInv.Parent);
+                txtInv.Text = inv.Substring(0, inv.Length - 2);   // sebagian nomor invoice tidak memuat baris
                 cariInv.PerformClick();
-                Cari<RadioButton>(f, r => r.Text.StartsWith("Kembalikan Uang")).Checked = true;
+                barisSebagian = Cari<DataGridView>(f).Rows.Count;
+                txtInv.Text = inv;
+                cariInv.PerformClick();
+                RadioButton rbUang = Cari<RadioButton>(f, r => r.Text.StartsWith("Kembalikan Uang"));
+                rbUang.Checked = true;
                 Cari<DataGridView>(f).Rows[0].Cells["RETUR"].Value = 1;
+                TextBox refund = Cari<TextBox>(rbUang.Parent);
+                string hak = refund.Text;
+                refund.Text = "5,000";   // melebihi hak refund: ditolak
+                Cari<Button>(f, b => b.Text == "PROSES RETUR").PerformClick();
+                refund.Text = hak;
                 Cari<Button>(f, b => b.Text == "PROSES RETUR").PerformClick();
             });
             Panggil(kasir, "TampilkanPopupReturPenjualan");
 
+            Assert.Equal(0, barisSebagian);
+            Assert.Contains("Invoice tidak ditemukan", Layar.SemuaPesan);
+            Assert.Contains("Nominal refund melebihi Maks Hak Refund!", Layar.SemuaPesan);
+            Assert.Equal(1L, Nilai<long>("SELECT COUNT(*) FROM SalesReturns"));
             Assert.Contains("Berikan uang kembali sebesar Rp 4,625", Layar.SemuaPesan);
             Assert.Equal(4625m, Nilai<decimal>("SELECT Total_Refund FROM SalesReturns"));
             long tid = Nilai<long>("SELECT TransactionID FROM Transactions WHERE InvoiceNo = @p0", inv);

@@ -82,7 +82,12 @@ namespace GalsaNo.Tests
             cmbLawan.SelectedIndex = cmbLawan.FindString("[" + lawan + "]");
             Field<TextBox>(frm, "txtJumlah").Text = jumlah;
             Field<TextBox>(frm, "txtKeterangan").Text = ket;
+            // Klik kedua yang masuk antrean selama penyimpanan tidak menyimpan ulang.
+            frm.BeginInvoke(new Action(() => Field<Button>(frm, "btnSimpan").PerformClick()));
             Panggil(frm, "BtnSimpan_Click", null, EventArgs.Empty);
+            Application.DoEvents();
+            Assert.DoesNotContain("Gagal", Layar.SemuaPesan);
+            Assert.Equal(1L, Nilai<long>("SELECT COUNT(*) FROM CashBook"));
         }
 
         /// <summary>Melukis grid daftar yang sudah berisi baris, seperti saat tampil di layar.</summary>

@@ -55,6 +55,18 @@ namespace GalsaNo.Tests
             Assert.Equal(4500m, Nilai<decimal>("SELECT Debit FROM BukuBesar WHERE NoBukti = @p0 AND Kode_Akun = '6201'", no));
             Assert.Equal(4500m, Nilai<decimal>("SELECT Kredit FROM BukuBesar WHERE NoBukti = @p0 AND Kode_Akun = '1104'", no));
             Assert.Equal(0m, PiutangKasTests.Selisih(no));
+
+            // Stok terjual 2 setelah barang masuk lembar opname: selisih dihitung dari stok saat posting.
+            long amx = Barang("AMX", 10, 1000);
+            var kedua = new Frm_Stok_Opname();
+            kedua.Show();
+            Panggil(Field<Control>(kedua, "btnTambahOpname"), "OnClick", EventArgs.Empty);
+            Panggil(kedua, "CariObat", "AMX");
+            Field<DataGridView>(kedua, "dgvOpname").Rows[0].Cells["STOK_FISIK"].Value = 6;
+            Q("UPDATE Items SET Stok_Total = 8 WHERE ItemID = @p0", amx);
+            Panggil(kedua, "SimpanOpname", "POSTED");
+            Assert.Equal(6m, Stok(amx));
+            Assert.Equal(2m, Nilai<decimal>("SELECT Qty_Keluar FROM KartuStok WHERE ItemID = @p0 AND Tipe_Mutasi = 'OPNAME OUT'", amx));
         }
 
         [Fact]
