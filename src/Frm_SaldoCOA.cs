@@ -876,9 +876,9 @@ namespace GalsaNo
                                     {
                                         string kodeAkun = row.Cell(1).GetString().Trim();
                                         // A cell that is not numeric reads as 0. NaN and infinity
-                                        // also become 0 through dvlValid.
-                                        double debit = row.Cell(4).TryGetValue(out double d) ? dvlValid(d) : 0;
-                                        double kredit = row.Cell(5).TryGetValue(out double k) ? dvlValid(k) : 0;
+                                        // also become 0 through NilaiValid.
+                                        double debit = row.Cell(4).TryGetValue(out double d) ? NilaiValid(d) : 0;
+                                        double kredit = row.Cell(5).TryGetValue(out double k) ? NilaiValid(k) : 0;
 
                                         // Codes are matched exactly after trimming, and the first
                                         // matching grid row wins. Codes not found in the grid are
@@ -911,7 +911,7 @@ namespace GalsaNo
             }
         }
 
-        private double dvlValid(double v) { return double.IsNaN(v) || double.IsInfinity(v) ? 0 : v; }
+        private double NilaiValid(double v) { return double.IsNaN(v) || double.IsInfinity(v) ? 0 : v; }
 
         /// <summary>
         /// Clicks on the header row and on data columns do nothing. Only the LIHAT and HAPUS
