@@ -66,7 +66,12 @@ namespace GalsaNo
                 {
                     // Resizes the icon to 48x48 to fit the 50-pixel title row; the leading spaces
                     // in the title text leave room for the image.
-                    lblTitle.Image = new Bitmap(Image.FromFile(iconPath), new Size(48, 48));
+                    using (Image sumberIcon = Image.FromFile(iconPath))
+                    {
+                        Image iconLama = lblTitle.Image;
+                        lblTitle.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                     lblTitle.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
                     lblTitle.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
                 }
@@ -304,10 +309,10 @@ exit /b %ERRORLEVEL%";
                         {
                             proc.WaitForExit();
 
-                            // Exit code 1 counts as success here as well as 0, so the log entry,
-                            // the message and the restart all run for either code; any other code
-                            // only shows the error and leaves the app running.
-                            if (proc.ExitCode == 0 || proc.ExitCode == 1)
+                            // Only exit code 0 counts as success, so the log entry, the message
+                            // and the restart run only for it; any other code only shows the
+                            // error and leaves the app running.
+                            if (proc.ExitCode == 0)
                             {
                                 // --- CATAT LOG SUKSES DULU (Sebelum Restart) ---
                                 DatabaseHelper.CatatLog("RESTORE", "DATABASE", "Memulihkan data dari file backup: " + Path.GetFileName(ofd.FileName));

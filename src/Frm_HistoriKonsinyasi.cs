@@ -251,7 +251,12 @@ namespace GalsaNo
                 // without an image.
                 if (File.Exists(iconPath) && lblTitle != null)
                 {
-                    lblTitle.Image = new Bitmap(System.Drawing.Image.FromFile(iconPath), new Size(48, 48));
+                    using (System.Drawing.Image sumberIcon = System.Drawing.Image.FromFile(iconPath))
+                    {
+                        System.Drawing.Image iconLama = lblTitle.Image;
+                        lblTitle.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             }
             catch { }
@@ -731,6 +736,7 @@ namespace GalsaNo
             if (val == null || string.IsNullOrWhiteSpace(val.ToString())) return "0";
             // InvariantCulture always groups with commas whatever the machine's locale is. The
             // painting code depends on this.
+            if (val is IConvertible && !(val is string)) return Convert.ToDouble(val).ToString("#,##0", CultureInfo.InvariantCulture);
             return CleanToDouble(val.ToString()).ToString("#,##0", CultureInfo.InvariantCulture);
         }
 

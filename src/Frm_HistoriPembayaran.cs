@@ -405,7 +405,12 @@ namespace GalsaNo
                         // The icon file is optional. If it is missing or unreadable, the title is
                         // shown without an image, and the leading spaces in the title text leave
                         // room for it.
-                        lblTitle.Image = new Bitmap(Image.FromFile(iconPath), new System.Drawing.Size(48, 48));
+                        using (Image sumberIcon = Image.FromFile(iconPath))
+                        {
+                            Image iconLama = lblTitle.Image;
+                            lblTitle.Image = new Bitmap(sumberIcon, new System.Drawing.Size(48, 48));
+                            if (iconLama != null) iconLama.Dispose();
+                        }
                     }
                 }
                 catch { }
@@ -882,6 +887,7 @@ namespace GalsaNo
             if (val == null || string.IsNullOrWhiteSpace(val.ToString())) return "0";
             // Invariant culture always groups with commas, for example 1250000 → "1,250,000". The
             // NOMINAL cell painter relies on that.
+            if (val is IConvertible && !(val is string)) return Convert.ToDouble(val).ToString("#,##0", CultureInfo.InvariantCulture);
             return CleanToDouble(val.ToString()).ToString("#,##0", CultureInfo.InvariantCulture);
         }
 

@@ -304,7 +304,18 @@ namespace GalsaNo
                 lblTitle.ImageAlign = ContentAlignment.MiddleLeft;
                 lblTitle.Padding = new Padding(10, 0, 0, 0);
             }
-            try { string path = Path.Combine(Application.StartupPath, "Icons", "icon_hutangdagang.png"); if (File.Exists(path) && lblTitle != null) lblTitle.Image = new Bitmap(Image.FromFile(path), new Size(48, 48)); } catch { }
+            try
+            {
+                string path = Path.Combine(Application.StartupPath, "Icons", "icon_hutangdagang.png");
+                if (File.Exists(path) && lblTitle != null)
+                    using (Image sumberIcon = Image.FromFile(path))
+                    {
+                        Image iconLama = lblTitle.Image;
+                        lblTitle.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
+            }
+            catch { }
 
             // WARNA POPUP CARD ABU-ABU TIS NAMUN TETAP ANGGUN
             if (pnlPopupContainer != null) pnlPopupContainer.BackColor = Color.FromArgb(180, 185, 190); 
@@ -539,6 +550,8 @@ namespace GalsaNo
 
         private async void BtnSimpan_Click(object sender, EventArgs e)
         {
+            // A save already in progress ignores further clicks until it finishes.
+            if (progressBarSave.Visible) return;
             // The voucher number and cash account are required, and the receipt number is checked
             // separately just below.
             if (string.IsNullOrWhiteSpace(txtNoBukti.Text) || string.IsNullOrWhiteSpace(cmbAkunKas.Text)) { new MaterialSnackBar("Nomor Bukti dan Rekening Kas wajib dipilih!", "OK").Show(this); return; }
@@ -582,6 +595,8 @@ namespace GalsaNo
             // The payment row, debt update, cash book entry, journal lines and COA balances all
             // run on this one connection and transaction. Any failure rolls every one of them
             // back.
+            try
+            {
             using (NpgsqlConnection conn = DatabaseHelper.CreateConnection())
             {
                 if (conn.State == ConnectionState.Closed) conn.Open();
@@ -667,6 +682,12 @@ namespace GalsaNo
                     finally { progressBarSave.Visible = false; KunciWarnaHeader(); }
                 }
             }
+            }
+            catch (Exception ex)
+            {
+                progressBarSave.Visible = false;
+                MessageBox.Show("Gagal mencatat pelunasan konsinyasi: " + ex.Message, "Fatal Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void InjeksiJurnal(NpgsqlConnection conn, NpgsqlTransaction trans, string noBukti, string kodeAkun, double debit, double kredit, string keterangan, DateTime tgl)
@@ -715,6 +736,6 @@ namespace GalsaNo
         /// <summary>
         /// Null or blank values show as "0".
         /// </summary>
-        private string FormatRibuan(object val) { if (val == null || string.IsNullOrWhiteSpace(val.ToString())) return "0"; return CleanToDouble(val.ToString()).ToString("#,##0", CultureInfo.InvariantCulture); }
+        private string FormatRibuan(object val) { if (val == null || string.IsNullOrWhiteSpace(val.ToString())) return "0"; if (val is IConvertible && !(val is string)) return Convert.ToDouble(val).ToString("#,##0", CultureInfo.InvariantCulture); return CleanToDouble(val.ToString()).ToString("#,##0", CultureInfo.InvariantCulture); }
     }
 }

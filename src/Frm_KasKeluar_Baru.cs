@@ -92,6 +92,9 @@ namespace GalsaNo
         [DllImport("Gdi32.dll", EntryPoint = "CreateRoundRectRgn")]
         private static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);
 
+        [DllImport("Gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
 
         // =========================================================================
         // KONSTRUKTOR & INITIALIZATION
@@ -278,7 +281,9 @@ namespace GalsaNo
                 pnlPopupContainer.Top = (this.Height - pnlPopupContainer.Height) / 2;
                 // Rounds the popup corners with a 15 px radius. This must be recomputed after
                 // every move or resize.
-                pnlPopupContainer.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, pnlPopupContainer.Width + 1, pnlPopupContainer.Height + 1, 15, 15));
+                IntPtr hRgn = CreateRoundRectRgn(0, 0, pnlPopupContainer.Width + 1, pnlPopupContainer.Height + 1, 15, 15);
+                pnlPopupContainer.Region = Region.FromHrgn(hRgn);
+                DeleteObject(hRgn);
             }
         }
 
@@ -493,6 +498,7 @@ namespace GalsaNo
 
         private void BtnBatal_Click(object sender, EventArgs e)
         {
+            btnSimpan.Enabled = true;
             pnlPopupContainer.Visible = false;
             pnlGridContainer.Enabled = true;
             tableLayoutPanelHeader.Enabled = true;
@@ -833,6 +839,7 @@ namespace GalsaNo
             string kodeLawanFinal = akunLawanStr.Contains(']') ? akunLawanStr.Substring(1, akunLawanStr.IndexOf(']') - 1) : "";
             string namaLawanFinal = akunLawanStr.Contains(']') ? akunLawanStr.Substring(akunLawanStr.IndexOf(']') + 1).Trim() : akunLawanStr;
 
+            btnSimpan.Enabled = false;
             // Lets pending UI messages run before the blocking database work starts.
             Application.DoEvents();
 
@@ -949,6 +956,7 @@ namespace GalsaNo
                     {
                         trans.Rollback();
                         MessageBox.Show("Gagal Simpan: " + ex.Message, "Error");
+                        btnSimpan.Enabled = true;
                         return;
                     }
                 }
@@ -1208,7 +1216,12 @@ namespace GalsaNo
                 string pathIcon = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Icons", "icon_kaskeluar.png");
                 if (System.IO.File.Exists(pathIcon))
                 {
-                    lblTitle.Image = new System.Drawing.Bitmap(System.Drawing.Image.FromFile(pathIcon), new System.Drawing.Size(48, 48));
+                    using (System.Drawing.Image sumberIcon = System.Drawing.Image.FromFile(pathIcon))
+                    {
+                        System.Drawing.Image iconLama = lblTitle.Image;
+                        lblTitle.Image = new System.Drawing.Bitmap(sumberIcon, new System.Drawing.Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             }
             catch { }

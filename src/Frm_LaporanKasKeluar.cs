@@ -133,7 +133,12 @@ namespace GalsaNo
                 string iconPath = Path.Combine(Path.Combine(Application.StartupPath, "Icons"), "icon_lapkaskeluar.png");
                 if (File.Exists(iconPath))
                 {
-                    lblJudul.Image = new Bitmap(Image.FromFile(iconPath), 38, 38);
+                    using (Image sumberIcon = Image.FromFile(iconPath))
+                    {
+                        Image iconLama = lblJudul.Image;
+                        lblJudul.Image = new Bitmap(sumberIcon, 38, 38);
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             }
             catch { }
@@ -214,8 +219,8 @@ namespace GalsaNo
 
         private DataTable GetKasKeluarData()
         {
-            string tglAwal = dtpAwal.Value.ToString("yyyy-MM-dd 00:00:00");
-            string tglAkhir = dtpAkhir.Value.ToString("yyyy-MM-dd 23:59:59");
+            string tglAwal = dtpAwal.Value.ToString("yyyy-MM-dd 00:00:00", CultureInfo.InvariantCulture);
+            string tglAkhir = dtpAkhir.Value.ToString("yyyy-MM-dd 23:59:59", CultureInfo.InvariantCulture);
             string kataKunci = txtCari.Text.Trim().Replace("'", "''");
             string kategoriDipilih = cmbKategori.SelectedItem?.ToString() ?? "SEMUA KATEGORI";
 

@@ -141,7 +141,13 @@ namespace GalsaNo
                 string iconFolder = Path.Combine(Application.StartupPath, "Icons");
                 string weatherIcon = Path.Combine(iconFolder, "icon_lapkasmasuk.png");
                 // A missing or unreadable icon is ignored; the title then shows as text only.
-                if (File.Exists(weatherIcon)) this.lblJudul.Image = new Bitmap(System.Drawing.Image.FromFile(weatherIcon), new Size(48, 48));
+                if (File.Exists(weatherIcon))
+                    using (System.Drawing.Image sumberIcon = System.Drawing.Image.FromFile(weatherIcon))
+                    {
+                        System.Drawing.Image iconLama = this.lblJudul.Image;
+                        this.lblJudul.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
             }
             catch { }
         }
@@ -238,8 +244,8 @@ namespace GalsaNo
             // The end date is stretched to 23:59:59 so the whole last day is included. For
             // example, 1 Mar to 5 Mar gives BETWEEN '2024-03-01 00:00:00' AND '2024-03-05
             // 23:59:59' for a 2024 range.
-            string tglAwal = dtpAwal.Value.ToString("yyyy-MM-dd 00:00:00");
-            string tglAkhir = dtpAkhir.Value.ToString("yyyy-MM-dd 23:59:59");
+            string tglAwal = dtpAwal.Value.ToString("yyyy-MM-dd 00:00:00", CultureInfo.InvariantCulture);
+            string tglAkhir = dtpAkhir.Value.ToString("yyyy-MM-dd 23:59:59", CultureInfo.InvariantCulture);
             string keyword = txtCari.Text.Trim();
             // A null selection, such as before the combo is filled, is treated as no category
             // filter.

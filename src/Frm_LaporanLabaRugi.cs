@@ -167,7 +167,12 @@ namespace GalsaNo
                 if (File.Exists(iconPath))
                 {
                     // The icon is scaled to 48x48 whatever size the file has.
-                    lblJudul.Image = new Bitmap(Image.FromFile(iconPath), new Size(48, 48));
+                    using (Image sumberIcon = Image.FromFile(iconPath))
+                    {
+                        Image iconLama = lblJudul.Image;
+                        lblJudul.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             }
             catch { }
@@ -267,8 +272,8 @@ namespace GalsaNo
         {
             // The start date is taken from 00:00:00 and the end from 23:59:59, so both chosen days
             // are included in full whatever time the pickers hold.
-            string tglAwal = dtpAwal.Value.ToString("yyyy-MM-dd 00:00:00");
-            string tglAkhir = dtpAkhir.Value.ToString("yyyy-MM-dd 23:59:59");
+            string tglAwal = dtpAwal.Value.ToString("yyyy-MM-dd 00:00:00", CultureInfo.InvariantCulture);
+            string tglAkhir = dtpAkhir.Value.ToString("yyyy-MM-dd 23:59:59", CultureInfo.InvariantCulture);
 
             // An empty code means no HPP account is configured. HPP is then recognised by type or
             // name alone.

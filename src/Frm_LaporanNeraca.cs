@@ -134,8 +134,12 @@ namespace GalsaNo
                 // image.
                 if (File.Exists(pathIconJudul))
                 {
-                    Image imgJudul = Image.FromFile(pathIconJudul);
-                    lblJudul.Image = new Bitmap(imgJudul, new Size(48, 48));
+                    using (Image imgJudul = Image.FromFile(pathIconJudul))
+                    {
+                        Image iconLama = lblJudul.Image;
+                        lblJudul.Image = new Bitmap(imgJudul, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             }
             catch { }
@@ -218,7 +222,7 @@ namespace GalsaNo
         private void LoadDataLaporan()
         {
             // Cutoff waktu sampai jam 23:59:59 pada tanggal yang dipilih
-            string tglAkhir = dtpTanggal.Value.ToString("yyyy-MM-dd 23:59:59");
+            string tglAkhir = dtpTanggal.Value.ToString("yyyy-MM-dd 23:59:59", CultureInfo.InvariantCulture);
 
             // Tarik perputaran debit & kredit kumulatif dari seluruh riwayat (Mulai sisa awal dari ledger)
             string sqlSaldo = @"

@@ -162,7 +162,12 @@ namespace GalsaNo
                 {
                     // The icon is scaled to 48x48. If the file is missing or unreadable, the label
                     // is left without an image.
-                    lblJudul.Image = new Bitmap(Image.FromFile(iconPath), new Size(48, 48));
+                    using (Image sumberIcon = Image.FromFile(iconPath))
+                    {
+                        Image iconLama = lblJudul.Image;
+                        lblJudul.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             }
             catch { }
@@ -437,7 +442,7 @@ namespace GalsaNo
                         );
                         // The gross card adds up Subtotal_DPP, which is read from the query but
                         // not shown in the grid.
-                        omzetTotal += 1; grossTotal += Convert.ToDouble(r["Subtotal_DPP"]); diskonTotal += Convert.ToDouble(r["Diskon_Global"]); ppnTotal += Convert.ToDouble(r["PPN_Nominal"]); grandTotal += Convert.ToDouble(r["Grand_Total"]);
+                        omzetTotal += 1; grossTotal += Convert.ToDouble(r["Subtotal_DPP"]); diskonTotal += Convert.ToDouble(r["Diskon_Global"]); ppnTotal += r["PPN_Nominal"] != DBNull.Value ? Convert.ToDouble(r["PPN_Nominal"]) : 0; grandTotal += Convert.ToDouble(r["Grand_Total"]);
                     }
                     lblTit1.Text = "TOTAL FAKTUR";
                 }

@@ -128,7 +128,12 @@ namespace GalsaNo
                 {
                     // The icon is rescaled to 48x48 whatever its file size. A missing or
                     // unreadable file leaves the title without an icon.
-                    lblJudul.Image = new Bitmap(Image.FromFile(iconPath), 48, 48);
+                    using (Image sumberIcon = Image.FromFile(iconPath))
+                    {
+                        Image iconLama = lblJudul.Image;
+                        lblJudul.Image = new Bitmap(sumberIcon, 48, 48);
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             }
             catch { }
@@ -408,7 +413,7 @@ namespace GalsaNo
 
                         // Here sT counts receipts. Discount, PPN and grand total are summed from
                         // the transaction header values.
-                        sT += 1; sG += Convert.ToDouble(r["Gross"]); sD += Convert.ToDouble(r["Diskon_Global"]); sP += Convert.ToDouble(r["PPN_Nominal"]); sGT += Convert.ToDouble(r["Total_Belanja"]);
+                        sT += 1; sG += Convert.ToDouble(r["Gross"]); sD += Convert.ToDouble(r["Diskon_Global"]); sP += (r["PPN_Nominal"] == DBNull.Value) ? 0 : Convert.ToDouble(r["PPN_Nominal"]); sGT += Convert.ToDouble(r["Total_Belanja"]);
                     }
                     lblTit1.Text = "TOTAL TRANSAKSI (NOTA)";
                 }

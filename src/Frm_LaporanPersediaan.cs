@@ -159,7 +159,12 @@ namespace GalsaNo
                 {
                     // The icon is scaled to 48x48. A missing or unreadable file simply leaves the
                     // title without an icon.
-                    lblJudul.Image = new Bitmap(System.Drawing.Image.FromFile(pathIkon), new Size(48, 48));
+                    using (System.Drawing.Image sumberIcon = System.Drawing.Image.FromFile(pathIkon))
+                    {
+                        System.Drawing.Image iconLama = lblJudul.Image;
+                        lblJudul.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             }
             catch { }
@@ -627,7 +632,7 @@ namespace GalsaNo
                             {
                                 var val = dgvLaporan.Rows[i].Cells[j].Value;
                                 string colName = dgvLaporan.Columns[j].Name;
-                                if (colName.Contains("HPP") || colName.Contains("Aset") || colName.Contains("Harga") || colName.Contains("Omzet") || colName.Contains("Laba") || colName.Contains("Rugi") || colName.Contains("Total"))
+                                if (colName.Contains("HPP") || colName.Contains("Aset") || colName.Contains("Harga") || colName.Contains("Omzet") || colName.Contains("Omset") || colName.Contains("Laba") || colName.Contains("Rugi") || colName.Contains("Total"))
                                 {
                                     // Money cells are written as numbers with an "Rp" accounting
                                     // format so the spreadsheet can still sum them. Other cells

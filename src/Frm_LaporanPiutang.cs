@@ -49,7 +49,13 @@ namespace GalsaNo
 
             try {
                 string path = Path.Combine(Path.Combine(Application.StartupPath, "Icons"), "icon_lappiutang.png");
-                if (File.Exists(path)) { lblJudul.Image = new Bitmap(Image.FromFile(path), new Size(48, 48)); }
+                if (File.Exists(path)) {
+                    using (Image sumberIcon = Image.FromFile(path)) {
+                        Image iconLama = lblJudul.Image;
+                        lblJudul.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
+                }
             } catch { }
         }
 
@@ -190,8 +196,8 @@ namespace GalsaNo
         {
             if (cmbPelanggan.SelectedItem == null) return;
 
-            string tglAwal = dtpAwal.Value.ToString("yyyy-MM-dd 00:00:00");
-            string tglAkhir = dtpAkhir.Value.ToString("yyyy-MM-dd 23:59:59");
+            string tglAwal = dtpAwal.Value.ToString("yyyy-MM-dd 00:00:00", CultureInfo.InvariantCulture);
+            string tglAkhir = dtpAkhir.Value.ToString("yyyy-MM-dd 23:59:59", CultureInfo.InvariantCulture);
             string cariTulis = txtCari.Text.Trim().Replace("\\", "\\\\").Replace("'", "''");
             string statusPilih = cmbStatus.Text;
             

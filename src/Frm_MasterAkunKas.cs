@@ -97,6 +97,9 @@ namespace GalsaNo
         [System.Runtime.InteropServices.DllImport("Gdi32.dll", EntryPoint = "CreateRoundRectRgn")]
         private static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);
 
+        [System.Runtime.InteropServices.DllImport("Gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         public Frm_MasterAkunKas()
         {
             InitializeComponent();
@@ -259,7 +262,9 @@ namespace GalsaNo
                 this.pnlPopupContainer.Top = (this.Height - this.pnlPopupContainer.Height) / 2;
                 // The rounded clip region is 1 px larger than the panel so the right and bottom
                 // edges are not cut off.
-                this.pnlPopupContainer.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, this.pnlPopupContainer.Width + 1, this.pnlPopupContainer.Height + 1, 15, 15));
+                IntPtr hRgn = CreateRoundRectRgn(0, 0, this.pnlPopupContainer.Width + 1, this.pnlPopupContainer.Height + 1, 15, 15);
+                this.pnlPopupContainer.Region = Region.FromHrgn(hRgn);
+                DeleteObject(hRgn);
             }
         }
 
@@ -615,10 +620,10 @@ namespace GalsaNo
                     if (upNama.Contains("KAS") || upNama.Contains("BANK") || upNama.Contains("TUNAI")) return "Kas & Bank";
                     if (upNama.Contains("PIUTANG")) return "Piutang Usaha";
                     if (upNama.Contains("OBAT") || upNama.Contains("PERSEDIAAN")) return "Persediaan";
-                    // Fixed-asset keywords are checked before AKUMULASI/PENYUSUTAN, so a name
-                    // containing both maps to Aktiva Tetap.
-                    if (upNama.Contains("TETAP") || upNama.Contains("INVENTARIS") || upNama.Contains("KENDARAAN")) return "Aktiva Tetap";
+                    // AKUMULASI/PENYUSUTAN is checked before the fixed-asset keywords, so a name
+                    // containing both maps to Akumulasi Penyusutan.
                     if (upNama.Contains("AKUMULASI") || upNama.Contains("PENYUSUTAN")) return "Akumulasi Penyusutan";
+                    if (upNama.Contains("TETAP") || upNama.Contains("INVENTARIS") || upNama.Contains("KENDARAAN")) return "Aktiva Tetap";
                     return "Aktiva Lancar Lainnya";
                 }
                 else if (kode.StartsWith("2"))
@@ -636,15 +641,15 @@ namespace GalsaNo
             }
             else
             {
-                // In the LR branch any name containing PENDAPATAN or PENJUALAN returns Pendapatan,
-                // whatever the code. For example, "Pendapatan Bunga" under code 6101 gives
-                // Pendapatan, not Pendapatan Lain-lain.
-                if (kode.StartsWith("4") || upNama.Contains("PENDAPATAN") || upNama.Contains("PENJUALAN")) return "Pendapatan";
                 if (kode.StartsWith("5"))
                 {
                     if (upNama.Contains("HPP") || upNama.Contains("MODAL") || upNama.Contains("POKOK")) return "Harga Pokok Penjualan";
                     return "Beban Operasional";
                 }
+                // In the LR branch any name containing PENDAPATAN or PENJUALAN returns Pendapatan,
+                // for every code not starting with 5. For example, "Pendapatan Bunga" under code
+                // 6101 gives Pendapatan, not Pendapatan Lain-lain.
+                if (kode.StartsWith("4") || upNama.Contains("PENDAPATAN") || upNama.Contains("PENJUALAN")) return "Pendapatan";
                 if (kode.StartsWith("6")) return "Pendapatan Lain-lain";
                 if (kode.StartsWith("7") || kode.StartsWith("8")) return "Beban Lain-lain";
             }
@@ -666,6 +671,7 @@ namespace GalsaNo
             txtSaldoNormal.Clear();
             txtPosLaporan.Clear();
             chkHeader.Checked = false;
+            chkAktif.Checked = true;
 
             lblPopupTitle.Text = "Tambah Akun COA Baru";
             // The grid and the header are disabled while the popup is open, so no other row can be
@@ -688,6 +694,8 @@ namespace GalsaNo
 
         private async void BtnSimpan_Click(object sender, EventArgs e)
         {
+            // A save already in progress ignores further clicks until it finishes.
+            if (progressBarSave.Visible) return;
             if (string.IsNullOrWhiteSpace(txtKodeAkun.Text) ||
                 string.IsNullOrWhiteSpace(txtNamaAkun.Text) ||
                 string.IsNullOrWhiteSpace(cmbTipeAkun.Text))
@@ -887,7 +895,12 @@ namespace GalsaNo
                 string imgPath = Path.Combine(Application.StartupPath, "Icons", "icon_settingakunkas.png");
                 if (File.Exists(imgPath))
                 {
-                    lblTitle.Image = new Bitmap(Image.FromFile(imgPath), new Size(48, 48));
+                    using (Image sumberIcon = Image.FromFile(imgPath))
+                    {
+                        Image iconLama = lblTitle.Image;
+                        lblTitle.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             }
             catch { }

@@ -154,6 +154,9 @@ namespace GalsaNo
         [System.Runtime.InteropServices.DllImport("Gdi32.dll", EntryPoint = "CreateRoundRectRgn")]
         private static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);
 
+        [System.Runtime.InteropServices.DllImport("Gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         public Frm_MasterBarang()
         {
             InitializeComponent();
@@ -1115,7 +1118,9 @@ namespace GalsaNo
                 pnlPopupContainer.Left = (this.Width - pnlPopupContainer.Width) / 2;
                 pnlPopupContainer.Top = (this.Height - pnlPopupContainer.Height) / 2;
                 // The +1 makes the region cover the last pixel row and column of the panel.
-                pnlPopupContainer.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, pnlPopupContainer.Width + 1, pnlPopupContainer.Height + 1, 15, 15));
+                IntPtr hRgn = CreateRoundRectRgn(0, 0, pnlPopupContainer.Width + 1, pnlPopupContainer.Height + 1, 15, 15);
+                pnlPopupContainer.Region = Region.FromHrgn(hRgn);
+                DeleteObject(hRgn);
             }
         }
 
@@ -1325,9 +1330,10 @@ namespace GalsaNo
 
         private string FormatRibuan(object val)
         {
-            // Null or blank shows "0". Other values pass through CleanToDouble, so only their
-            // digits are kept.
+            // Null or blank shows "0". Numbers are formatted directly; text passes through
+            // CleanToDouble, so only its digits are kept.
             if (val == null || string.IsNullOrWhiteSpace(val.ToString())) return "0";
+            if (val is IConvertible && !(val is string)) return Convert.ToDouble(val).ToString("#,##0", CultureInfo.InvariantCulture);
             double num = CleanToDouble(val.ToString()); return num.ToString("#,##0", CultureInfo.InvariantCulture);
         }
 
@@ -1349,6 +1355,8 @@ namespace GalsaNo
 
         private async void BtnSimpan_Click(object sender, EventArgs e)
         {
+            // A save already in progress ignores further clicks until it finishes.
+            if (progressBarSave.Visible) return;
             if (string.IsNullOrEmpty(txtKodeBarang.Text) || string.IsNullOrEmpty(txtNamaBarang.Text) || string.IsNullOrEmpty(cmbGolongan.Text))
             { new MaterialSnackBar("Kode, Nama, dan Golongan Obat wajib diisi!", "OK").Show(this); return; }
 
@@ -1600,7 +1608,18 @@ namespace GalsaNo
             lblTitle.BackColor = System.Drawing.Color.Transparent; lblTitle.Text = "        Data Barang"; lblTitle.Font = new System.Drawing.Font("Roboto", 18f, System.Drawing.FontStyle.Bold); lblTitle.TextAlign = ContentAlignment.MiddleLeft; lblTitle.ImageAlign = ContentAlignment.MiddleLeft;
             // The icon is optional. A missing file leaves the title without an image, and load
             // errors are ignored.
-            try { string iconPath = System.IO.Path.Combine(System.IO.Path.Combine(Application.StartupPath, "Icons"), "icon_masterbarang.png"); if (System.IO.File.Exists(iconPath)) lblTitle.Image = new Bitmap(Image.FromFile(iconPath), new Size(48, 48)); } catch { }
+            try
+            {
+                string iconPath = System.IO.Path.Combine(System.IO.Path.Combine(Application.StartupPath, "Icons"), "icon_masterbarang.png");
+                if (System.IO.File.Exists(iconPath))
+                    using (Image sumberIcon = Image.FromFile(iconPath))
+                    {
+                        Image iconLama = lblTitle.Image;
+                        lblTitle.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
+            }
+            catch { }
 
             pnlPopupContainer.BackColor = System.Drawing.Color.White; pnlPopupHeader.BackColor = System.Drawing.Color.FromArgb(34, 113, 177);
             lblPopupTitle.ForeColor = System.Drawing.Color.White; lblPopupTitle.BackColor = System.Drawing.Color.Transparent;

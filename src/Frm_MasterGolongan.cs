@@ -17,6 +17,9 @@ namespace GalsaNo
         [DllImport("Gdi32.dll", EntryPoint = "CreateRoundRectRgn")]
         private static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);
 
+        [DllImport("Gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         private int currentPage = 1;
         private int pageSize = 15;
         private int editGolonganID = 0;
@@ -327,7 +330,9 @@ namespace GalsaNo
                 this.pnlPopupContainer.Top = (this.Height - this.pnlPopupContainer.Height) / 2;
                 // The GDI region clips the popup to rounded corners with a 20 px ellipse. It is
                 // rebuilt here because a region does not follow a change in size.
-                this.pnlPopupContainer.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, this.pnlPopupContainer.Width, this.pnlPopupContainer.Height, 20, 20));
+                IntPtr hRgn = CreateRoundRectRgn(0, 0, this.pnlPopupContainer.Width, this.pnlPopupContainer.Height, 20, 20);
+                this.pnlPopupContainer.Region = Region.FromHrgn(hRgn);
+                DeleteObject(hRgn);
             }
         }
 
@@ -499,6 +504,8 @@ namespace GalsaNo
 
         private async void BtnSimpan_Click(object sender, EventArgs e)
         {
+            // A save already in progress ignores further clicks until it finishes.
+            if (progressBarSave.Visible) return;
             if (string.IsNullOrWhiteSpace(txtNamaGolongan.Text))
             {
                 new MaterialSnackBar("Nama Golongan Wajib Diisi!", "OK").Show(this); txtNamaGolongan.Focus(); return;
@@ -673,7 +680,18 @@ namespace GalsaNo
             this.lblTitle.ImageAlign = ContentAlignment.MiddleLeft;
             // A missing or unreadable icon file is ignored, and the title is shown as text only.
             // The leading spaces in the title leave room for the icon.
-            try { string ip = Path.Combine(Path.Combine(Application.StartupPath, "Icons"), "icon_golongan.png"); if (File.Exists(ip)) this.lblTitle.Image = new Bitmap(Image.FromFile(ip), new System.Drawing.Size(48, 48)); } catch { }
+            try
+            {
+                string ip = Path.Combine(Path.Combine(Application.StartupPath, "Icons"), "icon_golongan.png");
+                if (File.Exists(ip))
+                    using (Image sumberIcon = Image.FromFile(ip))
+                    {
+                        Image iconLama = this.lblTitle.Image;
+                        this.lblTitle.Image = new Bitmap(sumberIcon, new System.Drawing.Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
+            }
+            catch { }
             
             this.pnlPopupContainer.BackColor = Color.White;
             this.pnlPopupHeader.BackColor = Color.FromArgb(34, 113, 177);

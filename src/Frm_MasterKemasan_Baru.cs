@@ -22,6 +22,9 @@ namespace GalsaNo
         [DllImport("Gdi32.dll", EntryPoint = "CreateRoundRectRgn")]
         private static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);
 
+        [DllImport("Gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         /// <summary>
         /// One-based page index. TampilkanHalaman clamps it to the range 1 to the last page.
         /// </summary>
@@ -332,7 +335,11 @@ namespace GalsaNo
             try { 
                 string pathIcon = Path.Combine(Path.Combine(Application.StartupPath, "Icons"), "icon_kemasan.png"); 
                 if (File.Exists(pathIcon)) { 
-                    lblTitle.Image = new Bitmap(System.Drawing.Image.FromFile(pathIcon), new Size(48, 48)); 
+                    using (System.Drawing.Image sumberIcon = System.Drawing.Image.FromFile(pathIcon)) {
+                        System.Drawing.Image iconLama = lblTitle.Image;
+                        lblTitle.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 } 
             } catch { }
 
@@ -406,7 +413,11 @@ namespace GalsaNo
                 pnlPopupContainer.Top = (this.Height - pnlPopupContainer.Height) / 2;
                 // The rounded region is made 1 px larger than the panel, so the right and bottom
                 // edges are not clipped.
-                pnlPopupContainer.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, pnlPopupContainer.Width + 1, pnlPopupContainer.Height + 1, 15, 15));
+                IntPtr hRgn = CreateRoundRectRgn(0, 0, pnlPopupContainer.Width + 1, pnlPopupContainer.Height + 1, 15, 15);
+                Region oldRegion = pnlPopupContainer.Region;
+                pnlPopupContainer.Region = Region.FromHrgn(hRgn);
+                DeleteObject(hRgn);
+                oldRegion?.Dispose();
             }
         }
 
@@ -520,6 +531,8 @@ namespace GalsaNo
 
         private async void BtnSimpan_Click(object sender, EventArgs e)
         {
+            // A save already in progress ignores further clicks until it finishes.
+            if (progressBarSave.Visible) return;
             // A blank or whitespace-only name is rejected before any query runs. The stored name
             // is trimmed.
             if (string.IsNullOrWhiteSpace(txtNamaKemasan.Text)) { 

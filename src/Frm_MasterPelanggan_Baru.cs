@@ -25,6 +25,7 @@ namespace GalsaNo
         /// edited.
         /// </summary>
         private int editCustomerID = 0;
+        private bool sedangMenyimpan = false;
         private Timer searchTimer;
         
         // VARIABEL PAGINASI BARU
@@ -1243,6 +1244,8 @@ namespace GalsaNo
 
         private async void BtnSimpan_Click(object sender, EventArgs e)
         {
+            // A save already in progress ignores further clicks until it finishes.
+            if (sedangMenyimpan) return;
             if (string.IsNullOrWhiteSpace(txtNamaPelanggan.Text)) 
             { 
                 new MaterialSkin.Controls.MaterialSnackBar("Nama Pelanggan / Instansi wajib diisi!", "OK").Show(this); 
@@ -1275,6 +1278,7 @@ namespace GalsaNo
                 return;
             }
 
+            sedangMenyimpan = true;
             await Task.Delay(100);
 
             try
@@ -1366,7 +1370,7 @@ namespace GalsaNo
                 TarikSemuaDataTabel(txtCari.Text); 
             }
             catch (Exception ex) { MessageBox.Show("Gagal Simpan: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error); }
-            finally { KunciWarnaHeader(); }
+            finally { sedangMenyimpan = false; KunciWarnaHeader(); }
             
             // Refresh bayangan popup
             pnlMainBackground.Invalidate();
@@ -1407,7 +1411,13 @@ namespace GalsaNo
             lblTitle.ImageAlign = ContentAlignment.MiddleLeft;
             try {
                 string iconPath = Path.Combine(Path.Combine(Application.StartupPath, "Icons"), "icon_pelanggan.png");
-                if (File.Exists(iconPath)) lblTitle.Image = new Bitmap(Image.FromFile(iconPath), new Size(48, 48));
+                if (File.Exists(iconPath))
+                    using (Image sumberIcon = Image.FromFile(iconPath))
+                    {
+                        Image iconLama = lblTitle.Image;
+                        lblTitle.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
             } catch {}
 
             // SAAS POPUP CONTAINER FLAT WHITE BORDER TUTUP TOTAL TANPA LUBANG
@@ -1443,7 +1453,9 @@ namespace GalsaNo
                     pnlPopupContainer.Top = (this.Height - pnlPopupContainer.Height) / 2;
                     
                     // Terapkan Pembulatan Sudut Full Flat (Solid Corner 20px)
-                    pnlPopupContainer.Region = System.Drawing.Region.FromHrgn(CreateRoundRectRgn(0, 0, pnlPopupContainer.Width, pnlPopupContainer.Height, 20, 20));
+                    IntPtr hRgn = CreateRoundRectRgn(0, 0, pnlPopupContainer.Width, pnlPopupContainer.Height, 20, 20);
+                    pnlPopupContainer.Region = System.Drawing.Region.FromHrgn(hRgn);
+                    DeleteObject(hRgn);
                 }
                 if (pnlPreviewKartu != null)
                 {
@@ -1452,13 +1464,18 @@ namespace GalsaNo
                     pnlPreviewKartu.Top = (this.Height - pnlPreviewKartu.Height) / 2;
                     
                     // Terapkan Pembulatan Sudut Full Flat (Solid Corner 20px)
-                    pnlPreviewKartu.Region = System.Drawing.Region.FromHrgn(CreateRoundRectRgn(0, 0, pnlPreviewKartu.Width, pnlPreviewKartu.Height, 20, 20));
+                    IntPtr hRgn = CreateRoundRectRgn(0, 0, pnlPreviewKartu.Width, pnlPreviewKartu.Height, 20, 20);
+                    pnlPreviewKartu.Region = System.Drawing.Region.FromHrgn(hRgn);
+                    DeleteObject(hRgn);
                 }
             }
         }
 
         [DllImport("Gdi32.dll", EntryPoint = "CreateRoundRectRgn")]
         private static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);
+
+        [DllImport("Gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr hObject);
 
         private async void BtnTambahPelanggan_Click(object sender, EventArgs e)
         {

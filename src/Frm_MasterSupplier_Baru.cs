@@ -99,6 +99,9 @@ namespace GalsaNo
         [DllImport("Gdi32.dll", EntryPoint = "CreateRoundRectRgn")]
         private static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);
 
+        [DllImport("Gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         public Frm_MasterSupplier_Baru()
         {
             InitializeComponent();
@@ -601,8 +604,12 @@ namespace GalsaNo
                 // The icon is optional. Without the file, the title shows text only.
                 if (File.Exists(icon))
                 {
-                    Image srcIcon = Image.FromFile(icon);
-                    lblTitle.Image = new Bitmap(srcIcon, new System.Drawing.Size(48, 48));
+                    using (Image srcIcon = Image.FromFile(icon))
+                    {
+                        Image iconLama = lblTitle.Image;
+                        lblTitle.Image = new Bitmap(srcIcon, new System.Drawing.Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             }
             catch { }
@@ -688,7 +695,9 @@ namespace GalsaNo
 
                 // The region is one pixel larger than the panel so that its rounded right and
                 // bottom edges are not clipped short.
-                pnlPopupContainer.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, pnlPopupContainer.Width + 1, pnlPopupContainer.Height + 1, 15, 15));
+                IntPtr hRgn = CreateRoundRectRgn(0, 0, pnlPopupContainer.Width + 1, pnlPopupContainer.Height + 1, 15, 15);
+                pnlPopupContainer.Region = Region.FromHrgn(hRgn);
+                DeleteObject(hRgn);
             }
         }
 
@@ -782,6 +791,8 @@ namespace GalsaNo
 
         private async void BtnSimpan_Click(object sender, EventArgs e)
         {
+            // A save already in progress ignores further clicks until it finishes.
+            if (progressBarSave.Visible) return;
             // A name is required. A name that is only whitespace is also rejected.
             if (string.IsNullOrWhiteSpace(txtNamaSupplier.Text))
             {

@@ -311,8 +311,13 @@ namespace GalsaNo
                 {
                     // The icon is loaded and resized again every time the header colours are
                     // applied.
-                    Bitmap ukuranBaru = new Bitmap(Image.FromFile(iconPath), new Size(48, 48));
-                    lblTitle.Image = (Image)ukuranBaru;
+                    using (Image sumberIcon = Image.FromFile(iconPath))
+                    {
+                        Bitmap ukuranBaru = new Bitmap(sumberIcon, new Size(48, 48));
+                        Image iconLama = lblTitle.Image;
+                        lblTitle.Image = (Image)ukuranBaru;
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             }
             catch { }
@@ -668,9 +673,11 @@ namespace GalsaNo
 
         private async void BtnSimpan_Click(object sender, EventArgs e)
         {
+            // A save already in progress ignores further clicks until it finishes.
+            if (progressBarSave.Visible) return;
             // cmbAkunKas allows free typing with autocomplete, so its text may match no listed
             // account.
-            if (string.IsNullOrWhiteSpace(txtNoBukti.Text) || string.IsNullOrWhiteSpace(cmbAkunKas.Text)) { new MaterialSnackBar("Nomor Bukti dan Rekening Kas wajib dipilih!", "OK").Show(this); return; }
+            if (string.IsNullOrWhiteSpace(txtNoBukti.Text) || string.IsNullOrWhiteSpace(cmbAkunKas.Text) || !cmbAkunKas.Items.Contains(cmbAkunKas.Text)) { new MaterialSnackBar("Nomor Bukti dan Rekening Kas wajib dipilih!", "OK").Show(this); return; }
             if (string.IsNullOrWhiteSpace(txtNoKwitansi.Text)) { new MaterialSnackBar("Nomor Kwitansi tidak boleh kosong!", "OK").Show(this); return; }
 
             // Both values pass through CleanToDouble, which keeps digits only. "1,500,000" becomes
@@ -708,11 +715,14 @@ namespace GalsaNo
             // Every write below shares one connection and transaction. If any step throws, the
             // rollback undoes the payment row, the invoice update, the cash book entry, the
             // journal and the balances together.
+            try
+            {
             using (NpgsqlConnection conn = DatabaseHelper.CreateConnection())
             {
                 if (conn.State == ConnectionState.Closed) conn.Open();
                 using (NpgsqlTransaction trans = conn.BeginTransaction())
                 {
+                    bool committed = false;
                     try
                     {
                         string nomorBukti = txtNoBukti.Text.Trim().ToUpper();
@@ -801,6 +811,7 @@ namespace GalsaNo
                         // The log, snackbar, popup close and reload run only after the commit
                         // succeeds.
                         trans.Commit();
+                        committed = true;
                         DatabaseHelper.CatatLog("TAMBAH", "PELUNASAN HUTANG", "Melunasi hutang Faktur " + lblValNoFaktur.Text + " ke PBF " + namaSpl + " (KWT: " + nomorKwit + ") sebesar Rp " + jmlBayar.ToString("N0") + " melalui Kas [" + targetKodeAkunKas + "].");
                         new MaterialSnackBar("Pembayaran Hutang & Jurnal Akuntansi Berhasil Dicatat!", "OK").Show(this);
                         btnBatal.PerformClick();
@@ -808,11 +819,21 @@ namespace GalsaNo
                     }
                     catch (Exception ex)
                     {
-                        trans.Rollback();
-                        MessageBox.Show("Gagal mencatat pelunasan: " + ex.Message, "Fatal Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        if (!committed)
+                        {
+                            trans.Rollback();
+                            MessageBox.Show("Gagal mencatat pelunasan: " + ex.Message, "Fatal Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        }
+                        else { btnBatal.PerformClick(); LoadGridData(""); }
                     }
                     finally { progressBarSave.Visible = false; KunciWarnaHeader(); }
                 }
+            }
+            }
+            catch (Exception ex)
+            {
+                progressBarSave.Visible = false;
+                MessageBox.Show("Gagal mencatat pelunasan: " + ex.Message, "Fatal Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -869,8 +890,8 @@ namespace GalsaNo
         private string FormatRibuan(object val)
         {
             if (val == null || string.IsNullOrWhiteSpace(val.ToString())) return "0";
-            // Doubles are formatted directly. Other values pass through CleanToDouble first.
-            if (val is double) return ((double)val).ToString("#,##0", CultureInfo.InvariantCulture);
+            // Numbers are formatted directly. Other values pass through CleanToDouble first.
+            if (val is IConvertible && !(val is string)) return Convert.ToDouble(val).ToString("#,##0", CultureInfo.InvariantCulture);
             return CleanToDouble(val.ToString()).ToString("#,##0", CultureInfo.InvariantCulture);
         }
 

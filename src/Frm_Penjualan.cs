@@ -17,6 +17,9 @@ namespace GalsaNo
         [DllImport("Gdi32.dll", EntryPoint = "CreateRoundRectRgn")]
         private static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);
 
+        [DllImport("Gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         private string invoiceAktif = "";
         private int currentCustomerID = 0;
         /// <summary>
@@ -138,7 +141,7 @@ namespace GalsaNo
                     // Every other value is shown as a whole number with invariant comma grouping
                     // (12500 becomes "12,500"). This check depends on the designer Name being
                     // exactly "txtDiskonGlobal".
-                    txt.Text = string.IsNullOrEmpty(raw) ? "0" : (cmbJenisDiskon.Text == "%" && txt.Name == "txtDiskonGlobal") ? Convert.ToDouble(raw).ToString("0.##") : Convert.ToDouble(raw).ToString("N0", System.Globalization.CultureInfo.InvariantCulture);
+                    txt.Text = !double.TryParse(raw, out double angka) ? "0" : (cmbJenisDiskon.Text == "%" && txt.Name == "txtDiskonGlobal") ? angka.ToString("0.##") : angka.ToString("N0", System.Globalization.CultureInfo.InvariantCulture);
                 };
                 txt.KeyPress += (s, e) =>
                 {
@@ -338,7 +341,9 @@ namespace GalsaNo
         {
             Form fSet = new Form { Width = 330, Height = 180, FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.CenterParent, BackColor = Color.White, ShowInTaskbar = false };
             // Clip the borderless popup to rounded corners with a 15-pixel ellipse.
-            fSet.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, fSet.Width, fSet.Height, 15, 15));
+            IntPtr hRgn = CreateRoundRectRgn(0, 0, fSet.Width, fSet.Height, 15, 15);
+            fSet.Region = Region.FromHrgn(hRgn);
+            DeleteObject(hRgn);
             // Draw a one-pixel grey outline, since the popup has no window border.
             fSet.Paint += (sndr, ev) => { ev.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias; using (Pen p = new Pen(Color.FromArgb(200, 200, 200), 1)) { ev.Graphics.DrawRectangle(p, 0, 0, fSet.Width - 1, fSet.Height - 1); } };
 

@@ -61,6 +61,7 @@ namespace GalsaNo
         private long activeKonsinyasiID = 0;
         private bool isViewMode = false; 
         private long printReturID = 0;
+        private int printBarisRetur = 0;
 
         public Frm_ReturKonsinyasi()
         {
@@ -501,6 +502,7 @@ namespace GalsaNo
         {
             printReturID = returID;
             PrintDocument pd = new PrintDocument(); pd.PrintPage += PdRetur_PrintPage;
+            pd.BeginPrint += (s, ev) => { printBarisRetur = 0; };
             
             PrintPreviewDialog pv = new PrintPreviewDialog { Document = pd, WindowState = FormWindowState.Maximized };
             var toolStrip = pv.Controls.OfType<Control>().FirstOrDefault(c => c is ToolStrip) as ToolStrip;
@@ -527,13 +529,13 @@ namespace GalsaNo
         }
 
         /// <summary>
-        /// Draws a single-page slip: header, item table, total and three signature blocks. Nothing
-        /// is paged, so long item lists run past the page bottom.
+        /// Draws the slip: header, item table, total and three signature blocks. Rows, and the
+        /// closing block, that do not fit continue on further pages under a repeated header.
         /// </summary>
         private void PdRetur_PrintPage(object sender, PrintPageEventArgs e)
         {
             Graphics g = e.Graphics;
-            int startX = 50; int endX = e.PageBounds.Width - 50; int y = 50;
+            int startX = 50; int endX = e.PageBounds.Width - 50; int y = 50; int batasBawah = e.PageBounds.Height - 50;
             Font fH = new Font("Segoe UI", 16, FontStyle.Bold); Font fT = new Font("Segoe UI", 14, FontStyle.Bold | FontStyle.Underline); 
             Font fN = new Font("Segoe UI", 11, FontStyle.Regular); Font fB = new Font("Segoe UI", 11, FontStyle.Bold); 
             Font fTab = new Font("Segoe UI", 10, FontStyle.Bold); Font fKecil = new Font("Segoe UI", 10, FontStyle.Regular);
@@ -582,8 +584,12 @@ namespace GalsaNo
                            "FROM KonsinyasiReturnDetails d JOIN Items i ON d.ItemID = i.ItemID \r\n" +
                            "WHERE d.ReturID = " + printReturID;
                            
-            foreach (DataRow r in DatabaseHelper.ExecuteQuery(sqlP, null).Rows)
+            DataTable dtP = DatabaseHelper.ExecuteQuery(sqlP, null);
+            int barisAwalHalaman = printBarisRetur;
+            for (; printBarisRetur < dtP.Rows.Count; printBarisRetur++)
             {
+                if (printBarisRetur > barisAwalHalaman && y + 25 > batasBawah) { e.HasMorePages = true; return; }
+                DataRow r = dtP.Rows[printBarisRetur];
                 g.DrawString(r["Kode_Barang"].ToString(), fKecil, Brushes.Black, startX + 10, y);
                 string namaB = r["Nama_Barang"].ToString(); if (namaB.Length > 35) namaB = namaB.Substring(0, 35) + "...";
                 g.DrawString(namaB, fKecil, Brushes.Black, startX + 100, y);
@@ -596,6 +602,8 @@ namespace GalsaNo
                 g.DrawString(Convert.ToDouble(r["Subtotal_Retur"]).ToString("N0"), fKecil, Brushes.Black, new RectangleF(endX - 120, y, 110, 20), s1);
                 y += 25;
             }
+            // Keterangan, total dan tanda tangan dicetak utuh pada satu halaman (185 px).
+            if (printBarisRetur > barisAwalHalaman && y + 185 > batasBawah) { e.HasMorePages = true; return; }
             g.DrawLine(new Pen(Color.Black, 1.0f), startX, y, endX, y);
             y += 15;
 
@@ -1232,17 +1240,24 @@ namespace GalsaNo
 
             // Runs once per returned item, after the commit and outside the transaction. A failure
             // here leaves the saved return in place.
-            await Task.Run(() => {
-                foreach (DataGridViewRow row in dgvRetur.Rows) 
-                {
-                    if (CleanToDouble(row.Cells["QTY_RETUR"].Value?.ToString()) > 0)
-                    { 
-                        int itemId = Convert.ToInt32(row.Cells["ITEMID"].Value);
-                        string kodeBrg = row.Cells["KODE"].Value.ToString();
-                        RekalkulasiStokSaldo(itemId, kodeBrg); 
+            try
+            {
+                await Task.Run(() => {
+                    foreach (DataGridViewRow row in dgvRetur.Rows) 
+                    {
+                        if (CleanToDouble(row.Cells["QTY_RETUR"].Value?.ToString()) > 0)
+                        { 
+                            int itemId = Convert.ToInt32(row.Cells["ITEMID"].Value);
+                            string kodeBrg = row.Cells["KODE"].Value.ToString();
+                            RekalkulasiStokSaldo(itemId, kodeBrg); 
+                        }
                     }
-                }
-            });
+                });
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Gagal menghitung ulang saldo stok: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             
             try { DatabaseHelper.CatatLog("RETUR", "KONSINYASI", "Retur Titipan Bukti " + txtCariBukti.Text.Trim() + " diproses dengan No Retur: " + noRetur + " senilai Rp " + grandTotalRetur.ToString("N0")); } catch { }
             MessageBox.Show("Retur Konsinyasi Berhasil Diproses!\nNomor Retur: " + noRetur + "\nTotal Dikembalikan: Rp " + grandTotalRetur.ToString("N0") + "\n\nStok telah diperbarui (Tanpa Jurnal Akuntansi).", "Sukses", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -1270,8 +1285,8 @@ namespace GalsaNo
             // order. The AWAL row is left out because its quantity comes from Stok_Awal.
             DataTable dtH = DatabaseHelper.ExecuteQuery($"SELECT Tanggal, Qty_Masuk, Qty_Keluar, Qty_Jual FROM KartuStok WHERE ItemID = {itemID} AND Tipe_Mutasi != 'AWAL' ORDER BY Tanggal ASC, LogID ASC", null);
             
-            // Without an AWAL row, tracking starts in the current month, so older movements all
-            // fall into the first month written.
+            // Without an AWAL row, tracking starts in the month of the first movement, or in the
+            // current month when there is none.
             int bulanTracking = DateTime.Now.Month;
             int tahunTracking = DateTime.Now.Year;
             
@@ -1281,6 +1296,12 @@ namespace GalsaNo
                 DateTime tglAwal = Convert.ToDateTime(dtAwal.Rows[0]["Tanggal"]);
                 bulanTracking = tglAwal.Month;
                 tahunTracking = tglAwal.Year;
+            }
+            else if (dtH.Rows.Count > 0)
+            {
+                DateTime tglPertama = Convert.ToDateTime(dtH.Rows[0]["Tanggal"]);
+                bulanTracking = tglPertama.Month;
+                tahunTracking = tglPertama.Year;
             }
 
             // awalBulan is the running balance and akhirBulan the balance at the start of the

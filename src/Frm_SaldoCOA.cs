@@ -244,9 +244,15 @@ namespace GalsaNo
                         { cmdCheck.ExecuteNonQuery(); }
 
                         // Deleting by NoBukti before inserting turns reposting the same number
-                        // into a replace rather than a primary-key clash. The COA balances are not
-                        // reversed here, however. Any amount posted earlier under this number
-                        // stays added to Saldo_Awal and Saldo_Current.
+                        // into a replace rather than a primary-key clash. Any amount posted earlier
+                        // under this number is first subtracted from Saldo_Awal and Saldo_Current.
+                        using (NpgsqlCommand cmdRev = new NpgsqlCommand(@"
+                            UPDATE COA SET Saldo_Awal = COA.Saldo_Awal - r.val, Saldo_Current = COA.Saldo_Current - r.val
+                            FROM (SELECT d.Kode_Akun, SUM(CASE WHEN UPPER(c.Saldo_Normal) IN ('DB', 'DEBET') THEN d.Debet - d.Kredit ELSE d.Kredit - d.Debet END) AS val
+                                  FROM SaldoCOADetail d JOIN COA c ON c.Kode_Akun = d.Kode_Akun WHERE d.NoBukti = @no GROUP BY d.Kode_Akun) r
+                            WHERE COA.Kode_Akun = r.Kode_Akun", conn, tx))
+                        { cmdRev.Parameters.AddWithValue("@no", targetBukti); cmdRev.ExecuteNonQuery(); }
+
                         using (NpgsqlCommand cmdDel = new NpgsqlCommand("DELETE FROM SaldoCOADetail WHERE NoBukti = @no; DELETE FROM SaldoCOA WHERE NoBukti = @no;", conn, tx))
                         { cmdDel.Parameters.AddWithValue("@no", targetBukti); cmdDel.ExecuteNonQuery(); }
 
@@ -392,10 +398,22 @@ namespace GalsaNo
             {
                 string pathIcon = System.IO.Path.Combine(Application.StartupPath, "Icons");
                 string iconRiwayat = System.IO.Path.Combine(pathIcon, "icon_saldocoa.png");
-                if (System.IO.File.Exists(iconRiwayat)) lblTitleRiwayat.Image = new System.Drawing.Bitmap(System.Drawing.Image.FromFile(iconRiwayat), new System.Drawing.Size(48, 48));
+                if (System.IO.File.Exists(iconRiwayat))
+                    using (System.Drawing.Image sumberIcon = System.Drawing.Image.FromFile(iconRiwayat))
+                    {
+                        System.Drawing.Image iconLama = lblTitleRiwayat.Image;
+                        lblTitleRiwayat.Image = new System.Drawing.Bitmap(sumberIcon, new System.Drawing.Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
 
                 string iconInput = System.IO.Path.Combine(pathIcon, "icon_settingakunkas.png");
-                if (System.IO.File.Exists(iconInput)) lblTitleInput.Image = new System.Drawing.Bitmap(System.Drawing.Image.FromFile(iconInput), new System.Drawing.Size(48, 48));
+                if (System.IO.File.Exists(iconInput))
+                    using (System.Drawing.Image sumberIcon = System.Drawing.Image.FromFile(iconInput))
+                    {
+                        System.Drawing.Image iconLama = lblTitleInput.Image;
+                        lblTitleInput.Image = new System.Drawing.Bitmap(sumberIcon, new System.Drawing.Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
             }
             catch { }
 
@@ -858,9 +876,9 @@ namespace GalsaNo
                                     {
                                         string kodeAkun = row.Cell(1).GetString().Trim();
                                         // A cell that is not numeric reads as 0. NaN and infinity
-                                        // also become 0 through dvlValid.
-                                        double debit = row.Cell(4).TryGetValue(out double d) ? dvlValid(d) : 0;
-                                        double kredit = row.Cell(5).TryGetValue(out double k) ? dvlValid(k) : 0;
+                                        // also become 0 through NilaiValid.
+                                        double debit = row.Cell(4).TryGetValue(out double d) ? NilaiValid(d) : 0;
+                                        double kredit = row.Cell(5).TryGetValue(out double k) ? NilaiValid(k) : 0;
 
                                         // Codes are matched exactly after trimming, and the first
                                         // matching grid row wins. Codes not found in the grid are
@@ -893,7 +911,7 @@ namespace GalsaNo
             }
         }
 
-        private double dvlValid(double v) { return double.IsNaN(v) || double.IsInfinity(v) ? 0 : v; }
+        private double NilaiValid(double v) { return double.IsNaN(v) || double.IsInfinity(v) ? 0 : v; }
 
         /// <summary>
         /// Clicks on the header row and on data columns do nothing. Only the LIHAT and HAPUS
@@ -928,8 +946,8 @@ namespace GalsaNo
 
         /// <summary>
         /// Removes one document and its ledger rows inside one transaction. Each account that
-        /// appears in the document has its opening and current balance set to 0. The amounts are
-        /// not subtracted.
+        /// appears in the document has this document's amounts subtracted from its opening and
+        /// current balance.
         /// </summary>
         private void HapusDokumen(string targetBukti)
         {
@@ -942,12 +960,14 @@ namespace GalsaNo
                     {
                         try
                         {
-                            // 1. Nolkan saldo COA (Saldo_Awal dan Saldo_Current) untuk akun pada dokumen ini
+                            // 1. Kurangi saldo COA (Saldo_Awal dan Saldo_Current) sebesar nilai akun pada dokumen ini
                             using (NpgsqlCommand cmdReverse = new NpgsqlCommand(@"
                                 UPDATE COA SET 
-                                Saldo_Awal = 0, 
-                                Saldo_Current = 0 
-                                WHERE Kode_Akun IN (SELECT Kode_Akun FROM SaldoCOADetail WHERE NoBukti = @no)", conn, tx))
+                                Saldo_Awal = COA.Saldo_Awal - r.val, 
+                                Saldo_Current = COA.Saldo_Current - r.val 
+                                FROM (SELECT d.Kode_Akun, SUM(CASE WHEN UPPER(c.Saldo_Normal) IN ('DB', 'DEBET') THEN d.Debet - d.Kredit ELSE d.Kredit - d.Debet END) AS val
+                                      FROM SaldoCOADetail d JOIN COA c ON c.Kode_Akun = d.Kode_Akun WHERE d.NoBukti = @no GROUP BY d.Kode_Akun) r
+                                WHERE COA.Kode_Akun = r.Kode_Akun", conn, tx))
                             {
                                 cmdReverse.Parameters.AddWithValue("@no", targetBukti);
                                 cmdReverse.ExecuteNonQuery();
@@ -965,7 +985,7 @@ namespace GalsaNo
 
                             tx.Commit();
                             DatabaseHelper.CatatLog("HAPUS", "SALDO COA", $"Menghapus dokumen saldo awal COA [{targetBukti}]");
-                            MessageBox.Show("Dokumen berhasil dihapus dan saldo COA dinolkan kembali.");
+                            MessageBox.Show("Dokumen berhasil dihapus dan saldo COA dikembalikan.");
                             LoadRiwayat();
                         }
                         catch (Exception ex) { tx.Rollback(); MessageBox.Show(ex.Message); }

@@ -57,11 +57,15 @@ namespace GalsaNo
         [DllImport("Gdi32.dll", EntryPoint = "CreateRoundRectRgn")]
         private static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);
 
+        [DllImport("Gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         /// <summary>
         /// Empty means the popup is in add mode. Otherwise it holds the Golongan_Obat value of the
         /// row being edited, and that value is the WHERE key for the update.
         /// </summary>
         private string editGolonganKey = ""; // Penanda kunci unik data yang sedang dibuka di popup
+        private bool sedangMenyimpan = false;
 
         public Frm_SettingHarga()
         {
@@ -132,6 +136,7 @@ namespace GalsaNo
                 // not clipped. The corner ellipse is 15 by 15.
                 IntPtr ptr = CreateRoundRectRgn(0, 0, pnlPopupContainer.Width + 1, pnlPopupContainer.Height + 1, 15, 15);
                 pnlPopupContainer.Region = System.Drawing.Region.FromHrgn(ptr);
+                DeleteObject(ptr);
             }
         }
 
@@ -264,6 +269,7 @@ namespace GalsaNo
         {
             // Clearing the key puts the save handler into insert mode.
             editGolonganKey = "";
+            LoadGolonganCombo();
             cmbGolongan.Enabled = true;
             cmbGolongan.SelectedIndex = -1;
             txtMarginEcer.Text = "0";
@@ -295,6 +301,8 @@ namespace GalsaNo
 
         private async void BtnSimpan_Click(object sender, EventArgs e)
         {
+            // A save already in progress ignores further clicks until it finishes.
+            if (sedangMenyimpan) return;
             // A class must be chosen before anything is saved.
             if (string.IsNullOrEmpty(cmbGolongan.Text))
             {
@@ -311,6 +319,7 @@ namespace GalsaNo
                 new NpgsqlParameter("@mr", valResep)
             };
 
+            sedangMenyimpan = true;
             await Task.Delay(50);
 
             try
@@ -352,6 +361,7 @@ namespace GalsaNo
             {
                 // This runs on success, on the duplicate return and on error alike, so the palette
                 // is always restored after a save attempt.
+                sedangMenyimpan = false;
                 KunciWarnaHeader();
                 pnlMainBackground.Invalidate();
             }
@@ -377,10 +387,10 @@ namespace GalsaNo
                         editGolonganKey = key;
 
                         int idx = cmbGolongan.FindStringExact(key);
-                        // If the class is no longer in the active list, the text is set directly
-                        // instead.
+                        // If the class is no longer in the active list, it is added to the list
+                        // and selected instead.
                         if (idx >= 0) { cmbGolongan.SelectedIndex = idx; }
-                        else { cmbGolongan.Text = key; }
+                        else { cmbGolongan.SelectedIndex = cmbGolongan.Items.Add(key); }
                         // The class is locked while editing, so the update key and the shown class
                         // stay the same.
                         cmbGolongan.Enabled = false;
@@ -557,7 +567,12 @@ namespace GalsaNo
                 {
                     // The icon is resized to 48 by 48. A missing file or a load error just leaves
                     // the title without an icon.
-                    lblTitle.Image = new System.Drawing.Bitmap(System.Drawing.Image.FromFile(iconPath), new System.Drawing.Size(48, 48));
+                    using (System.Drawing.Image sumberIcon = System.Drawing.Image.FromFile(iconPath))
+                    {
+                        System.Drawing.Image iconLama = lblTitle.Image;
+                        lblTitle.Image = new System.Drawing.Bitmap(sumberIcon, new System.Drawing.Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
                 }
             }
             catch { }
@@ -604,6 +619,7 @@ namespace GalsaNo
         private string FormatRibuan(object val)
         {
             if (val == null || string.IsNullOrWhiteSpace(val.ToString())) return "0";
+            if (val is IConvertible && !(val is string)) return Convert.ToDouble(val).ToString("#,##0", System.Globalization.CultureInfo.InvariantCulture);
             double num = CleanToDouble(val.ToString());
             return num.ToString("#,##0", System.Globalization.CultureInfo.InvariantCulture);
         }

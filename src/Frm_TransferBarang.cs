@@ -80,6 +80,9 @@ namespace GalsaNo
         [System.Runtime.InteropServices.DllImport("Gdi32.dll", EntryPoint = "CreateRoundRectRgn")]
         private static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);
 
+        [System.Runtime.InteropServices.DllImport("Gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         public Frm_TransferBarang()
         {
             InitializeComponent();
@@ -133,8 +136,12 @@ namespace GalsaNo
 
             // In-Line Date Delete State Logic
             dtpExpired.ValueChanged += (sndr, ev) => {
-                // Picking a date switches the picker back to a visible short date. This is the
-                // only way out of the "empty" state below.
+                // Picking a date switches the picker back to a visible short date. This and
+                // closing the calendar are the ways out of the "empty" state below.
+                dtpExpired.Format = DateTimePickerFormat.Short;
+            };
+            dtpExpired.CloseUp += (sndr, ev) => {
+                // Picking the date the picker already holds fires no ValueChanged.
                 dtpExpired.Format = DateTimePickerFormat.Short;
             };
             dtpExpired.KeyDown += (sndr, ev) => {
@@ -339,7 +346,7 @@ namespace GalsaNo
         /// </summary>
         private string FormatRibuan(object val) {
             if (val == null || string.IsNullOrWhiteSpace(val.ToString())) return "0";
-            double num = CleanToDouble(val.ToString());
+            double num = (val is double) ? (double)val : CleanToDouble(val.ToString());
             return num.ToString("#,##0", System.Globalization.CultureInfo.InvariantCulture);
         }
 
@@ -494,7 +501,12 @@ namespace GalsaNo
                 string iconPath = Path.Combine(Application.StartupPath, "Icons", "icon_masterbarang.png");
                 // A missing or unreadable icon file is ignored and the title shows without an
                 // image.
-                if (File.Exists(iconPath)) lblTitle.Image = new Bitmap(Image.FromFile(iconPath), new Size(48, 48));
+                if (File.Exists(iconPath))
+                    using (Image sumberIcon = Image.FromFile(iconPath)) {
+                        Image iconLama = lblTitle.Image;
+                        lblTitle.Image = new Bitmap(sumberIcon, new Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
             } catch { }
         }
 
@@ -509,7 +521,9 @@ namespace GalsaNo
                 pnlPopupContainer.Top = (this.Height - pnlPopupContainer.Height) / 2;
                 // The rounded region depends on the popup size, so it is rebuilt on every call.
                 // The +1 keeps the right and bottom edges from being clipped.
-                pnlPopupContainer.Region = System.Drawing.Region.FromHrgn(CreateRoundRectRgn(0, 0, pnlPopupContainer.Width + 1, pnlPopupContainer.Height + 1, 15, 15));
+                IntPtr hRgn = CreateRoundRectRgn(0, 0, pnlPopupContainer.Width + 1, pnlPopupContainer.Height + 1, 15, 15);
+                pnlPopupContainer.Region = System.Drawing.Region.FromHrgn(hRgn);
+                DeleteObject(hRgn);
             }
         }
 

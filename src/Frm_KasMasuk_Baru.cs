@@ -95,6 +95,9 @@ namespace GalsaNo
             int nWidthEllipse,
             int nHeightEllipse);
 
+        [System.Runtime.InteropServices.DllImport("Gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         private string editNomorBukti = "";
         private int currentPage = 1;
         private int pageSize = 15;
@@ -277,8 +280,9 @@ namespace GalsaNo
                 pnlPopupContainer.Left = (this.Width - pnlPopupContainer.Width) / 2;
                 pnlPopupContainer.Top = (this.Height - pnlPopupContainer.Height) / 2;
                 // Aplikasi sudut tumpul halus pada popup
-                pnlPopupContainer.Region = System.Drawing.Region.FromHrgn(
-                    CreateRoundRectRgn(0, 0, pnlPopupContainer.Width + 1, pnlPopupContainer.Height + 1, 15, 15));
+                IntPtr hRgn = CreateRoundRectRgn(0, 0, pnlPopupContainer.Width + 1, pnlPopupContainer.Height + 1, 15, 15);
+                pnlPopupContainer.Region = System.Drawing.Region.FromHrgn(hRgn);
+                DeleteObject(hRgn);
             }
         }
 
@@ -735,6 +739,7 @@ namespace GalsaNo
             string kodeAkunLawan = lawan.Contains(']') ? lawan.Substring(1, lawan.IndexOf(']') - 1) : "";
             string namaAkunLawan = lawan.Contains(']') ? lawan.Substring(lawan.IndexOf(']') + 1).Trim() : lawan;
 
+            btnSimpan.Enabled = false;
             System.Windows.Forms.Application.DoEvents();
 
             string jAksi = "";
@@ -841,7 +846,7 @@ namespace GalsaNo
                         }
                         trans.Commit();
                     }
-                    catch (System.Exception ex) { trans.Rollback(); System.Windows.Forms.MessageBox.Show("Gagal Simpan: " + ex.Message, "Error"); return; }
+                    catch (System.Exception ex) { trans.Rollback(); btnSimpan.Enabled = true; System.Windows.Forms.MessageBox.Show("Gagal Simpan: " + ex.Message, "Error"); return; }
                 }
             }
 
@@ -853,6 +858,7 @@ namespace GalsaNo
             ((System.Windows.Forms.Form)new MaterialSkin.Controls.MaterialSnackBar("Transaksi Berhasil Disimpan & Jurnal Telah Diupdate!", "OK")).Show((System.Windows.Forms.IWin32Window)this);
             btnBatal.PerformClick();
             TarikSemuaDataTabel(txtCari.Text);
+            btnSimpan.Enabled = true;
         }
 
         private void CetakBKM(string noBukti)
@@ -1026,7 +1032,13 @@ namespace GalsaNo
             try
             {
                 string iconPath = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Icons", "icon_kasmasuk.png");
-                if (System.IO.File.Exists(iconPath)) lblTitle.Image = new System.Drawing.Bitmap(System.Drawing.Image.FromFile(iconPath), new System.Drawing.Size(48, 48));
+                if (System.IO.File.Exists(iconPath))
+                    using (System.Drawing.Image sumberIcon = System.Drawing.Image.FromFile(iconPath))
+                    {
+                        System.Drawing.Image iconLama = lblTitle.Image;
+                        lblTitle.Image = new System.Drawing.Bitmap(sumberIcon, new System.Drawing.Size(48, 48));
+                        if (iconLama != null) iconLama.Dispose();
+                    }
             }
             catch { }
 
