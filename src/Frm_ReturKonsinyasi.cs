@@ -1291,17 +1291,12 @@ namespace GalsaNo
             int tahunTracking = DateTime.Now.Year;
             
             DataTable dtAwal = DatabaseHelper.ExecuteQuery($"SELECT Tanggal FROM KartuStok WHERE ItemID = {itemID} AND Tipe_Mutasi = 'AWAL'", null);
-            if (dtAwal.Rows.Count > 0)
+            DataTable dtMulai = dtAwal.Rows.Count > 0 ? dtAwal : dtH;
+            if (dtMulai.Rows.Count > 0)
             {
-                DateTime tglAwal = Convert.ToDateTime(dtAwal.Rows[0]["Tanggal"]);
+                DateTime tglAwal = Convert.ToDateTime(dtMulai.Rows[0]["Tanggal"]);
                 bulanTracking = tglAwal.Month;
                 tahunTracking = tglAwal.Year;
-            }
-            else if (dtH.Rows.Count > 0)
-            {
-                DateTime tglPertama = Convert.ToDateTime(dtH.Rows[0]["Tanggal"]);
-                bulanTracking = tglPertama.Month;
-                tahunTracking = tglPertama.Year;
             }
 
             // awalBulan is the running balance and akhirBulan the balance at the start of the

@@ -1660,14 +1660,10 @@ namespace GalsaNo
             // The month of the opening row is where the walk starts. Without one it starts in the
             // month of the first movement, or in the current month when there is none.
             DataTable dtStatic = DatabaseHelper.ExecuteQuery($"SELECT Tanggal FROM KartuStok WHERE ItemID = {itemID} AND Tipe_Mutasi = 'AWAL'");
-            if (dtStatic.Rows.Count > 0)
+            DataTable dtMulai = dtStatic.Rows.Count > 0 ? dtStatic : dt;
+            if (dtMulai.Rows.Count > 0)
             {
-                DateTime dti = Convert.ToDateTime(dtStatic.Rows[0]["Tanggal"]);
-                bulanRutin = dti.Month; lastBulan = bulanRutin; tahunRutin = dti.Year; lastTahun = tahunRutin;
-            }
-            else if (dt.Rows.Count > 0)
-            {
-                DateTime dti = Convert.ToDateTime(dt.Rows[0]["Tanggal"]);
+                DateTime dti = Convert.ToDateTime(dtMulai.Rows[0]["Tanggal"]);
                 bulanRutin = dti.Month; lastBulan = bulanRutin; tahunRutin = dti.Year; lastTahun = tahunRutin;
             }
 

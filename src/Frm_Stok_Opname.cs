@@ -1363,15 +1363,10 @@ namespace GalsaNo
             // entry when one exists, or else to the month of the first movement, so the balance
             // series begins where the item's history begins.
             DataTable dtAwal = GalsaNo.Helpers.DatabaseHelper.ExecuteQuery($"SELECT Tanggal FROM KartuStok WHERE ItemID = {itemID} AND Tipe_Mutasi = 'AWAL'");
-            if (dtAwal.Rows.Count > 0)
+            DataTable dtMulai = dtAwal.Rows.Count > 0 ? dtAwal : history;
+            if (dtMulai.Rows.Count > 0)
             {
-                DateTime tgl = Convert.ToDateTime(dtAwal.Rows[0]["Tanggal"]);
-                currentBulan = tgl.Month;
-                currentTahun = tgl.Year;
-            }
-            else if (history.Rows.Count > 0)
-            {
-                DateTime tgl = Convert.ToDateTime(history.Rows[0]["Tanggal"]);
+                DateTime tgl = Convert.ToDateTime(dtMulai.Rows[0]["Tanggal"]);
                 currentBulan = tgl.Month;
                 currentTahun = tgl.Year;
             }
