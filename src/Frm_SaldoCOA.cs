@@ -283,7 +283,7 @@ namespace GalsaNo
                             double kr = CleanToDouble(row.Cells["KREDIT"].Value?.ToString());
                             // Rows where both debit and credit are zero are skipped. They write no
                             // detail, ledger or balance rows.
-                            if (db > 0 || kr > 0)
+                            if (db != 0 || kr != 0)
                             {
                                 using (NpgsqlCommand cmdDet = new NpgsqlCommand("INSERT INTO SaldoCOADetail (NoBukti, Kode_Akun, Debet, Kredit) VALUES (@no, @kode, @db, @kr)", conn, tx))
                                 {
@@ -501,10 +501,9 @@ namespace GalsaNo
                     if (e.ColumnIndex == dgvRiwayat.Columns["TotalBalance"].Index && e.Value != null)
                     {
                         e.PaintBackground(e.CellBounds, true);
-                        // Dots and commas are removed before parsing, so the stored total is shown
-                        // grouped with N0 whatever text form it arrives in. For example,
-                        // "1500000.00" becomes 150000000.
-                        if (double.TryParse(e.Value.ToString().Replace(",", "").Replace(".", ""), out double nomor))
+                        // The stored total is parsed in the culture it was written in and shown
+                        // grouped with N0. For example, 1500000.00 is shown as 1,500,000.
+                        if (double.TryParse(e.Value.ToString(), out double nomor))
                         {
                             System.Windows.Forms.TextRenderer.DrawText(e.Graphics, "Rp", e.CellStyle.Font, new System.Drawing.Rectangle(e.CellBounds.X + 6, e.CellBounds.Y, 30, e.CellBounds.Height), System.Drawing.Color.Black, System.Windows.Forms.TextFormatFlags.VerticalCenter);
                             System.Windows.Forms.TextRenderer.DrawText(e.Graphics, nomor.ToString("N0"), e.CellStyle.Font, new System.Drawing.Rectangle(e.CellBounds.X, e.CellBounds.Y, e.CellBounds.Width - 6, e.CellBounds.Height), System.Drawing.Color.Black, System.Windows.Forms.TextFormatFlags.Right | System.Windows.Forms.TextFormatFlags.VerticalCenter);
@@ -648,8 +647,8 @@ namespace GalsaNo
                 {
                     if (e.Value != null)
                     {
-                        // A typed value is reduced to its digits before it is stored. For example,
-                        // "Rp 1.250.000" becomes 1250000.
+                        // A typed plain number is stored as it is; other text is reduced to its
+                        // digits before it is stored. For example, "Rp 1.250.000" becomes 1250000.
                         e.Value = CleanToDouble(e.Value.ToString());
                         e.ParsingApplied = true;
                     }
@@ -714,13 +713,15 @@ namespace GalsaNo
         }
 
         /// <summary>
-        /// Keeps only the digit characters and ignores everything else, including a minus sign and
-        /// any decimal separator. Example: "-12.345,67" becomes 1234567. Empty text, null, or text
+        /// A plain number in the current culture, as a numeric cell value's ToString() gives, is
+        /// read as it is, sign and fraction included: -1500.5 stays -1500.5. Any other text keeps
+        /// only its digit characters, so "Rp 1.250.000" becomes 1250000. Empty text, null, or text
         /// with no digits gives 0.
         /// </summary>
         private double CleanToDouble(string teks)
         {
             if (string.IsNullOrWhiteSpace(teks)) return 0;
+            if (double.TryParse(teks, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.CurrentCulture, out double v)) return v;
             string angkaMurni = new string(teks.Where(char.IsDigit).ToArray());
             return string.IsNullOrEmpty(angkaMurni) ? 0 : Convert.ToDouble(angkaMurni);
         }
@@ -732,12 +733,12 @@ namespace GalsaNo
             if (isViewMode) return;
             if (e.RowIndex >= 0)
             {
-                // An account line holds either debit or credit, not both. Entering a positive
+                // An account line holds either debit or credit, not both. Entering a non-zero
                 // value on one side sets the other side to 0. Setting that cell raises this event
                 // again, but a zero does not trigger another swap.
-                if (e.ColumnIndex == dgvDetail.Columns["DEBET"].Index && CleanToDouble(dgvDetail.Rows[e.RowIndex].Cells["DEBET"].Value?.ToString()) > 0)
+                if (e.ColumnIndex == dgvDetail.Columns["DEBET"].Index && CleanToDouble(dgvDetail.Rows[e.RowIndex].Cells["DEBET"].Value?.ToString()) != 0)
                     dgvDetail.Rows[e.RowIndex].Cells["KREDIT"].Value = 0;
-                else if (e.ColumnIndex == dgvDetail.Columns["KREDIT"].Index && CleanToDouble(dgvDetail.Rows[e.RowIndex].Cells["KREDIT"].Value?.ToString()) > 0)
+                else if (e.ColumnIndex == dgvDetail.Columns["KREDIT"].Index && CleanToDouble(dgvDetail.Rows[e.RowIndex].Cells["KREDIT"].Value?.ToString()) != 0)
                     dgvDetail.Rows[e.RowIndex].Cells["DEBET"].Value = 0;
                 HitungUlangTotal();
             }
@@ -756,7 +757,7 @@ namespace GalsaNo
                     if (e.Control is TextBox txt)
                     {
                         txt.KeyPress += new KeyPressEventHandler(Numeric_KeyPress);
-                        // Reformats the value being edited as plain digits, so the user never
+                        // Reformats the value being edited as a plain number, so the user never
                         // edits grouped text such as "1,500".
                         txt.Text = CleanToDouble(txt.Text).ToString();
                     }
@@ -889,7 +890,7 @@ namespace GalsaNo
                                             if (gridRow.Cells["KODE_AKUN"].Value.ToString() == kodeAkun)
                                             {
                                                 // Setting both cells raises CellValueChanged. If
-                                                // both sides are positive in the file, the KREDIT
+                                                // both sides are non-zero in the file, the KREDIT
                                                 // assignment comes last and sets debit to 0.
                                                 gridRow.Cells["DEBET"].Value = debit;
                                                 gridRow.Cells["KREDIT"].Value = kredit;

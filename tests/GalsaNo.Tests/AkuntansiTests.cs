@@ -83,6 +83,17 @@ namespace GalsaNo.Tests
             Q("UPDATE COA SET Saldo_Current = Saldo_Current + 250000 WHERE Kode_Akun = '1101'");
             Panggil(frm, "HapusDokumen", no);
             Assert.Equal(new[] { 0m, 250000m }, new[] { "Saldo_Awal", "Saldo_Current" }.Select(k => Nilai<decimal>("SELECT " + k + " FROM COA WHERE Kode_Akun = '1101'")));
+
+            // Impor Excel mengisi sel dengan double: pecahan dan nilai minus terposting apa adanya.
+            Panggil(frm, "BtnTambahDoc_Click", null, EventArgs.Empty);
+            Akun("1101").Cells["DEBET"].Value = 1500.5d;
+            Akun("6101").Cells["DEBET"].Value = -500d;
+            Akun("3101").Cells["KREDIT"].Value = 1000.5d;
+            Panggil(frm, "BtnSimpan_Click", null, EventArgs.Empty);
+            string[] akun = { "1101", "6101", "3101" };
+            Assert.Equal(new[] { 1500.5m, -500m, -1000.5m }, akun.Select(k => Nilai<decimal>("SELECT Debet - Kredit FROM SaldoCOADetail WHERE Kode_Akun = @p0", k)));
+            Assert.Equal(new[] { 1500.5m, -500m, -1000.5m }, akun.Select(k => Nilai<decimal>("SELECT Debit - Kredit FROM BukuBesar WHERE Kode_Akun = @p0", k)));
+            Assert.Equal(new[] { 1500.5m, -500m, 1000.5m }, akun.Select(k => Nilai<decimal>("SELECT Saldo_Awal FROM COA WHERE Kode_Akun = @p0", k)));
         }
 
         [Fact]
