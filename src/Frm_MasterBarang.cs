@@ -610,7 +610,9 @@ namespace GalsaNo
                                                     // are saved together or not at all.
                                                     trx.Commit();
                                                 }
-                                                catch (Exception exLoop) { trx.Rollback(); throw new Exception(exLoop.Message); }
+                                                // Nothing of this file is saved after the rollback, so the
+                                                // counters are cleared and only the error is shown.
+                                                catch (Exception exLoop) { totalImport = 0; totalSaldoAwal = 0; trx.Rollback(); throw new Exception(exLoop.Message); }
                                             }
                                         }
                                     }

@@ -155,6 +155,7 @@ namespace GalsaNo.Tests
                 for (int i = 0; i < baru.Length; i++) ws.Cell(3, i + 1).Value = XLCellValue.FromObject(baru[i]);
                 wb.Save();
             }
+            while (DateTime.Now.Second > 45) Thread.Sleep(500);     // impor ulang di bawah jatuh di menit yang sama
             JawabDialogFile(xlsx);
             Tekan(Field<Control>(frm, "btnImportObat"));
             Tunggu(() => Layar.SemuaPesan.Contains("Impor Sukses") || Layar.SemuaPesan.Contains("Error Import"));
@@ -166,6 +167,14 @@ namespace GalsaNo.Tests
             Assert.Equal(350000m, Nilai<decimal>("SELECT Saldo_Current FROM COA WHERE Kode_Akun = '3101'"));   // 200.000 + 30 x 5.000
             Assert.Equal(new DateTime(2030, 1, 31), Nilai<DateTime>("SELECT Tanggal_Expired FROM Item_Batches WHERE ItemID = @p0", imp["itemid"]));
             Assert.Equal(1L, Nilai<long>("SELECT COUNT(*) FROM Golongan WHERE Nama_Golongan = 'Obat Keras'"));
+
+            lock (Layar.Pesan) Layar.Pesan.Clear();              // file sama lagi: No Bukti SA kembar, semua dibatalkan
+            JawabDialogFile(xlsx);
+            Tekan(Field<Control>(frm, "btnImportObat"));
+            Tunggu(() => Layar.SemuaPesan.Contains("Error Import"));
+            Tunggu(() => Field<Control>(frm, "btnImportObat").Enabled);
+            Assert.Contains("Gagal memproses", Layar.SemuaPesan);
+            Assert.DoesNotContain("Berhasil mengimpor", Layar.SemuaPesan);
             File.Delete(xlsx);
 
             KlikSel(dgv, "HAPUS", Baris(dgv, "KODE", kode));
