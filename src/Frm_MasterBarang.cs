@@ -493,7 +493,8 @@ namespace GalsaNo
                                                                             VALUES (@kode, @sku, @nama, @kat, @golongan, @rak, @pabrikan, @generik, @dosis, @sediaan, 
                                                                             @beli, @jual, @konv, @stokmin, @hpp, @ecer, @hbesar, @resep, 1, 0, @konsinyasi)
                                                                             ON CONFLICT (Kode_Barang) DO UPDATE SET 
-                                                                            Nama_Barang=EXCLUDED.Nama_Barang, Harga_Jual_Ecer=EXCLUDED.Harga_Jual_Ecer, Harga_Modal_Average=EXCLUDED.Harga_Modal_Average";
+                                                                            Nama_Barang=EXCLUDED.Nama_Barang, Harga_Jual_Ecer=EXCLUDED.Harga_Jual_Ecer, Harga_Modal_Average=EXCLUDED.Harga_Modal_Average,
+                                                                            Harga_Jual_Besar=EXCLUDED.Harga_Jual_Besar, Harga_Jual_Resep=EXCLUDED.Harga_Jual_Resep";
 
                                                         using (NpgsqlCommand cmd = new NpgsqlCommand(queryCmd, conn, trx))
                                                         {

@@ -175,11 +175,25 @@ namespace GalsaNo.Tests
             Tunggu(() => Field<Control>(frm, "btnImportObat").Enabled);
             Assert.Contains("Gagal memproses", Layar.SemuaPesan);
             Assert.DoesNotContain("Berhasil mengimpor", Layar.SemuaPesan);
+
+            using (var wb = new XLWorkbook(xlsx))                 // harga besar & resep diubah lewat lembar ekspor
+            {
+                var ws = wb.Worksheet(1);
+                ws.Cell(2, 17).Value = 25000; ws.Cell(2, 18).Value = 2800; ws.Cell(3, 20).Value = 0;
+                wb.Save();
+            }
+            lock (Layar.Pesan) Layar.Pesan.Clear();
+            JawabDialogFile(xlsx);
+            Tekan(Field<Control>(frm, "btnImportObat"));
+            Tunggu(() => Layar.SemuaPesan.Contains("Impor Sukses") || Layar.SemuaPesan.Contains("Error Import"));
+            var harga = Q("SELECT Harga_Jual_Besar, Harga_Jual_Resep FROM Items WHERE Kode_Barang = @p0", kode).Rows[0];
+            Assert.Equal(25000m, Convert.ToDecimal(harga[0]));
+            Assert.Equal(2800m, Convert.ToDecimal(harga[1]));
             File.Delete(xlsx);
 
             KlikSel(dgv, "HAPUS", Baris(dgv, "KODE", kode));
             Assert.Equal(0L, Nilai<long>("SELECT COUNT(*) FROM Items WHERE Kode_Barang = @p0", kode));
-            Assert.Equal("TAMBAH,EDIT,TAMBAH,HAPUS", Log("MASTER BARANG"));
+            Assert.Equal("TAMBAH,EDIT,TAMBAH,TAMBAH,HAPUS", Log("MASTER BARANG"));
         }
 
         [Fact]
