@@ -508,9 +508,10 @@ namespace GalsaNo
                     if (File.Exists(customBgPath)) File.Delete(customBgPath);
                     File.Copy(ofd.FileName, customBgPath, true);
                     templatePathBg = customBgPath;
-                    // Selecting the custom theme fires SelectedIndexChanged, which redraws the
-                    // preview with the new image.
+                    // Selecting the custom theme fires SelectedIndexChanged only when another theme
+                    // was selected, so the preview is redrawn here with the new image.
                     cmbTema.SelectedItem = "CUSTOM (Gambar Sendiri)";
+                    TriggerLivePreview();
                 }
             }
         }

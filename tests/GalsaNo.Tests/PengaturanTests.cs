@@ -107,6 +107,17 @@ namespace GalsaNo.Tests
             Klik(lagi, "BtnBrowseBg_Click");
             Klik(lagi, "BtnSimpan_Click");
             Assert.Equal(System.Drawing.Color.Red.ToArgb(), kartu().ToArgb());
+
+            // Gambar baru saat tema sendiri sudah terpilih: pratinjau langsung ikut berganti.
+            using (var bg = new System.Drawing.Bitmap(1011, 638))
+            {
+                using (var g = System.Drawing.Graphics.FromImage(bg)) g.Clear(System.Drawing.Color.Blue);
+                bg.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            JawabDialogFile(png);
+            Klik(lagi, "BtnBrowseBg_Click");
+            Func<int> latar = () => ((System.Drawing.Bitmap)Field<PictureBox>(lagi, "picLivePreview").Image).GetPixel(1000, 600).ToArgb();
+            Assert.Equal(System.Drawing.Color.Blue.ToArgb(), latar());
             foreach (string f in new[] { png, Field<string>(lagi, "customBgPath"), Field<string>(plg, "currPreviewCardPath") }) System.IO.File.Delete(f);
         }
     }
