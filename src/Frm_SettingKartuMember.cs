@@ -500,13 +500,21 @@ namespace GalsaNo
             {
                 if (ofd.ShowDialog() == DialogResult.OK)
                 {
-                    // The folder under the application path is created on the first upload.
-                    string folder = Path.GetDirectoryName(customBgPath);
-                    if (!Directory.Exists(folder)) Directory.CreateDirectory(folder);
-                    // The old background is deleted first, so the copy below always writes a fresh
-                    // file at the fixed path.
-                    if (File.Exists(customBgPath)) File.Delete(customBgPath);
-                    File.Copy(ofd.FileName, customBgPath, true);
+                    try
+                    {
+                        // The folder under the application path is created on the first upload.
+                        string folder = Path.GetDirectoryName(customBgPath);
+                        if (!Directory.Exists(folder)) Directory.CreateDirectory(folder);
+                        // The old background is deleted first, so the copy below always writes a
+                        // fresh file at the fixed path. Picking the current background itself
+                        // keeps it as it is, since deleting it would remove the copy's source.
+                        if (!string.Equals(Path.GetFullPath(ofd.FileName), Path.GetFullPath(customBgPath), StringComparison.OrdinalIgnoreCase))
+                        {
+                            if (File.Exists(customBgPath)) File.Delete(customBgPath);
+                            File.Copy(ofd.FileName, customBgPath, true);
+                        }
+                    }
+                    catch (Exception ex) { MessageBox.Show("Gagal menyimpan gambar: " + ex.Message, "Error"); return; }
                     templatePathBg = customBgPath;
                     // Selecting the custom theme fires SelectedIndexChanged only when another theme
                     // was selected, so the preview is redrawn here with the new image.

@@ -118,6 +118,17 @@ namespace GalsaNo.Tests
             Klik(lagi, "BtnBrowseBg_Click");
             Func<int> latar = () => ((System.Drawing.Bitmap)Field<PictureBox>(lagi, "picLivePreview").Image).GetPixel(1000, 600).ToArgb();
             Assert.Equal(System.Drawing.Color.Blue.ToArgb(), latar());
+            // Berkas latar yang sedang dipakai dipilih lagi: tetap ada. Folder yang tak bisa dibuat: pesan galat.
+            string tujuan = Field<string>(lagi, "customBgPath");
+            JawabDialogFile(tujuan);
+            Klik(lagi, "BtnBrowseBg_Click");
+            Assert.True(System.IO.File.Exists(tujuan));
+            Assert.Equal(System.Drawing.Color.Blue.ToArgb(), latar());
+            SetField(lagi, "customBgPath", System.IO.Path.Combine(png, "latar.png"));
+            JawabDialogFile(png);
+            Klik(lagi, "BtnBrowseBg_Click");
+            Assert.Contains("Error: Gagal menyimpan gambar", Layar.SemuaPesan);
+            SetField(lagi, "customBgPath", tujuan);
             foreach (string f in new[] { png, Field<string>(lagi, "customBgPath"), Field<string>(plg, "currPreviewCardPath") }) System.IO.File.Delete(f);
         }
     }
