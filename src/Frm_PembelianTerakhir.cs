@@ -23,6 +23,8 @@ namespace GalsaNo
         private List<DataGridViewRow> rowsToPrint;
         private string namaTokoDinamis = "MITARA APOTEK";
         private int printPageNumber = 1;
+        // The keyword of the last grid load; Load starts with the unfiltered "".
+        private string loadedKeyword = "";
 
         public Frm_PembelianTerakhir()
         {
@@ -72,7 +74,7 @@ namespace GalsaNo
             dgvData.CellPainting += DgvData_CellPainting;
 
             // Debounce for search: every text change restarts the 300 ms timer, so the query runs
-            // only after typing pauses.
+            // only after typing pauses, and only when the keyword has changed.
             searchTimer = new Timer { Interval = 300 };
             searchTimer.Tick += SearchTimer_Tick;
             // The watermark rewrites txtCari while the form is torn down; the timer must not then
@@ -118,12 +120,15 @@ namespace GalsaNo
             if (txtCari != null)
             {
                 string keyword = txtCari.Text.Trim();
-                // Setting the placeholder on LostFocus also fires TextChanged. Mapping it back to
-                // "" keeps that reload unfiltered.
+                // Swapping the placeholder on GotFocus/LostFocus also fires TextChanged. Mapped
+                // back to "", it equals the keyword already loaded, so the grid and its checked
+                // rows are kept.
                 if (keyword == "🔍 Cari Nama Obat / Kode Barang...")
                 {
                     keyword = "";
                 }
+                if (keyword == loadedKeyword) return;
+                loadedKeyword = keyword;
                 LoadData(keyword);
             }
         }

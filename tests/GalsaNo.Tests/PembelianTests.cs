@@ -152,6 +152,17 @@ namespace GalsaNo.Tests
                 Assert.Equal("PBF MAJU", baris.Cells["Supplier"].Value);
                 Assert.Equal(DateTime.Today.ToString("dd MMM yyyy"), baris.Cells["Tanggal"].Value);
 
+                // Masuk lalu keluar dari kotak cari yang kosong: centang tetap; kata kunci baru menyaring.
+                var cari = Field<TextBox>(frm, "txtCari");
+                baris.Cells["Pilih"].Value = true;
+                Panggil(cari, "OnGotFocus", EventArgs.Empty); Jeda(0.6);
+                Panggil(cari, "OnLostFocus", EventArgs.Empty); Jeda(0.6);
+                Assert.Equal(true, Field<DataGridView>(frm, "dgvData").Rows[0].Cells["Pilih"].Value);
+                cari.Text = "PARACETAMOL"; Jeda(0.6);
+                Assert.Equal(0, Field<DataGridView>(frm, "dgvData").Rows.Count);
+                cari.Text = ""; Jeda(0.6);
+                Assert.Equal(1, Field<DataGridView>(frm, "dgvData").Rows.Count);
+
                 // Pindah modul: form yang dibuang tidak lagi memuat ulang gridnya (dulu galat).
                 Jeda(0.6); menu.BukaFormDiPanel(new Frm_SuratPesanan()); Jeda(0.6);
                 Assert.DoesNotContain("Gagal", Layar.SemuaPesan);
