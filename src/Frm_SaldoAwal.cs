@@ -183,11 +183,13 @@ namespace GalsaNo
         }
 
         /// <summary>
-        /// This keeps digits only, so "1.500" and "1,500" both become 1500. Any decimal separator
-        /// is dropped: "12.5" becomes 125. Empty or digit-free text gives 0.
+        /// A plain number in the current culture, as a numeric cell value's ToString() gives, is
+        /// read as it is: an imported qty of 2.5 stays 2.5. Any other text keeps digits only, so
+        /// "1.500" and "1,500" both become 1500. Empty or digit-free text gives 0.
         /// </summary>
         private double CleanToDouble(string teks) {
             if (string.IsNullOrWhiteSpace(teks)) return 0;
+            if (double.TryParse(teks, NumberStyles.Float, CultureInfo.CurrentCulture, out double v)) return v;
             string murni = new string(teks.Where(char.IsDigit).ToArray());
             return !string.IsNullOrEmpty(murni) ? Convert.ToDouble(murni) : 0;
         }
@@ -523,8 +525,8 @@ namespace GalsaNo
         
         /// <summary>
         /// An item already in the cart is not added twice; focus moves to its Qty cell instead. A
-        /// new row starts with qty 1, and with the item's average cost in whole rupiah (the cells are
-        /// read back by CleanToDouble, which keeps digits only) as both HPP and subtotal.
+        /// new row starts with qty 1, and with the item's average cost in whole rupiah as both HPP and
+        /// subtotal.
         /// </summary>
         private void MasukkanKeGrid(DataRow r) {
             string id = r["ItemID"].ToString();

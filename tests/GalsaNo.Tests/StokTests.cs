@@ -132,7 +132,7 @@ namespace GalsaNo.Tests
             Assert.Equal(0m, PiutangKasTests.Selisih("SA-0001"));
             Assert.Equal("SA-0001", Field<DataGridView>(frm, "dgvData").Rows[0].Cells["NoBukti"].Value);
 
-            // Lewat template Excel: HPP pecahan dari sheet juga masuk keranjang dalam rupiah bulat.
+            // Lewat template Excel: HPP pecahan dari sheet masuk keranjang dalam rupiah bulat, qty pecahan tetap pecahan.
             long ibu = Barang("IBU", 0, 7000m / 3);
             string xlsx = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "saldo_" + Guid.NewGuid().ToString("N") + ".xlsx");
             Panggil(frm, "BtnTambahDoc_Click", null, EventArgs.Empty);
@@ -141,17 +141,18 @@ namespace GalsaNo.Tests
             using (var wb = new ClosedXML.Excel.XLWorkbook(xlsx))
             {
                 foreach (var r in wb.Worksheet(1).RowsUsed().Skip(1))
-                    if (r.Cell(1).GetString() == "IBU") { r.Cell(5).Value = "IBU2604"; r.Cell(6).Value = "2027-04-30"; r.Cell(7).Value = 3; }
+                    if (r.Cell(1).GetString() == "IBU") { r.Cell(5).Value = "IBU2604"; r.Cell(6).Value = "2027-04-30"; r.Cell(7).Value = 1.5; }
                     else r.Cell(7).Clear();
                 wb.Save();
             }
             JawabDialogFile(xlsx);
             Panggil(frm, "BtnImportExcel_Click", null, EventArgs.Empty);
             Tunggu(() => Layar.SemuaPesan.Contains("Impor Sukses"));
-            Assert.Equal("Total Aset: Rp 6,999", Field<Label>(frm, "lblGrandTotal").Text);
+            Assert.Equal("Total Aset: Rp 3,500", Field<Label>(frm, "lblGrandTotal").Text);
             Panggil(frm, "BtnSimpan_Click", null, EventArgs.Empty);
-            Assert.Equal(6999m, Nilai<decimal>("SELECT TotalAset FROM SaldoAwal WHERE NoBukti = 'SA-0002'"));
-            Assert.Equal(6999m, Nilai<decimal>("SELECT Debit FROM BukuBesar WHERE NoBukti = 'SA-0002' AND Kode_Akun = '1104'"));
+            Assert.Equal(1.5m, Stok(ibu));
+            Assert.Equal(3499.5m, Nilai<decimal>("SELECT TotalAset FROM SaldoAwal WHERE NoBukti = 'SA-0002'"));
+            Assert.Equal(3499.5m, Nilai<decimal>("SELECT Debit FROM BukuBesar WHERE NoBukti = 'SA-0002' AND Kode_Akun = '1104'"));
             Assert.Equal(2333m, Nilai<decimal>("SELECT Harga_Modal_Average FROM Items WHERE ItemID = @p0", ibu));
         }
 
