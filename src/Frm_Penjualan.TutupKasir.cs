@@ -7,14 +7,12 @@ namespace GalsaNo {
         public static bool CekDanProsesTutupKasir() {
             double tunaiUnposted = 0; double nonTunaiUnposted = 0; double dpPiutangUnposted = 0; double returUnposted = 0;
             try {
-                // If any of these queries fails, the exception is swallowed and that total stays
-                // 0. When all of them fail, the check below closes the shift without showing the
-                // dialog.
+                // If any of these queries fails, the user is told and the shift stays open.
                 tunaiUnposted = Convert.ToDouble(GalsaNo.Helpers.DatabaseHelper.ExecuteQuery("SELECT COALESCE(SUM(Total_Belanja), 0) FROM Transactions WHERE Status = 'COMPLETED' AND Metode_Bayar = 'TUNAI' AND COALESCE(Is_Posted_Kas, 0) = 0").Rows[0][0]);
                 nonTunaiUnposted = Convert.ToDouble(GalsaNo.Helpers.DatabaseHelper.ExecuteQuery("SELECT COALESCE(SUM(Total_Belanja), 0) FROM Transactions WHERE Status = 'COMPLETED' AND Metode_Bayar IN ('QRIS', 'DEBIT', 'TRANSFER') AND COALESCE(Is_Posted_Kas, 0) = 0").Rows[0][0]);
                 dpPiutangUnposted = Convert.ToDouble(GalsaNo.Helpers.DatabaseHelper.ExecuteQuery("SELECT COALESCE(SUM(p.Terbayar), 0) FROM Piutang p JOIN Transactions t ON p.TransactionID = t.TransactionID WHERE t.Status = 'COMPLETED' AND t.Metode_Bayar = 'HUTANG' AND COALESCE(p.Is_Posted_Kas_DP, 0) = 0").Rows[0][0]);
                 returUnposted = Convert.ToDouble(GalsaNo.Helpers.DatabaseHelper.ExecuteQuery("SELECT COALESCE(SUM(Total_Refund), 0) FROM SalesReturns WHERE COALESCE(Is_Posted_Kas, 0) = 0").Rows[0][0]);
-            } catch { }
+            } catch (Exception ex) { System.Windows.Forms.MessageBox.Show("Gagal membaca transaksi yang belum diposting: " + ex.Message); return false; }
 
             // When nothing is unposted, the method reports success without opening the dialog or
             // writing any journal.

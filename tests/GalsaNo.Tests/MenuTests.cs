@@ -97,6 +97,15 @@ namespace GalsaNo.Tests
             Assert.Contains("AKSES LOGOUT DITOLAK", Layar.SemuaPesan);
             Assert.False(Terbuka<Frm_New_Login>());
 
+            // Rekap yang gagal dibaca (error database) tidak menutup shift.
+            var tutupGagal = new Frm_TutupKasir();
+            tutupGagal.Show();
+            Q("ALTER TABLE SalesReturns RENAME TO SalesReturns_x");
+            try { Assert.False(tutupGagal.ProsesTutupKasir()); }
+            finally { Q("ALTER TABLE SalesReturns_x RENAME TO SalesReturns"); }
+            Assert.Equal("OPEN", Nilai<string>("SELECT Status FROM ShiftKasir"));
+            Assert.Contains("Gagal membaca transaksi", Layar.SemuaPesan);
+
             // Penjualan tunai yang belum disetor masuk ke rekap laci saat tutup kasir.
             Q("INSERT INTO Transactions (InvoiceNo, UserID, Total_Belanja, Pembulatan, Metode_Bayar, Status, Is_Posted_Kas) VALUES ('INV-1', @p0, 20000, 55, 'TUNAI', 'COMPLETED', 0)", UserSession.UserID);
             Q("INSERT INTO Items (Kode_Barang, Nama_Barang) VALUES ('BRG001', 'Paracetamol'); INSERT INTO TransactionDetails (TransactionID, ItemID, Subtotal) VALUES (1, 1, 9945), (1, 1, 10000)");
