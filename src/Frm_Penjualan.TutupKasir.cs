@@ -384,9 +384,9 @@ namespace GalsaNo {
                     ALTER TABLE Transactions ADD COLUMN IF NOT EXISTS Is_Posted_Kas INTEGER DEFAULT 0;
                     ALTER TABLE SalesReturns ADD COLUMN IF NOT EXISTS Is_Posted_Kas INTEGER DEFAULT 0;
                     ALTER TABLE Piutang ADD COLUMN IF NOT EXISTS Is_Posted_Kas_DP INTEGER DEFAULT 0;
-                    ALTER TABLE Setting_Kasir_Pref ADD COLUMN IF NOT EXISTS NilaiPembulatan INTEGER DEFAULT 100;
                     -- 🌟 INJEKSI TABEL PREFERENSI KASIR 🌟
                     CREATE TABLE IF NOT EXISTS Setting_Kasir_Pref (PrefID INT PRIMARY KEY, AutoPPN INTEGER DEFAULT 1, AutoPembulatan INTEGER DEFAULT 1, ModeResep INTEGER DEFAULT 0);
+                    ALTER TABLE Setting_Kasir_Pref ADD COLUMN IF NOT EXISTS NilaiPembulatan INTEGER DEFAULT 100;
                     INSERT INTO Setting_Kasir_Pref (PrefID, AutoPPN, AutoPembulatan, ModeResep) SELECT 1, 1, 1, 0 WHERE NOT EXISTS (SELECT 1 FROM Setting_Kasir_Pref WHERE PrefID = 1);
                 ", null);
 
