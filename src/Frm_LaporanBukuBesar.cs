@@ -690,9 +690,6 @@ namespace GalsaNo
                         tempY = 160;
                     }
                 }
-                // Adds one more page to the count when the last page ends within 65 of the bottom
-                // margin.
-                if (tempY > e.MarginBounds.Bottom - 65) printTotalPages++;
             }
 
             gfx.DrawString($"BUKU BESAR KAS ({namaTokoDinamis})", fTitle, Brushes.Black, e.PageBounds.Width / 2, currentY, sfCenter);
