@@ -725,10 +725,6 @@ namespace GalsaNo
                         simulasiY = 160;
                     }
                 }
-                if (simulasiY > e.MarginBounds.Bottom - 65)
-                {
-                    printTotalPages++;
-                }
             }
 
             g.DrawString("KARTU STOK OBAT (" + namaTokoDinamis + ")", fontJudul, Brushes.Black, e.PageBounds.Width / 2, y, formatTengah);
