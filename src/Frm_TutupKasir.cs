@@ -59,7 +59,8 @@ namespace GalsaNo
         /// <summary>
         /// Menutup shift OPEN milik kasir yang login: rekap & setoran laci lewat
         /// Frm_Penjualan.CekDanProsesTutupKasir(), lalu shift diberi status CLOSED dan WaktuTutup.
-        /// Mengembalikan false bila tidak ada shift terbuka atau rekap dibatalkan.
+        /// Mengembalikan false bila tidak ada shift terbuka, rekap dibatalkan, atau transaksi yang
+        /// belum diposting gagal dibaca.
         /// </summary>
         public bool ProsesTutupKasir()
         {

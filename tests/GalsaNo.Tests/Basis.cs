@@ -140,6 +140,27 @@ namespace GalsaNo.Tests
             t.Start();
         }
 
+        /// <summary>
+        /// Cetakan laporan (dtPrint mulai di y 160, baris 25) digambar halaman demi halaman ke bitmap,
+        /// dengan baris terakhir berakhir 50 di atas batas bawah; hasilnya jumlah halaman yang digambar.
+        /// </summary>
+        protected static int HalamanCetak(Form f)
+        {
+            int bawah = 160 + 25 * Field<DataTable>(f, "dtPrint").Rows.Count + 50, halaman = 0;
+            Panggil(f, "ResetPrintEngine", null, null);
+            using (var bmp = new System.Drawing.Bitmap(1215, bawah + 40))
+            using (var g = System.Drawing.Graphics.FromImage(bmp))
+            {
+                System.Drawing.Printing.PrintPageEventArgs e;
+                do
+                {
+                    e = new System.Drawing.Printing.PrintPageEventArgs(g, new System.Drawing.Rectangle(50, 50, 1115, bawah - 50), new System.Drawing.Rectangle(0, 0, 1215, bawah + 40), new System.Drawing.Printing.PageSettings());
+                    Panggil(f, "FormatKertasPrint", null, e); halaman++;
+                } while (e.HasMorePages && halaman < 5);
+            }
+            return halaman;
+        }
+
         /// <summary>Kontrol pertama di dalam form yang memenuhi syarat.</summary>
         protected static T Cari<T>(Control induk, Func<T, bool> cocok = null) where T : Control
         {

@@ -1,6 +1,4 @@
 using System;
-using System.Drawing;
-using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -245,15 +243,7 @@ namespace GalsaNo.Tests
             Rentang(f, T.AddDays(-1), T.AddDays(1));
             Assert.Equal(60000, Convert.ToDouble(Grid(f).Rows[Grid(f).Rows.Count - 1].Cells["Saldo"].Value));
             // Cetak: baris terakhir berakhir 50 di atas batas bawah; "Page n of N" sama dengan halaman yang digambar.
-            int bawah = 160 + 25 * Field<System.Data.DataTable>(f, "dtPrint").Rows.Count + 50, halaman = 0;
-            Panggil(f, "ResetPrintEngine", null, null);
-            using (var bmp = new Bitmap(1215, bawah + 40))
-            using (var g = Graphics.FromImage(bmp))
-            {
-                PrintPageEventArgs e;
-                do { e = new PrintPageEventArgs(g, new Rectangle(50, 50, 1115, bawah - 50), new Rectangle(0, 0, 1215, bawah + 40), new PageSettings()); Panggil(f, "FormatKertasPrint", null, e); halaman++; } while (e.HasMorePages && halaman < 5);
-            }
-            Assert.Equal(halaman, Field<int>(f, "printTotalPages"));
+            Assert.Equal(HalamanCetak(f), Field<int>(f, "printTotalPages"));
             EksporBerisi(f, "KM-001", "INV-001");
             Rentang(f, Kosong, Kosong.AddDays(30));
             Assert.Equal(1, Grid(f).Rows.Count); // hanya baris SALDO AWAL

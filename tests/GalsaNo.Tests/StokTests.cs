@@ -103,6 +103,8 @@ namespace GalsaNo.Tests
             Assert.Equal(new[] { 20d, 30d, 26d, 25d }, grid.Rows.Cast<DataGridViewRow>().Select(r => (double)r.Cells["Saldo"].Value));
             Assert.Equal("25", Field<Label>(frm, "lblVal4").Text);
             Assert.Equal("Strip", Field<Label>(frm, "lblVal5").Text);
+            // Cetak: "Page n of N" sama dengan halaman yang digambar.
+            Assert.Equal(HalamanCetak(frm), Field<int>(frm, "printTotalPages"));
         }
 
         [Fact]
