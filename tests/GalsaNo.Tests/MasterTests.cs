@@ -155,10 +155,16 @@ namespace GalsaNo.Tests
                 for (int i = 0; i < baru.Length; i++) ws.Cell(3, i + 1).Value = XLCellValue.FromObject(baru[i]);
                 wb.Save();
             }
+            Action impor = () =>
+            {
+                lock (Layar.Pesan) Layar.Pesan.Clear();
+                JawabDialogFile(xlsx);
+                Tekan(Field<Control>(frm, "btnImportObat"));
+                Tunggu(() => Layar.SemuaPesan.Contains("Impor Sukses") || Layar.SemuaPesan.Contains("Error Import"));
+                Tunggu(() => Field<Control>(frm, "btnImportObat").Enabled);
+            };
             while (DateTime.Now.Second > 45) Thread.Sleep(500);     // impor ulang di bawah jatuh di menit yang sama
-            JawabDialogFile(xlsx);
-            Tekan(Field<Control>(frm, "btnImportObat"));
-            Tunggu(() => Layar.SemuaPesan.Contains("Impor Sukses") || Layar.SemuaPesan.Contains("Error Import"));
+            impor();
             Assert.Contains("Berhasil mengimpor 2 data barang", Layar.SemuaPesan);
             var imp = Q("SELECT * FROM Items WHERE Kode_Barang = 'IMP-001'").Rows[0];
             Assert.Equal(30m, Convert.ToDecimal(imp["stok_total"]));
@@ -168,11 +174,7 @@ namespace GalsaNo.Tests
             Assert.Equal(new DateTime(2030, 1, 31), Nilai<DateTime>("SELECT Tanggal_Expired FROM Item_Batches WHERE ItemID = @p0", imp["itemid"]));
             Assert.Equal(1L, Nilai<long>("SELECT COUNT(*) FROM Golongan WHERE Nama_Golongan = 'Obat Keras'"));
 
-            lock (Layar.Pesan) Layar.Pesan.Clear();              // file sama lagi: No Bukti SA kembar, semua dibatalkan
-            JawabDialogFile(xlsx);
-            Tekan(Field<Control>(frm, "btnImportObat"));
-            Tunggu(() => Layar.SemuaPesan.Contains("Error Import"));
-            Tunggu(() => Field<Control>(frm, "btnImportObat").Enabled);
+            impor();                                              // file sama lagi: No Bukti SA kembar, semua dibatalkan
             Assert.Contains("Gagal memproses", Layar.SemuaPesan);
             Assert.DoesNotContain("Berhasil mengimpor", Layar.SemuaPesan);
 
@@ -182,10 +184,7 @@ namespace GalsaNo.Tests
                 ws.Cell(2, 17).Value = 25000; ws.Cell(2, 18).Value = 2800; ws.Cell(3, 20).Value = 0;
                 wb.Save();
             }
-            lock (Layar.Pesan) Layar.Pesan.Clear();
-            JawabDialogFile(xlsx);
-            Tekan(Field<Control>(frm, "btnImportObat"));
-            Tunggu(() => Layar.SemuaPesan.Contains("Impor Sukses") || Layar.SemuaPesan.Contains("Error Import"));
+            impor();
             var harga = Q("SELECT Harga_Jual_Besar, Harga_Jual_Resep FROM Items WHERE Kode_Barang = @p0", kode).Rows[0];
             Assert.Equal(25000m, Convert.ToDecimal(harga[0]));
             Assert.Equal(2800m, Convert.ToDecimal(harga[1]));

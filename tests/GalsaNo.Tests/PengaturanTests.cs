@@ -98,22 +98,22 @@ namespace GalsaNo.Tests
 
             // Gambar latar sendiri sampai ke kartu.
             string png = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "latar_" + Guid.NewGuid().ToString("N") + ".png");
-            using (var bg = new System.Drawing.Bitmap(1011, 638))
+            Action<System.Drawing.Color> latarPng = warna =>
             {
-                using (var g = System.Drawing.Graphics.FromImage(bg)) g.Clear(System.Drawing.Color.Red);
-                bg.Save(png, System.Drawing.Imaging.ImageFormat.Png);
-            }
+                using (var bg = new System.Drawing.Bitmap(1011, 638))
+                {
+                    using (var g = System.Drawing.Graphics.FromImage(bg)) g.Clear(warna);
+                    bg.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                }
+            };
+            latarPng(System.Drawing.Color.Red);
             JawabDialogFile(png);
             Klik(lagi, "BtnBrowseBg_Click");
             Klik(lagi, "BtnSimpan_Click");
             Assert.Equal(System.Drawing.Color.Red.ToArgb(), kartu().ToArgb());
 
             // Gambar baru saat tema sendiri sudah terpilih: pratinjau langsung ikut berganti.
-            using (var bg = new System.Drawing.Bitmap(1011, 638))
-            {
-                using (var g = System.Drawing.Graphics.FromImage(bg)) g.Clear(System.Drawing.Color.Blue);
-                bg.Save(png, System.Drawing.Imaging.ImageFormat.Png);
-            }
+            latarPng(System.Drawing.Color.Blue);
             JawabDialogFile(png);
             Klik(lagi, "BtnBrowseBg_Click");
             Func<int> latar = () => ((System.Drawing.Bitmap)Field<PictureBox>(lagi, "picLivePreview").Image).GetPixel(1000, 600).ToArgb();
